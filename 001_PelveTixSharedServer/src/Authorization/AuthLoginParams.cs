@@ -1,0 +1,7 @@
+namespace PelveTix.Shared.Server.Authorization
+{
+    public class AuthLoginParams : AuthLoginLogoutBaseParams
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace PelveTix.Shared.Server.Code.Context;
+
+public class AuthorizationUserContext
+{
+    public string ActiveTenantId { get; set; }
+    public string UserId { get; set; }
+    public bool IsSuperAdmin { get; set; }
+}

@@ -1,0 +1,16 @@
+using System.Security.Claims;
+
+using Microsoft.AspNetCore.Http;
+
+namespace PelveTix.Shared.Server.Code.Context
+{
+  public class GraphQLUserContext
+  {
+    #region "properties"
+
+    public ClaimsPrincipal User { get; set; }
+    public IHeaderDictionary HeaderDictionary { get; set; }
+
+    #endregion
+  }
+}

@@ -1,0 +1,12 @@
+namespace PelveTix.Shared.Server.Configuration
+{
+    /// <summary>
+    /// Describes how the app is hosted under IIS; None means no IIS hosting.
+    /// </summary>
+    public enum IISModeType
+    {
+        None = 0,
+        IISOutOfProcess = 1,
+        IISInProcess = 2,
+    }
+}

@@ -1,0 +1,6 @@
+namespace PelveTix.Shared.Server.Configuration
+{
+  public class LuceneIndexRebuildSettings : JobSettings
+  {
+  }
+}

@@ -1,0 +1,121 @@
+using System;
+
+namespace PelveTix.Shared.Server.Configuration
+{
+    public class MaintenanceSettings
+    {
+        /// <summary>
+        /// Only used in the maintenance runner client
+        /// </summary>
+        public string ServerUrl { get; set; }
+
+        /// <summary>
+        /// Only used in the maintenance runner client
+        /// </summary>
+        public string SecretPassword { get; set; }
+    }
+
+
+    public class RegisterPublicUserSettings
+    {
+        public bool Enabled { get; set; }
+        public string DefaultUserTenantId { get; set; }
+        public bool UseFullInfo { get; set; }
+        public bool UserNameMustBeEmail { get; set; }
+        public bool AutoLoginWhenRegistrationSuccess { get; set; }
+    }
+
+    /// <summary>
+    /// File storage settings
+    /// </summary>
+    public class FileStorageSettings
+    {
+        /// <summary>
+        /// Enable file storage, if this is disabled no file storage functionality will be active
+        /// </summary>
+        public bool Enabled { get; set; }
+
+        /// <summary>
+        /// The file storage mode to use internally
+        /// </summary>
+        public string FileStorageMode { get; set; }
+
+        public FileStorageModeType FileStorageModeType
+        {
+            get
+            {
+                if (String.IsNullOrEmpty(this.FileStorageMode))
+                {
+                    return FileStorageModeType.None;
+                }
+
+                FileStorageModeType fileStorageMode;
+                if (Enum.TryParse(this.FileStorageMode, out fileStorageMode))
+                {
+                    return fileStorageMode;
+                }
+
+                throw new Exception("FileStorageModeType error! Mode: " + this.FileStorageMode);
+            }
+        }
+
+        /// <summary>
+        /// Blob file storage settings
+        /// </summary>
+        public string ConnectionString { get; set; }
+
+        /// <summary>
+        /// Blob file storage settings
+        /// </summary>
+        public string Container { get; set; }
+
+        /// <summary>
+        /// Hard drive file storage setting
+        /// </summary>
+        public string Path { get; set; }
+
+        /// <summary>
+        /// Root path for extra module files
+        /// </summary>
+        public string ExtraModuleRootPath { get; set; }
+
+        public bool EnableDirectoryBrowsing { get; set; }
+    }
+
+
+    public class NewsSettings : JobSettings
+    {
+        public string EndPointUrl { get; set; }
+    }
+
+
+    public class BlazorSettings
+    {
+        public BlazorSettings()
+        {
+            EnableExampleTemplates = true;
+        }
+
+        public bool EnableExampleTemplates { get; set; }
+    }
+
+    public class SwaggerSettings
+    {
+        public SwaggerSettings()
+        {
+            Enabled = true;
+            UIEnabled = true;
+        }
+
+        public bool Enabled { get; set; }
+
+        public bool UIEnabled { get; set; }
+    }
+
+    public class CorsSettings
+    {
+        public string[] AllowedOrigins { get; set; }
+        public string[] AllowedMethods { get; set; }
+        public bool AllowAnyHeader { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace PelveTix.Shared.Server.Dependencies
+{
+    /// <summary>
+    /// Tells registration whether a resolver needs physical files or is a normal one.
+    /// </summary>
+    public enum DependencyType
+    {
+        Normal = 0,
+        PhysicalFiles = 1,
+    }
+}

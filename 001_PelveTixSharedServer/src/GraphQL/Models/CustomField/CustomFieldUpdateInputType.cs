@@ -1,0 +1,21 @@
+using GraphQL.Types;
+
+namespace PelveTix.Shared.Server.GraphQL.Models.CustomField
+{
+    public class CustomFieldUpdateInputType : InputObjectGraphType
+    {
+        public CustomFieldUpdateInputType()
+        {
+            Name = "CustomFieldUpdateInput";
+            Field<NonNullGraphType<StringGraphType>>(name: "customFieldId");
+            // This takes "entity" where the add input takes "customFieldEntityId", so clients must
+            // use different names for the two.
+            Field<NonNullGraphType<StringGraphType>>(name: "entity");
+            Field<NonNullGraphType<CustomFieldDataTypeEnum>>(name: "dataType");
+            Field<NonNullGraphType<CustomFieldTypeEnum>>(name: "fieldType");
+            Field<NonNullGraphType<StringGraphType>>(name: "title");
+            Field<StringGraphType>(name: "tabName");
+            Field<NonNullGraphType<BooleanGraphType>>(name: "fieldNeedToBeAnonymized");
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+
+namespace PelveTix.Base.Core.Services.Cryption
+{
+    public class AESCryption
+    {
+        private string _key;
+        public AESCryption(string key)
+        {
+            _key = key;
+        }
+
+        public byte[] EncryptToByteArray(byte[] byteArray)
+        {
+            byte[] encrypted = null;
+            using (Aes aesAlg = Aes.Create())
+            {
+                ICryptoTransform encryptor = CreateEncryptor(aesAlg);
+                using (var msEncrypt = new MemoryStream())
+                {
+                    using (var csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write))
+                    {
+                        csEncrypt.Write(byteArray, 0, byteArray.Length);
+                    }
+                    encrypted = msEncrypt.ToArray();
+                }
+            }
+            return encrypted;
+        }
+
+        public byte[] DecryptToByteArray(byte[] byteArray)
+        {
+            byte[] decrypted = null;
+            using (Aes aesAlg = Aes.Create())
+            {
+                ICryptoTransform decryptor = CreateDecryptor(aesAlg);
+                using (var msDecrypt = new MemoryStream(byteArray))
+                {
+                    using (var csEncrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
+                    using (var msPlain = new MemoryStream())
+                    {
+                        csEncrypt.CopyTo(msPlain);
+                        decrypted = msPlain.ToArray();
+                    }
+                }
+            }
+            return decrypted;
+        }
+
+        public static string GenerateRandomBitKey(int length = 256)
+        {
+            using (Aes aesAlg = Aes.Create())
+            {
+                aesAlg.KeySize = length;
+                aesAlg.GenerateKey();
+
+                return Convert.ToBase64String(aesAlg.Key);
+            }
+        }
+
+        private ICryptoTransform CreateEncryptor(Aes aesAlg)
+        {
+            SetAesProperties(aesAlg);
+            return aesAlg.CreateEncryptor(aesAlg.Key, aesAlg.IV);
+        }
+
+        private ICryptoTransform CreateDecryptor(Aes aesAlg)
+        {
+            SetAesProperties(aesAlg);
+            return aesAlg.CreateDecryptor(aesAlg.Key, aesAlg.IV);
+        }
+
+        private void SetAesProperties(Aes aesAlg)
+        {
+            byte[] key = Convert.FromBase64String(_key);
+            byte[] iv = new byte[(aesAlg.BlockSize / 8)];
+
+            aesAlg.Key = key;
+            aesAlg.IV = iv;
+
+            aesAlg.Mode = CipherMode.CBC;
+            aesAlg.Padding = PaddingMode.PKCS7;
+        }
+    }
+}

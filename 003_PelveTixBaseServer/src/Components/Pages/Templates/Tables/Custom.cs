@@ -1,0 +1,14 @@
+namespace PelveTix.Base.Server.Components.Pages.Templates.Tables;
+
+using Microsoft.AspNetCore.Components;
+using Microsoft.JSInterop;
+
+[Route("/blazor/templates/tables-custom")]
+[Custom.__PrivateComponentRenderModeAttribute]
+public partial class Custom : ComponentBase
+{
+    /// <summary>
+    /// Stays null until a module is imported; callers must check before use.
+    /// </summary>
+    private IJSObjectReference? _module;
+}

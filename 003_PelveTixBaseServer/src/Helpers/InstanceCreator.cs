@@ -1,0 +1,112 @@
+using PelveTix.Base.Core.Data;
+using PelveTix.Shared.Core.Helpers.DateTimeProvider;
+using PelveTix.Base.Core.Services;
+using PelveTix.Base.Core.Services.FieldKey;
+using PelveTix.Base.Core.Services.CustomFields;
+using PelveTix.Base.Server.AppServices;
+using PelveTix.Shared.Core.Configuration;
+using PelveTix.Shared.Core.Helpers;
+using PelveTix.Shared.Core.Services;
+using DateTimeProvider = PelveTix.Base.Core.Helpers.DateTimeProvider.DateTimeProvider;
+using PelveTix.Shared.Core.Data;
+using Microsoft.Extensions.Logging;
+
+namespace PelveTix.Base.Server.Helpers;
+
+public class InstanceCreator : IInstanceContractBaseCreator
+{
+    private IStorage? _storage;
+    private readonly IBaseDbFactory _dbFactory;
+    private readonly ILoggerFactory _loggerFactory;
+    private CustomFieldAppService? _customFieldAppService;
+    private ICustomFieldEntityService? _customFieldEntityService;
+    private ICustomFieldService? _customFieldService;
+    private ICustomFieldValueService? _customFieldValueService;
+    private IFieldKeyService? _fieldKeyService;
+    private IInstanceContractBaseCreator? _instanceContractBaseCreator;
+    private readonly IEnvironmentHandler _environmentHandler;
+    private SharedIdHelper? _baseIdHelper;
+    private IFriendlyIdCounterService? _friendlyIdCounterService;
+
+    public InstanceCreator(IBaseDbFactory dbFactory, ILoggerFactory loggerFactory, IEnvironmentHandler environmentHandler)
+    {
+        _dbFactory = dbFactory;
+        _loggerFactory = loggerFactory;
+        _environmentHandler = environmentHandler;
+    }
+
+    public IStorage CreateStorage(ref bool clearStorage)
+    {
+        if (clearStorage)
+        {
+            _storage = null;
+            clearStorage = false;
+        }
+        return _storage ??= _dbFactory.Create();
+    }
+    public CustomFieldAppService CreateCustomFieldAppService(bool clearStorage = false)
+    {
+        if (_customFieldAppService == null)
+        {
+            _customFieldAppService = new CustomFieldAppService(CreateStorage(ref clearStorage), CreateCustomFieldService(false));
+        }
+        return _customFieldAppService;
+    }
+
+    public ICustomFieldEntityService CreateCustomFieldEntityService(bool clearStorage = false)
+    {
+        _customFieldEntityService ??= new CustomFieldEntityService(CreateStorage(ref clearStorage));
+        return _customFieldEntityService;
+    }
+
+    public ICustomFieldService CreateCustomFieldService(bool clearStorage = false)
+    {
+        _customFieldService ??= new CustomFieldService(CreateStorage(ref clearStorage), CreateSharedIdHelper(clearStorage), CreateDateTimeProvider(), CreateFieldKeyService(clearStorage));
+        return _customFieldService;
+    }
+
+    public IFieldKeyService CreateFieldKeyService(bool clearStorage = false)
+    {
+        _fieldKeyService ??= new FieldKeyService(CreateStorage(ref clearStorage), CreateDateTimeProvider(), CreateInstanceContractBaseCreator(), _dbFactory, CreateSharedIdHelper(clearStorage));
+        return _fieldKeyService;
+    }
+
+    public IInstanceContractBaseCreator CreateInstanceContractBaseCreator()
+    {
+        _instanceContractBaseCreator ??= new InstanceCreator(_dbFactory, _loggerFactory, _environmentHandler);
+        return _instanceContractBaseCreator;
+    }
+
+    public ICustomFieldValueService CreateCustomFieldValueService(bool clearStorage = false)
+    {
+        _customFieldValueService ??= new CustomFieldValueService(CreateStorage(ref clearStorage), CreateSharedIdHelper(clearStorage), CreateDateTimeProvider());
+        return _customFieldValueService;
+    }
+
+    public IDbTransactionHandler CreateBaseDbTransactionHandler(bool createNewContext = true)
+    {
+        var transactionHandler = new BaseDbTransactionHandler(_dbFactory);
+        if (createNewContext)
+        {
+            transactionHandler.CreateContext();
+        }
+        return transactionHandler;
+    }
+
+    public SharedIdHelper CreateSharedIdHelper(bool clearStorage = false)
+    {
+        _baseIdHelper ??= new SharedIdHelper(CreateFriendlyCounterService(clearStorage));
+        return _baseIdHelper;
+    }
+
+    public IFriendlyIdCounterService CreateFriendlyCounterService(bool clearStorage = false)
+    {
+        _friendlyIdCounterService ??= new FriendlyIdCounterService(CreateStorage(ref clearStorage));
+        return _friendlyIdCounterService;
+    }
+
+    public IDateTimeProvider CreateDateTimeProvider()
+    {
+        return new DateTimeProvider();
+    }
+}

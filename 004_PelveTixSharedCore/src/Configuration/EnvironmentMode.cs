@@ -1,0 +1,14 @@
+namespace PelveTix.Shared.Core.Configuration
+{
+    /// <summary>
+    /// None is 0, so an unset value is never read as a real environment.
+    /// </summary>
+    public enum EnvironmentMode
+    {
+        None = 0,
+        Demo = 1,
+        Development = 2,
+        Staging = 3,
+        Production = 4
+    }
+}
