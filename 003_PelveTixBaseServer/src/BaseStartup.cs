@@ -208,13 +208,13 @@ public class BaseStartup
         startupConfigureApplicationHandler.AddApplicationDelegate("FileStorageDirectoryBrowsingDelegateStartupConfigureApplication", 2.2,
             () =>
             {
-                // When storage is disabled, or the mode is neither File nor AzureBlob, no public
+                // When storage is disabled, or the mode is neither PhysicalFile nor AzureBlob, no public
                 // file route is added.
                 if (appSettings.FileStorageSettings.Enabled)
                 {
                     var fileStorageConfigurationHandler = FileStorageConfigurationHandlerFactory.Create(appSettings);
 
-                    if (appSettings.FileStorageSettings.FileStorageModeType == FileStorageModeType.File)
+                    if (appSettings.FileStorageSettings.FileStorageModeType == FileStorageModeType.PhysicalFile)
                     {
                         var files_public_path = fileStorageConfigurationHandler.GetPublicFolder();
 
