@@ -11,4 +11,5 @@ public interface IAssemblyService
     /// </summary>
     string GetExecutingModuleAssemblyDirectory();
     Assembly GetExecutingModuleAssembly();
+    string GetExecutingModuleName();
 }

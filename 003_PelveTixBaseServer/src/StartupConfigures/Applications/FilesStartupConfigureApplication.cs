@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.FileProviders;
 using Microsoft.Extensions.Logging;
-using PelveTix.Auth.Contract.ConfigEntities;
+using PelveTix.Auth.Contract.Files;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Server.StartupConfigures;

@@ -11,7 +11,7 @@ using PelveTix.Base.Core.Services.FileTransformations.Executors;
 using PelveTix.Base.Server.Code.FileStorage.AzureBlob;
 using PelveTix.Base.Server.Configuration;
 using PelveTix.Shared.Core.Configuration;
-using PelveTix.Shared.Core.Models.FileStorage;
+using PelveTix.Shared.Server.Configuration.Validation;
 using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.StartupConfigures;
