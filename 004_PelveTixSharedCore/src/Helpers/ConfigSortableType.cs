@@ -26,5 +26,13 @@ namespace PelveTix.Shared.Core.Helpers
         ImpersonateFilter = 50,
         FileTransformationExecutor = 51,
         RegisterUserAppendProvider = 52,
+        BackgroundJob = 53,
+
+        // Other names the callers use for the kinds above.
+        Service = StartupConfigureService,
+        DataProtectionStartupConfigureService = StartupConfigureService,
+        DatabaseConfigure = DatabaseUpdateConfigure,
+        DemoTestDataSetup = DemoDataSetup,
+        RoutingDefinitions = RoutingDefinition,
     }
 }

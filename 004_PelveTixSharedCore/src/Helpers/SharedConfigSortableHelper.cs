@@ -11,13 +11,13 @@ namespace PelveTix.Shared.Core.Helpers;
 /// Orders, validates and logs IConfigSortable modules, keyed by their sort order, name and module
 /// name.
 /// </summary>
-public class SharedConfigSortableHelper
+public static class SharedConfigSortableHelper
 {
   /// <summary>
   /// Sorts ascending by GetSortOrder. OrderBy is stable, so equal sort orders keep their input
   /// order. A null list returns null, and an empty list of a sortable type returns an empty list.
   /// </summary>
-  public static List<T> GetItemsInExecutionOrder<T>(List<T> configSortableInputItems)
+  public static List<T> GetItemsInExecutionOrder<T>(this List<T> configSortableInputItems)
   {
     if (configSortableInputItems == null)
     {
@@ -47,7 +47,7 @@ public class SharedConfigSortableHelper
   /// This is the mirror of GetItemsInExecutionOrder. Items with equal sort orders keep their input
   /// order here too.
   /// </summary>
-  public static List<T> GetItemsInDescendingOrder<T>(List<T> configSortableInputItems)
+  public static List<T> GetItemsInDescendingOrder<T>(this List<T> configSortableInputItems)
   {
     if (configSortableInputItems == null)
     {
@@ -74,7 +74,7 @@ public class SharedConfigSortableHelper
   /// The list is not sorted here, so it must already be ascending for Last() to be the highest. An
   /// empty list throws InvalidOperationException.
   /// </summary>
-  public static T GetItemInHighestOrder<T>(List<T> configSortableInputItems)
+  public static T GetItemInHighestOrder<T>(this List<T> configSortableInputItems)
   {
     return configSortableInputItems.Last();
   }
@@ -114,6 +114,7 @@ public class SharedConfigSortableHelper
       case ConfigSortableType.SettingSetup:
       case ConfigSortableType.ImpersonateFilter:
       case ConfigSortableType.RegisterUserAppendProvider:
+      case ConfigSortableType.BackgroundJob:
         sortableOrder = ConfigSortableOrder.Ascending;
 
         break;
@@ -187,7 +188,7 @@ public class SharedConfigSortableHelper
     Log(logger, type, configSortableService, ConfigSortableAction.Configured);
   }
 
-  public static void LogSkipped(ILogger logger, ConfigSortableType type, IConfigSortable configSortableService)
+  public static void LogSkipped(this ILogger logger, ConfigSortableType type, IConfigSortable configSortableService)
   {
     LogSkipped(logger, type.ToString(), configSortableService);
   }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PelveTix.Shared.Core.Models.Auth;
+using PelveTix.Shared.Core.Models.AuthSync;
 
 namespace PelveTix.Shared.Core.Services;
 
@@ -10,7 +11,7 @@ namespace PelveTix.Shared.Core.Services;
 /// </summary>
 public interface IAuthSyncUserService
 {
-    void AddOrUpdate(AuthSharedAddUpdateUserModel model);
+    UserSyncModel AddOrUpdate(AuthSharedAddUpdateUserModel model);
 
     AuthSharedUserSyncModel Get(string userId, bool onlyActiveItemsFlag = true);
 
@@ -27,5 +28,5 @@ public interface IAuthSyncUserService
 
     List<String> GetUserCustomFieldsToSync();
 
-    bool Delete(string userId);
+    bool Delete(string userId, bool softDelete = true);
 }

@@ -4,7 +4,7 @@ namespace PelveTix.Shared.Core.Models.Settings;
 /// JsonData together with AssemblyQualifiedName lets a stored value be deserialized back into its
 /// type.
 /// </summary>
-public class SettingEntityValueModel
+public partial class SettingEntityValueModel
 {
     public string SettingEntityDefinitionId { get; set; }
     public string SettingEntityValueId { get; set; }
