@@ -8,6 +8,8 @@ namespace PelveTix.Shared.Server.Configuration
     {
         NotSpecified = 0,
         OpenIdConnect = 1,
+        /// <summary>No authentication is registered and the GraphQL endpoint is left unprotected.</summary>
+        NoProtection = 2,
 
         LocalInMemory = 10,
         LocalRemoteAuthServer = 11,
@@ -15,5 +17,22 @@ namespace PelveTix.Shared.Server.Configuration
         LocalSimple = 13,
 
         AuthServer = 100,
+
+        // Other names the code reads for the modes above.
+        None = NotSpecified,
+        Unknown = NotSpecified,
+        Unified = OpenIdConnect,
+        Cookie = OpenIdConnect,
+        InMemory = LocalInMemory,
+        AuthInMemory = LocalInMemory,
+        Local = LocalInMemory,
+        EmbeddedDB = LocalRemoteAuthServer,
+        LocalWithSimuliertenMicrosoftAccountAuth = LocalRemoteAuthServer,
+        LocalWithSimuliertenCookieAuth = LocalCustom,
+        Simple = LocalSimple,
+        AuthOnlyLocalSimpleModel = LocalSimple,
+        FenteViaBase = LocalSimple,
+        LocalWithSimuliertenWindowsAuth = LocalSimple,
+        MicrosoftAccount = AuthServer,
     }
 }

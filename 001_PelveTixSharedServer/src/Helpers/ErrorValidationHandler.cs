@@ -4,13 +4,13 @@ using GraphQL.Types;
 
 namespace PelveTix.Shared.Server.Helpers
 {
-    public class ErrorValidationHandler
+    public static class ErrorValidationHandler
     {
         /// <summary>
         /// Adds one GraphQL execution error per key, using the key as both message and code so
         /// callers can match on it; a null list adds nothing.
         /// </summary>
-        public static void SetErrors<T>(ResolveFieldContext<T> context, List<string> errorKeys)
+        public static void SetErrors<T>(this global::GraphQL.ResolveFieldContext<T> context, List<string> errorKeys)
         {
             if (errorKeys != null)
             {

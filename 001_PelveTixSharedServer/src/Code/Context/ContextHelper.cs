@@ -21,7 +21,7 @@ namespace PelveTix.Shared.Server.Code.Context
       return ((Dictionary<string, object>)context.Arguments["input"]).Select(x => x.Key).ToList();
     }
 
-    public static AuthorizationUserContext ResolveAuthContext<T>(ResolveFieldContext<T> context)
+    public static AuthorizationUserContext ResolveAuthContext<T>(this ResolveFieldContext<T> context)
     {
       AuthorizationUserContext model = new AuthorizationUserContext();
       if(context.UserContext != null && context.UserContext is GraphQLUserContext)

@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Http;
 
 namespace PelveTix.Shared.Server.Code.Context
 {
-  public class GraphQLUserContext
+  public class GraphQLUserContext : System.Collections.Generic.Dictionary<string, object>
   {
     #region "properties"
 

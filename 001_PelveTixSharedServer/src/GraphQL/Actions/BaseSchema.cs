@@ -12,7 +12,7 @@ namespace PelveTix.Shared.Server.GraphQL.Actions
 
     #region constructors and destructors
 
-    public BaseSchema(BaseQuery query, BaseMutation mutation, BaseSubscription subscription, IDependencyResolver resolver)
+    public BaseSchema(BaseQuery query, BaseMutation mutation, BaseSubscription subscription, IDependencyResolver resolver) : base(resolver)
     {
       Query = query;
       Mutation = mutation;
@@ -21,8 +21,6 @@ namespace PelveTix.Shared.Server.GraphQL.Actions
       {
         Subscription = subscription;
       }
-
-      DependencyResolver = resolver;
     }
 
     #endregion
