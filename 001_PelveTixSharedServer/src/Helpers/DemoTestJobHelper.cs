@@ -7,12 +7,9 @@ using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Models.AllowedTenant;
 using PelveTix.Shared.Core.Models.Auth;
 using PelveTix.Shared.Core.Types;
-using PelveTix.Shared.Server.Caching;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Dependencies;
-using PelveTix.Shared.Server.Extensions;
 using PelveTix.Shared.Server.Models;
-using PelveTix.Shared.Server.Models.AuxiliaryTablesData;
 using PelveTix.Shared.Server.Services;
 
 namespace PelveTix.Shared.Server.Helpers

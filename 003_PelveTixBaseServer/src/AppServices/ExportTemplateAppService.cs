@@ -2,7 +2,6 @@ using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Services;
 using PelveTix.Base.Server.Helpers.ExportEntities;
 using PelveTix.Shared.Core.Models.Export;
-using PelveTix.Shared.Server.Helpers.ExportEntities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using System;
-using PelveTix.Shared.Server.BackgroundServer.CommandQueues;
 
 namespace PelveTix.Base.Server.Code.CommandQueues
 {

@@ -1,7 +1,6 @@
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 using PelveTix.Shared.Core.Models.Export;
 using PelveTix.Shared.Server.Helpers;
-using PelveTix.Shared.Server.Helpers.ExportEntities;
 using System.Collections.Generic;
 using System.Linq;
 

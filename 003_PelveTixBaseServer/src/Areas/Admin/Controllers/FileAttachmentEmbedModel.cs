@@ -5,7 +5,6 @@ using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.Auth;
 using PelveTix.Shared.Core.Models.Interfaces;
 using PelveTix.Shared.Core.Types;
-using PelveTix.Shared.Server.Controllers;
 
 namespace PelveTix.Base.Server.Areas.Admin.Controllers;
 

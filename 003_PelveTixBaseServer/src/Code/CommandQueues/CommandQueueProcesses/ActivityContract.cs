@@ -1,5 +1,3 @@
-using PelveTix.Shared.Server.Code.CommandQueue;
-
 namespace PelveTix.Base.Server.Code.CommandQueues.CommandQueueProcesses
 {
     /// <summary>
