@@ -4,6 +4,7 @@ using Microsoft.EntityFrameworkCore.Storage;
 using PelveTix.Shared.Core.Data;
 using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Base.Core.Data.Entities;
+using PelveTix.Base.Core.Data.Entities.AuthExport;
 using PelveTix.Base.Core.Data.Entities.AuthSync;
 using PelveTix.Base.Core.Data.Entities.News;
 using PelveTix.Base.Core.Data.Entities.Setting;
@@ -138,6 +139,60 @@ public class DatabaseManager : DbContext, IStorage
     
     public DbSet<SettingEntityValue> SettingEntityValues { get; set; }
     IQueryable<SettingEntityValue> IStorage.SettingEntityValues => SettingEntityValues;
+
+    public DbSet<AdvancedFilterTemplate> AdvancedFilterTemplates { get; set; }
+    IQueryable<AdvancedFilterTemplate> IStorage.AdvancedFilterTemplates => AdvancedFilterTemplates;
+
+    public DbSet<AdvancedFilterTerm> AdvancedFilterTerms { get; set; }
+    IQueryable<AdvancedFilterTerm> IStorage.AdvancedFilterTerms => AdvancedFilterTerms;
+
+    public DbSet<AdvancedFilterLuceneUpdateItem> AdvancedFilterLuceneUpdateItems { get; set; }
+    IQueryable<AdvancedFilterLuceneUpdateItem> IStorage.AdvancedFilterLuceneUpdateItems => AdvancedFilterLuceneUpdateItems;
+
+    public DbSet<SearchLuceneUpdateItem> SearchLuceneUpdateItems { get; set; }
+    IQueryable<SearchLuceneUpdateItem> IStorage.SearchLuceneUpdateItems => SearchLuceneUpdateItems;
+
+    public DbSet<AuthUserAccount> AuthUserAccounts { get; set; }
+    IQueryable<AuthUserAccount> IStorage.AuthUserAccounts => AuthUserAccounts;
+
+    public DbSet<AuthLocalSimpleUser> AuthLocalSimpleUsers { get; set; }
+    IQueryable<AuthLocalSimpleUser> IStorage.AuthLocalSimpleUsers => AuthLocalSimpleUsers;
+
+    public DbSet<AuthExportRoleEntityDate> AuthExportRoleEntityDates { get; set; }
+    IQueryable<AuthExportRoleEntityDate> IStorage.AuthExportRoleEntityDates => AuthExportRoleEntityDates;
+
+    public DbSet<BasePerson> BasePersons { get; set; }
+    IQueryable<BasePerson> IStorage.BasePersons => BasePersons;
+
+    public DbSet<FieldKey> FieldKeys { get; set; }
+    IQueryable<FieldKey> IStorage.FieldKeys => FieldKeys;
+
+    public DbSet<Entities.Journal.Journal> Journals { get; set; }
+    IQueryable<Entities.Journal.Journal> IStorage.Journals => Journals;
+
+    public DbSet<Entities.Journal.JournalEntry> JournalEntries { get; set; }
+    IQueryable<Entities.Journal.JournalEntry> IStorage.JournalEntries => JournalEntries;
+
+    public DbSet<TenantMigrationSaveData> TenantMigrationSaveData { get; set; }
+    IQueryable<TenantMigrationSaveData> IStorage.TenantMigrationSaveData => TenantMigrationSaveData;
+
+    public DbSet<TenantSeedDefinition> TenantSeedDefinitions { get; set; }
+    IQueryable<TenantSeedDefinition> IStorage.TenantSeedDefinitions => TenantSeedDefinitions;
+
+    public DbSet<ConfigInfoSaveData> ConfigInfoSaveData { get; set; }
+    IQueryable<ConfigInfoSaveData> IStorage.ConfigInfoSaveData => ConfigInfoSaveData;
+
+    public DbSet<AuthenticationTicket> AuthenticationTickets { get; set; }
+    IQueryable<AuthenticationTicket> IStorage.AuthenticationTickets => AuthenticationTickets;
+
+    public DbSet<EmailVerificationToken> EmailVerificationTokens { get; set; }
+    IQueryable<EmailVerificationToken> IStorage.EmailVerificationTokens => EmailVerificationTokens;
+
+    public DbSet<PasswordResetToken> PasswordResetTokens { get; set; }
+    IQueryable<PasswordResetToken> IStorage.PasswordResetTokens => PasswordResetTokens;
+
+    public DbSet<UserAgreementAcceptance> UserAgreementAcceptances { get; set; }
+    IQueryable<UserAgreementAcceptance> IStorage.UserAgreementAcceptances => UserAgreementAcceptances;
 
 
     public IDbContextTransaction BeginTransaction()

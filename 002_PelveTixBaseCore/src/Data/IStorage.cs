@@ -1,4 +1,5 @@
 using PelveTix.Base.Core.Data.Entities;
+using PelveTix.Base.Core.Data.Entities.AuthExport;
 using PelveTix.Base.Core.Data.Entities.AuthSync;
 using Microsoft.EntityFrameworkCore.Storage;
 using PelveTix.Base.Core.Data.Entities.News;
@@ -212,6 +213,96 @@ public interface IStorage : IDisposable
     /// Queryable list of SettingEntityValues entities.
     /// </summary>
     IQueryable<SettingEntityValue> SettingEntityValues { get; }
+
+    /// <summary>
+    /// Queryable list of AdvancedFilterTemplates entities.
+    /// </summary>
+    IQueryable<AdvancedFilterTemplate> AdvancedFilterTemplates { get; }
+
+    /// <summary>
+    /// Queryable list of AdvancedFilterTerms entities.
+    /// </summary>
+    IQueryable<AdvancedFilterTerm> AdvancedFilterTerms { get; }
+
+    /// <summary>
+    /// Queryable list of AdvancedFilterLuceneUpdateItems entities.
+    /// </summary>
+    IQueryable<AdvancedFilterLuceneUpdateItem> AdvancedFilterLuceneUpdateItems { get; }
+
+    /// <summary>
+    /// Queryable list of SearchLuceneUpdateItems entities.
+    /// </summary>
+    IQueryable<SearchLuceneUpdateItem> SearchLuceneUpdateItems { get; }
+
+    /// <summary>
+    /// Queryable list of AuthUserAccounts entities.
+    /// </summary>
+    IQueryable<AuthUserAccount> AuthUserAccounts { get; }
+
+    /// <summary>
+    /// Queryable list of AuthLocalSimpleUsers entities.
+    /// </summary>
+    IQueryable<AuthLocalSimpleUser> AuthLocalSimpleUsers { get; }
+
+    /// <summary>
+    /// Queryable list of AuthExportRoleEntityDates entities.
+    /// </summary>
+    IQueryable<AuthExportRoleEntityDate> AuthExportRoleEntityDates { get; }
+
+    /// <summary>
+    /// Queryable list of BasePersons entities.
+    /// </summary>
+    IQueryable<BasePerson> BasePersons { get; }
+
+    /// <summary>
+    /// Queryable list of FieldKeys entities.
+    /// </summary>
+    IQueryable<FieldKey> FieldKeys { get; }
+
+    /// <summary>
+    /// Queryable list of Journals entities.
+    /// </summary>
+    IQueryable<Entities.Journal.Journal> Journals { get; }
+
+    /// <summary>
+    /// Queryable list of JournalEntries entities.
+    /// </summary>
+    IQueryable<Entities.Journal.JournalEntry> JournalEntries { get; }
+
+    /// <summary>
+    /// Queryable list of TenantMigrationSaveData entities.
+    /// </summary>
+    IQueryable<TenantMigrationSaveData> TenantMigrationSaveData { get; }
+
+    /// <summary>
+    /// Queryable list of TenantSeedDefinitions entities.
+    /// </summary>
+    IQueryable<TenantSeedDefinition> TenantSeedDefinitions { get; }
+
+    /// <summary>
+    /// Queryable list of ConfigInfoSaveData entities.
+    /// </summary>
+    IQueryable<ConfigInfoSaveData> ConfigInfoSaveData { get; }
+
+    /// <summary>
+    /// Queryable list of AuthenticationTickets entities.
+    /// </summary>
+    IQueryable<AuthenticationTicket> AuthenticationTickets { get; }
+
+    /// <summary>
+    /// Queryable list of EmailVerificationTokens entities.
+    /// </summary>
+    IQueryable<EmailVerificationToken> EmailVerificationTokens { get; }
+
+    /// <summary>
+    /// Queryable list of PasswordResetTokens entities.
+    /// </summary>
+    IQueryable<PasswordResetToken> PasswordResetTokens { get; }
+
+    /// <summary>
+    /// Queryable list of UserAgreementAcceptances entities.
+    /// </summary>
+    IQueryable<UserAgreementAcceptance> UserAgreementAcceptances { get; }
 
     /// <summary>
     /// Begins a new database transaction.

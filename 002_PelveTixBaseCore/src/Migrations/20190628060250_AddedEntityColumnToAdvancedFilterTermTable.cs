@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using System;
 using PelveTix.Base.Core.Data;
-using PelveTix.Base.Core.Data.Entities.Base;
 
 namespace PelveTix.Base.Core.Migrations
 {

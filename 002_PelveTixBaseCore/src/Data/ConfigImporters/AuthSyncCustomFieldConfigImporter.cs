@@ -4,7 +4,6 @@ using System.Linq;
 using PelveTix.Auth.Contract.ConfigEntities.Tenants;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Base.Core.Data.Entities.AuthSync;
-using PelveTix.Base.Core.Helpers.AllowedTenants;
 using PelveTix.Shared.Core.Data.ConfigImporters;
 using PelveTix.Shared.Core.Data.DataImporters;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PelveTix.Auth.Contract.ConfigEntities.Tenants;
-using PelveTix.Base.Core.Helpers.AllowedTenants;
 using PelveTix.Base.Core.Models;
 using PelveTix.Shared.Core.Data.ConfigImporters;
 using PelveTix.Shared.Core.Data.DataImporters;

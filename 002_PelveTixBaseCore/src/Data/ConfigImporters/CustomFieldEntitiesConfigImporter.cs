@@ -6,7 +6,6 @@ using PelveTix.Auth.Contract.ConfigEntities.Applications;
 using PelveTix.Auth.Contract.ConfigEntities.Tenants;
 using PelveTix.Base.Core.Data.Entities;
 using PelveTix.Base.Core.Definitions;
-using PelveTix.Base.Core.Helpers.AllowedTenants;
 using PelveTix.Base.Core.Models;
 using PelveTix.Shared.Core.Data.ConfigImporters;
 using PelveTix.Shared.Core.Data.DataImporters;

@@ -1,4 +1,5 @@
 using PelveTix.Auth.Contract.Types;
+using PelveTix.Shared.Core.Types;
 using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Shared.Core.Data;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using PelveTix.Base.Core.Data;
-using PelveTix.Base.Core.Data.Entities.CommandQueue;
 using PelveTix.Base.Core.Definitions;
 using PelveTix.Shared.Core.Models;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using PelveTix.Base.Core.Services.User.ValidationRules;
 using PelveTix.Shared.Core.Helpers.Validation.Rules;
 using PelveTix.Shared.Core.Models.EmailQueue;
-using PelveTix.Shared.Core.Models.User;
 
 namespace PelveTix.Base.Core.Services.EmailQueue
 {

@@ -4,7 +4,6 @@ using SixLabors.ImageSharp;
 using PelveTix.Base.Core.Configuration;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
-using PelveTix.Base.Core.Exceptions;
 using PelveTix.Base.Core.Helpers;
 using PelveTix.Base.Core.Models.FileStorage;
 using PelveTix.Shared.Core.Configuration;

@@ -2,7 +2,6 @@ using PelveTix.Auth.Contract.ConfigEntities.Applications;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Base.Core.Definitions.Master;
-using PelveTix.Base.Core.Models.ConfigFile;
 using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Extensions;
 using PelveTix.Shared.Core.Helpers.Validation;

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using PelveTix.Shared.Core.Models.AuthSync;
+
+namespace PelveTix.Base.Core.Services.AuthSync
+{
+
+    /// <summary>
+    /// Keeps role records in step with the auth side, mirroring the group sync service.
+    /// </summary>
+    public interface IAuthSyncRoleService
+    {
+        RoleSyncModel AddMinimum(RoleMinimumSaveParams model);
+        RoleSyncModel GetById(string id);
+        IEnumerable<RoleSyncModel> GetAll(string applicationId = null);
+        bool Delete(string roleId, bool softDelete = true);
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using PelveTix.Shared.Core.Models.AuthSync;
+
+namespace PelveTix.Base.Core.Services.AuthSync
+{
+
+    /// <summary>
+    /// Keeps tenant records in step with the auth side, mirroring the group sync service.
+    /// </summary>
+    public interface IAuthSyncTenantService
+    {
+        TenantSyncModel AddMinimum(TenantMinimumSaveParams model);
+        TenantSyncModel AddOrUpdate(TenantAddUpdateSaveParams model);
+        TenantSyncModel GetById(string id);
+        IEnumerable<TenantSyncModel> GetAll();
+        bool Delete(string tenantId, bool softDelete = true);
+    }
+}
