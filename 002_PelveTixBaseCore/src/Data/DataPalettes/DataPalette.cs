@@ -3,7 +3,6 @@ using System;
 using PelveTix.Auth.Contract.ConfigEntities;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Auth.Contract.Types;
-using PelveTix.Shared.Core.Types;
 using PelveTix.Base.Core.Data.Entities;
 using PelveTix.Base.Core.Data.Entities.Setting;
 using PelveTix.Custom.Core.Definitions;

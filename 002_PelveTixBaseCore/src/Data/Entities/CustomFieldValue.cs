@@ -1,5 +1,4 @@
 using PelveTix.Auth.Contract.Types;
-using PelveTix.Shared.Core.Types;
 using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Shared.Core.Data;
 using System;

@@ -1,6 +1,5 @@
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Auth.Contract.Types;
-using PelveTix.Shared.Core.Types;
 using PelveTix.Shared.Core.SharedImplementations.AuthContract;
 
 namespace PelveTix.Base.Core.Definitions.TestData

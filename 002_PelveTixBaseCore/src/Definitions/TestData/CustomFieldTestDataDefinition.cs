@@ -1,6 +1,5 @@
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Auth.Contract.Types;
-using PelveTix.Shared.Core.Types;
 using PelveTix.Shared.Core.Definitions.CustomFieldDefinitions.BaseClasses;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Models.CustomField;

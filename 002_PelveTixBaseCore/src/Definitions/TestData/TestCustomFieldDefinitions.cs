@@ -1,7 +1,6 @@
 using PelveTix.Auth.Contract.ConfigEntities;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Auth.Contract.Types;
-using PelveTix.Shared.Core.Types;
 using PelveTix.Base.Core.Helpers;
 using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Definitions;
