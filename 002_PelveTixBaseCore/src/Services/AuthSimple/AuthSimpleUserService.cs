@@ -4,6 +4,7 @@ using PelveTix.Auth.Contract.Models;
 using PelveTix.Auth.Contract.Models.Registers;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
+using static PelveTix.Custom.Core.Definitions.BaseIdDefinition;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Helpers.DateTimeProvider;
 using PelveTix.Shared.Core.Models;

@@ -1,3 +1,5 @@
+using PelveTix.Shared.Core.Definitions;
+
 namespace PelveTix.Custom.Core.Definitions
 {
     public class BaseIdDefinition
@@ -84,9 +86,10 @@ namespace PelveTix.Custom.Core.Definitions
             public string FormatString => "SEV{0:00000}";
         }
 
-        public class CustomFieldValue : IBaseIdDefinition
+        public class CustomFieldValue : IBaseIdDefinition, ISharedIdDefinition
         {
             public BaseIdEntityType EntityType => BaseIdEntityType.CustomFieldValue;
+            public string Name => nameof(CustomFieldValue);
 
             public string CounterId => "CFV";
             public string FormatString => "CFV{0:000000}";
@@ -100,12 +103,45 @@ namespace PelveTix.Custom.Core.Definitions
             public string FormatString => "CFE{0:0000}";
         }
 
-        public class CustomField : IBaseIdDefinition
+        public class CustomField : IBaseIdDefinition, ISharedIdDefinition
         {
             public BaseIdEntityType EntityType => BaseIdEntityType.CustomField;
+            public string Name => nameof(CustomField);
 
             public string CounterId => "CFI";
             public string FormatString => "CFI{0:00000}";
+        }
+
+        // The definitions below are read through SharedIdHelper, which takes an ISharedIdDefinition.
+        public class BasePerson : ISharedIdDefinition
+        {
+            public string Name => nameof(BasePerson);
+            public string CounterId => "BPE";
+            public string FormatString => "BPE{0:00000}";
+        }
+
+        public class FieldKey : ISharedIdDefinition
+        {
+            public string Name => nameof(FieldKey);
+            public string CounterId => "FKE";
+            public string FormatString => "FKE{0:00000}";
+        }
+
+        public class AuthSimpleUser : ISharedIdDefinition
+        {
+            public string Name => nameof(AuthSimpleUser);
+            public string CounterId => "ASU";
+            public string FormatString => "ASU{0:00000}";
+        }
+
+        /// <summary>
+        /// Test value ids read like VP_Base_TestValue_0001.
+        /// </summary>
+        public class InMemoryTestValue : ISharedIdDefinition
+        {
+            public string Name => "TestValue";
+            public string CounterId => "TV";
+            public string FormatString => "TV{0:0000}";
         }
 
     }
