@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Hosting;
+using IHostingEnvironment = Microsoft.AspNetCore.Hosting.IHostingEnvironment;
 using Microsoft.Extensions.Configuration;
 using PelveTix.Shared.Server.Configuration;
 

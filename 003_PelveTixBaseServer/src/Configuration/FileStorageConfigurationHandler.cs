@@ -57,8 +57,7 @@ public class FileStorageConfigurationHandler : IFileStorageConfigurationHandler
                 return PublicDirectoryUrl;
             case FileStorageType.AdminHidden:
                 return AdminHiddenDirectoryUrl;
-            case FileStorageType.AdminEncrypted:
-            case FileStorageType.Encrypted:
+            case FileStorageType.AdminHiddenEncrypted:
                 return EncryptedDirectoryUrl;
             default:
                 throw new NotSupportedException("FileStorageType has no directory: " + fileStorageType);
@@ -86,7 +85,7 @@ public class FileStorageConfigurationHandler : IFileStorageConfigurationHandler
 
             if (relativeUrl.StartsWith(EncryptedDirectoryUrl))
             {
-                return FileStorageType.Encrypted;
+                return FileStorageType.AdminHiddenEncrypted;
             }
         }
 

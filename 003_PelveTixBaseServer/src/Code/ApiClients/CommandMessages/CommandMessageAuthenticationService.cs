@@ -1,11 +1,8 @@
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
-using PelveTix.Base.Core.Data.Entities.Apis;
 using PelveTix.Base.Core.Data.Entities.AuthSync;
 using PelveTix.Base.Core.Data;
-using PelveTix.Base.Server.DataTransferObjects.ApiDTO;
-using PelveTix.Shared.Core.Models.UserModels.KeyValuesStore;
 
 namespace PelveTix.Base.Server.Code.ApiClients.CommandMessages
 {
