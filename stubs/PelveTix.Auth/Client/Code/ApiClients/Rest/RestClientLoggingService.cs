@@ -1,0 +1,20 @@
+// Part of the replacement for the maker's auth libraries (PelveTix.Auth.*), which no registry serves.
+using PelveTix.Auth.Client.Code.ApiClients.Connections;
+using PelveTix.Auth.Client.SharedInterfaces;
+using PelveTix.Auth.Contract.SharedInterfaces;
+
+namespace PelveTix.Auth.Client.Code.ApiClients.Rest
+{
+    /// <summary>
+    /// The central logging service at the connection's servers.
+    /// </summary>
+    public class RestClientLoggingService : IClientLoggingService
+    {
+        public RestClientLoggingService(LoggingSettingsConnection connection, IAuthContractLogger logger, IAuthClientHelper authClientHelper, AuthApiHelper authApiHelper)
+        {
+            Connection = connection;
+        }
+
+        public LoggingSettingsConnection Connection { get; }
+    }
+}
