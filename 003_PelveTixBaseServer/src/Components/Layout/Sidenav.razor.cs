@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using PelveTix.Shared.Server.Configuration;
 
-namespace PelveTix.Base.Server.Components.Layout;
+namespace PelveTix.Base.Server.Components.Layout.Partials;
 
 public partial class Sidenav : ComponentBase
 {

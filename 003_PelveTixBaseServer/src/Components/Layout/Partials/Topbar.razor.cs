@@ -15,16 +15,10 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Localization;
 using PelveTix.Base.Core;
-using PelveTix.Base.Core.Components;
 using PelveTix.Base.Server;
 using PelveTix.Base.Server.Components;
 using PelveTix.Base.Server.Components.Layout;
 using PelveTix.Shared.Core;
-using PelveTix.Shared.Core.Utils;
-using PelveTix.Auth.Contract;
-using PelveTix.Auth.Client;
-using PelveTix.Base.Server.Middleware;
-using PelveTix.Auth.Client.Components;
 using PelveTix.Shared.Server.Configuration;
 using Microsoft.JSInterop;
 using PelveTix.Base.Server.Models.Blazor;
@@ -124,7 +118,7 @@ namespace PelveTix.Base.Server.Components.Layout.Partials
                 __builder.AddAttribute(20, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, ToggleTemplatesMenu));
                 // The label names the menu the user would switch to. It reads "Example Templates"
                 // while the main menu is active and "Main Menu" for any other CurrentMenu value.
-                __builder.AddContent(21, MenuState.CurrentMenu == ActiveMenu.Main ? "Example Templates" : "Main Menu");
+                __builder.AddContent(21, MenuState.CurrentMenu == MenuType.Main ? "Example Templates" : "Main Menu");
                 __builder.CloseElement();
                 __builder.CloseElement();
             }

@@ -7,7 +7,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Auth2
     #line default
     #line hidden
     #nullable disable
-    [global::Microsoft.AspNetCore.Components.LayoutAttribute(typeof(global::PelveTix.Base.Server.Components.Layout.BaseLayout))]
+    [global::Microsoft.AspNetCore.Components.LayoutAttribute(typeof(global::PelveTix.Base.Server.Components.Pages.BaseLayout))]
     [global::Microsoft.AspNetCore.Components.RouteAttribute("/blazor/templates/auth-2-login-pin")]
     [LoginPin.__PrivateComponentRenderModeAttribute]
     public class LoginPin : global::Microsoft.AspNetCore.Components.ComponentBase

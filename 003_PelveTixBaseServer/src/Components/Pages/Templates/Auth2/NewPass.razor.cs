@@ -7,7 +7,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Auth2
     #line default
     #line hidden
     #nullable disable
-    [global::Microsoft.AspNetCore.Components.LayoutAttribute(typeof(global::PelveTix.Base.Server.Components.Layout.BaseLayout))]
+    [global::Microsoft.AspNetCore.Components.LayoutAttribute(typeof(global::PelveTix.Base.Server.Components.Pages.BaseLayout))]
     [global::Microsoft.AspNetCore.Components.RouteAttribute("/blazor/templates/auth-2-new-pass")]
     [NewPass.__PrivateComponentRenderModeAttribute]
     public class NewPass : global::Microsoft.AspNetCore.Components.ComponentBase

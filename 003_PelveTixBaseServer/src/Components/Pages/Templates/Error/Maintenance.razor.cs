@@ -10,7 +10,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// Routed maintenance page in the base layout. Interactive server mode allows the after-render
     /// script calls.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/maintenance")]
     [InteractiveServerRenderMode]
     public class Maintenance : ComponentBase

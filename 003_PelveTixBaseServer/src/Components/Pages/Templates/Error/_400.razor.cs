@@ -10,7 +10,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// Routed status page in the shared base layout. Interactive server mode is needed so the
     /// script calls after render can run.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/error-400")]
     [InteractiveServerRenderMode]
     public class _400 : ComponentBase

@@ -10,7 +10,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// Routed status page in the shared base layout. It needs interactive server mode for the
     /// script calls after render.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/error-401")]
     [InteractiveServerRenderMode]
     public class _401 : ComponentBase

@@ -10,7 +10,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// Routed status page in the base layout, rendered interactively on the server so JS interop is
     /// available after render.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/error-403")]
     [InteractiveServerRenderMode]
     public class _403 : ComponentBase

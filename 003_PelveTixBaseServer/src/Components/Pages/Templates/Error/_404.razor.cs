@@ -10,7 +10,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// Routed status page in the shared base layout. It is interactive on the server so script
     /// calls can follow the first render.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/error-404")]
     [InteractiveServerRenderMode]
     public class _404 : ComponentBase

@@ -10,7 +10,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// Routed status page in the base layout. It needs interactive server rendering for the
     /// after-render script calls.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/error-408")]
     [InteractiveServerRenderMode]
     public class _408 : ComponentBase

@@ -9,7 +9,7 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Error
     /// <summary>
     /// Routed status page in the base layout, interactive on the server so JS can run after render.
     /// </summary>
-    [Layout(typeof(Dashboards.BaseLayout))]
+    [Layout(typeof(BaseLayout))]
     [Route("/blazor/templates/error-500")]
     [InteractiveServerRenderMode]
     public class _500 : ComponentBase

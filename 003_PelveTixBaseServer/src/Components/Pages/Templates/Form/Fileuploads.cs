@@ -6,7 +6,6 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Form
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Components;
 #nullable restore
-using PelveTix.Shared.Core.Extensions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Routing;
@@ -15,24 +14,11 @@ using static Microsoft.AspNetCore.Components.Web.RenderMode;
 using Microsoft.AspNetCore.Components.Web.Virtualization;
 using Microsoft.JSInterop;
 using PelveTix.Base.Server.Components;
-using PelveTix.Base.Server.Components.Account.Shared;
-using PelveTix.Shared.Server.Extensions;
-using PelveTix.Shared.Server.Components;
-using PelveTix.Shared.Server.ApplicationServices.Logging;
-using PelveTix.Shared.Server.ApplicationServices.HangfireBackgroundJobs;
-using PelveTix.Shared.Server.Settings;
-using PelveTix.Shared.Core.Framework;
-using PelveTix.Shared.Server.Utility;
-using PelveTix.Shared.Server.Datatables;
-using PelveTix.Shared.Core.Models.Files;
 using PelveTix.Base.Core.Models;
 using Microsoft.Extensions.FileProviders;
 using System.Text.Json;
 using System.Xml.Serialization;
 using PelveTix.Base.Server.Components.Layout;
-using PelveTix.Base.Server.Components.Layout.Components.Navbar;
-using PelveTix.Base.Server.Components.Layout.Components.Sidebar;
-using PelveTix.Base.Server.Components.Layout.Components.JS;
 using PelveTix.Base.Server.Components.Pages;
 using System.Security.Cryptography;
 

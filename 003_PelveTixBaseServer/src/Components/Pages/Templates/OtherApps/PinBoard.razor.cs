@@ -6,9 +6,6 @@ using Microsoft.AspNetCore.Components.Web.Virtualization;
 using Microsoft.AspNetCore.Components.Authorization;
 using static Microsoft.AspNetCore.Components.Web.RenderMode;
 using Microsoft.JSInterop;
-using PelveTix.Base.Core.Util.DataSourceProvider;
-using PelveTix.Base.Core.LayoutApiClient;
-using PelveTix.Base.Server.Routes.Account.Role;
 using System.ComponentModel.DataAnnotations;
 namespace PelveTix.Base.Server.Components.Pages.Templates.OtherApps;
 /// <summary>

@@ -16,7 +16,6 @@ using Microsoft.JSInterop;
     using global::Microsoft.JSInterop;
     #nullable restore
     #line 1 "/app/Base/Server/Components/Pages/Templates/Plugins/Sortable.razor"
-    using PelveTix.Base.Server.Components.Helper;
 #line default
 #line hidden
 #nullable disable

@@ -3,8 +3,6 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Tables;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 
-[Route("/blazor/templates/tables-custom")]
-[Custom.__PrivateComponentRenderModeAttribute]
 public partial class Custom : ComponentBase
 {
     /// <summary>

@@ -12,8 +12,6 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Tables;
 [Custom.InteractiveServerRenderMode]
 public partial class Custom : ComponentBase
 {
-    private IJSObjectReference _module;
-
     [Inject]
     private IJSRuntime JsRuntime { get; set; }
 

@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using PelveTix.Base.Server.Components.Layout.Partials;
+using PelveTix.Base.Server.Components.Pages.Templates.Miscellaneous;
 
 namespace PelveTix.Base.Server.Components.Pages.Templates.Users
 {

@@ -11,11 +11,6 @@ using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.DependencyInjection;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.JSInterop;
-using PelveTix.Base.Server.Components.Partials;
-using PelveTix.Base.Server.Components.Common;
-using PelveTix.Base.Server.Components.Page.Form;
-using PelveTix.Base.Server.Components.Partials.Form;
-using PelveTix.Base.Server.Components.Setting;
 using PelveTix.Base.Server.Components;
 
 namespace PelveTix.Base.Server.Components.Pages.Templates.Layouts.Sidebar
