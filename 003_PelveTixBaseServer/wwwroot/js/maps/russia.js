@@ -1,0 +1,1 @@
+// Placeholder for the vector map data, which cannot be shipped.

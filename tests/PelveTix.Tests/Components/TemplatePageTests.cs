@@ -1,0 +1,113 @@
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Bunit;
+using Microsoft.AspNetCore.Components;
+using PelveTix.Base.Server.Components.Pages;
+using T = PelveTix.Base.Server.Components.Pages.Templates;
+using Xunit;
+
+namespace PelveTix.Tests.Components;
+
+public class TemplatePageTests
+{
+    private static readonly Assembly ServerAssembly = typeof(BaseLayout).Assembly;
+
+    private static IEnumerable<(Type Page, string Route)> Routes() =>
+        from type in ServerAssembly.GetTypes()
+        where typeof(IComponent).IsAssignableFrom(type)
+        from route in type.GetCustomAttributes<RouteAttribute>()
+        select (type, route.Template);
+
+    private static string WebRoot()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir!.FullName, "003_PelveTixBaseServer")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "003_PelveTixBaseServer", "wwwroot");
+    }
+
+    private static BunitContext NewContext()
+    {
+        var context = new BunitContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        return context;
+    }
+
+    private static IRenderedComponent<IComponent> RenderPage(BunitContext context, Type page) =>
+        context.Render(builder => { builder.OpenComponent(0, page); builder.CloseComponent(); });
+
+    [Theory]
+    [InlineData(typeof(T.Dashboard.Index3), "Dashboard 3")]
+    [InlineData(typeof(T.Apps.Email.Index), "Email")]
+    [InlineData(typeof(T.Pages.Pricing), "Pricing")]
+    [InlineData(typeof(T.Ui.Grid), "Grids")]
+    [InlineData(typeof(T.Form.Select), "Select")]
+    [InlineData(typeof(T.Tables.Datatables.Basic), "Basic")]
+    [InlineData(typeof(T.Charts.Apex.Bar), "Bar Apexchart")]
+    [InlineData(typeof(T.Plugins.LoadingButtons), "Loading Button")]
+    [InlineData(typeof(T.Auth1.SignIn), "Welcome to PelveTix")]
+    public void TemplatePage_ShowsItsTitle(Type page, string title)
+    {
+        using var context = NewContext();
+
+        Assert.Equal(title, RenderPage(context, page).Find("h4").TextContent.Trim());
+    }
+
+    [Fact]
+    public void NoRouteIsClaimedByTwoComponents()
+    {
+        var claimedTwice = Routes().GroupBy(r => r.Route.TrimEnd('/'), StringComparer.OrdinalIgnoreCase)
+            .Where(g => g.Count() > 1)
+            .Select(g => $"{g.Key}: {string.Join(", ", g.Select(r => r.Page.FullName))}");
+
+        Assert.Empty(claimedTwice);
+    }
+
+    [Fact]
+    public void EveryTemplateRoute_IsInTheNamespaceRoutesHides()
+    {
+        var outside = Routes().Where(r => r.Route.StartsWith("/blazor/")
+            && !r.Page.FullName!.StartsWith("PelveTix.Base.Server.Components.Pages.Templates."));
+
+        Assert.Empty(outside);
+    }
+
+    [Fact]
+    public void EveryTemplatePage_RendersAndCallsOnlyShippedScripts()
+    {
+        var webRoot = WebRoot();
+        var appJs = File.ReadAllText(Path.Combine(webRoot, "base/inspinia-blazor/js/app.js"));
+        var defined = Regex.Matches(appJs, @"window\.(\w+) =|'(\w+)'").Select(m => m.Groups[1].Value + m.Groups[2].Value).ToHashSet();
+        var pages = Routes().Where(r => r.Route.StartsWith("/blazor/")).Select(r => r.Page).Distinct().ToList();
+        var faults = new List<string>();
+
+        foreach (var page in pages)
+        {
+            using var context = NewContext();
+            try
+            {
+                RenderPage(context, page);
+            }
+            catch (Exception ex)
+            {
+                faults.Add($"{page.FullName}: {ex.GetType().Name} {ex.Message}");
+            }
+            foreach (var call in context.JSInterop.Invocations)
+            {
+                if (call.Identifier == "import")
+                {
+                    var path = (string)call.Arguments[0]!;
+                    if (!File.Exists(Path.Combine(webRoot, path.TrimStart('.', '/'))))
+                        faults.Add($"{page.FullName} imports {path}");
+                }
+                else if (call.Identifier != "eval" && !defined.Contains(call.Identifier))
+                {
+                    faults.Add($"{page.FullName} calls {call.Identifier}");
+                }
+            }
+        }
+
+        Assert.NotEmpty(pages);
+        Assert.True(faults.Count == 0, string.Join(Environment.NewLine, faults));
+    }
+}
