@@ -76,8 +76,8 @@ public class TemplatePageTests
     public void EveryTemplatePage_RendersAndCallsOnlyShippedScripts()
     {
         var webRoot = WebRoot();
-        var appJs = File.ReadAllText(Path.Combine(webRoot, "base/inspinia-blazor/js/app.js"));
-        var defined = Regex.Matches(appJs, @"window\.(\w+) =|'(\w+)'").Select(m => m.Groups[1].Value + m.Groups[2].Value).ToHashSet();
+        var siteJs = File.ReadAllText(Path.Combine(webRoot, "base/js/site.js"));
+        var defined = Regex.Matches(siteJs, @"window\.(\w+) =|'(\w+)'").Select(m => m.Groups[1].Value + m.Groups[2].Value).ToHashSet();
         var pages = Routes().Where(r => r.Route.StartsWith("/blazor/")).Select(r => r.Page).Distinct().ToList();
         var faults = new List<string>();
 

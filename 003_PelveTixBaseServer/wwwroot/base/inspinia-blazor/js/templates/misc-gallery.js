@@ -1,1 +1,1 @@
-// Placeholder for the theme's page script, which cannot be shipped; app.js defines the loader the page calls.
+// Placeholder for the theme's page script, which cannot be shipped; site.js defines the loader the page calls.
