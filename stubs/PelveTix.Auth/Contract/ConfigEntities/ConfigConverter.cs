@@ -8,7 +8,7 @@ using PelveTix.Auth.Contract.SharedInterfaces;
 namespace PelveTix.Auth.Contract.ConfigEntities
 {
     /// <summary>
-    /// Converts the JSON of a config file to config entities and back. A config file holds any of
+    /// Converts the JSON of a config file to config entities. A config file holds any of
     /// the lists "Applications", "Tenants" and "Users".
     /// </summary>
     public class ConfigConverter
@@ -30,11 +30,6 @@ namespace PelveTix.Auth.Contract.ConfigEntities
             file.Tenants ??= new List<TenantConfig>();
             file.Users ??= new List<UserConfig>();
             return file;
-        }
-
-        public string Serialize(ConfigEntitiesFile file)
-        {
-            return _jsonConverter.SerializeObject(file);
         }
     }
 

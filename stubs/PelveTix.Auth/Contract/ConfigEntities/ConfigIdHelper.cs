@@ -9,7 +9,7 @@ namespace PelveTix.Auth.Contract.ConfigEntities
     /// </summary>
     public static class ConfigIdHelper
     {
-        public const char Separator = '_';
+        private const char Separator = '_';
 
         public static string GetId(string prefix, string moduleName, string entityType, string key)
         {

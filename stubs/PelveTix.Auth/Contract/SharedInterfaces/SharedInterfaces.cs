@@ -28,9 +28,7 @@ namespace PelveTix.Auth.Contract.SharedInterfaces
     public interface IAuthContractLogger
     {
         void LogDebug(string message);
-        void LogInformation(string message);
         void LogWarning(string message);
-        void LogError(string message, Exception exception = null);
     }
 
     /// <summary>

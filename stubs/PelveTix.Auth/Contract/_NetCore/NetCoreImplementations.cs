@@ -1,5 +1,4 @@
 // Part of the replacement for the maker's auth libraries (PelveTix.Auth.*), which no registry serves.
-using System;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using PelveTix.Auth.Contract._SharedInterfaces;
@@ -37,10 +36,6 @@ namespace PelveTix.Auth.Contract._NetCore
 
         public void LogDebug(string message) => _logger.LogDebug(message);
 
-        public void LogInformation(string message) => _logger.LogInformation(message);
-
         public void LogWarning(string message) => _logger.LogWarning(message);
-
-        public void LogError(string message, Exception exception = null) => _logger.LogError(exception, message);
     }
 }

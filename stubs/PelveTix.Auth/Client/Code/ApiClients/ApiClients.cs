@@ -33,7 +33,7 @@ namespace PelveTix.Auth.Client.Code.ApiClients
     }
 
     /// <summary>
-    /// A client of the central logging service.
+    /// A client of the central logging service. Its callers only create one, so it has no members.
     /// </summary>
     public interface IClientLoggingService
     {

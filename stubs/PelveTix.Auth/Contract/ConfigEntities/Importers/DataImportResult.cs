@@ -48,6 +48,5 @@ namespace PelveTix.Auth.Contract.ConfigEntities.Importers
         public string Data { get; set; }
         public List<Exception> Exceptions { get; set; } = new List<Exception>();
         public List<string> Logg { get; set; } = new List<string>();
-        public bool IsSuccessful => Exceptions == null || Exceptions.Count == 0;
     }
 }

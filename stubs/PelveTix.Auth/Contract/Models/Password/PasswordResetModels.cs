@@ -60,6 +60,5 @@ namespace PelveTix.Auth.Contract.Models.Password
     public class ResetPasswordReturnModel
     {
         public List<string> Errors { get; set; } = new List<string>();
-        public bool IsSuccess => Errors == null || Errors.Count == 0;
     }
 }

@@ -50,16 +50,17 @@ namespace PelveTix.Auth.Contract.Models.Registers
         public List<string> Errors { get; set; } = new List<string>();
     }
 
+    /// <summary>
+    /// A request to register a tenant.
+    /// </summary>
     public class RegisterTenantModel
     {
-        public string TenantId { get; set; }
-        public string Name { get; set; }
     }
 
+    /// <summary>
+    /// The outcome of a tenant registration.
+    /// </summary>
     public class RegisterTenantReturnModel
     {
-        public string TenantId { get; set; }
-        public List<string> Errors { get; set; } = new List<string>();
-        public bool IsSuccess => Errors == null || Errors.Count == 0;
     }
 }

@@ -6,15 +6,13 @@ using PelveTix.Auth.Contract.SharedInterfaces;
 namespace PelveTix.Auth.Client.Code.ApiClients.Rest
 {
     /// <summary>
-    /// The central logging service at the connection's servers.
+    /// The client of the central logging service at the connection's servers. Its callers only
+    /// create it; they send nothing through it, so it has no operations.
     /// </summary>
     public class RestClientLoggingService : IClientLoggingService
     {
         public RestClientLoggingService(LoggingSettingsConnection connection, IAuthContractLogger logger, IAuthClientHelper authClientHelper, AuthApiHelper authApiHelper)
         {
-            Connection = connection;
         }
-
-        public LoggingSettingsConnection Connection { get; }
     }
 }
