@@ -1,4 +1,5 @@
 using Hangfire;
+using Hangfire.SqlServer;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.DependencyInjection;
@@ -43,10 +44,17 @@ public class HangfireStartupConfigureApplication : IStartupConfigureApplication,
         var allowedTenantService = serviceProvider.GetService<IAllowedTenantService>();
         var environmentHandler = serviceProvider.GetService<IEnvironmentHandler>();
 
-        var connection = BaseDbHelper.CreateConnection(startupConfigureApplicationParams.DefaultConnectionString);
-        // Scheduling is skipped until the Hangfire schema exists, because the job manager would
-        // otherwise hit missing storage tables.
-        var hangfireTableExists = BaseDbHelper.TableExistsAsync(connection, "Hash", "Base.Hangfire").GetAwaiter().GetResult();
+        // Resolving the storage applies the Hangfire configuration, so the static job API below has
+        // its storage. Only the SQL Server storage keeps jobs in tables that may not exist yet.
+        var jobStorage = serviceProvider.GetRequiredService<JobStorage>();
+        var hangfireTableExists = true;
+        if (jobStorage is SqlServerStorage)
+        {
+            var connection = BaseDbHelper.CreateConnection(startupConfigureApplicationParams.DefaultConnectionString);
+            // Scheduling is skipped until the Hangfire schema exists, because the job manager would
+            // otherwise hit missing storage tables.
+            hangfireTableExists = BaseDbHelper.TableExistsAsync(connection, "Hash", "Base.Hangfire").GetAwaiter().GetResult();
+        }
         if (hangfireTableExists)
         {
             var jobSchedulers = startupConfigureApplicationParams.ConfigurationItemsContainer.JobSchedulers.AsEnumerable();

@@ -69,7 +69,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
                 friendlyAppName = appSettings.DataProtectionSettings.ApplicationName;
             }
 
-            if (appSettings.DataProtectionSettings.DataProtectionModeType == DataProtectionModeType.PersistToFileSystem)
+            if (appSettings.DataProtectionSettings.DataProtectionModeType == DataProtectionModeType.PersistKeysToFileSystem)
             {
                 DirectoryInfo dirInfo = null;
                 // An empty path falls back to ContentRootPath/DataProtection/Keys, for example
@@ -90,7 +90,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
                     .SetApplicationName(friendlyAppName);
                 registeredService = true;
             }
-            else if (appSettings.DataProtectionSettings.DataProtectionModeType == DataProtectionModeType.PersistToDbContextSecondaryDatabase)
+            else if (appSettings.DataProtectionSettings.DataProtectionModeType == DataProtectionModeType.PersistKeysToDbContext)
             {
                 // Keys go into DatabaseManager, which PersistKeysToDbContext requires to be an EF
                 // Core context implementing IDataProtectionKeyContext.
