@@ -1,11 +1,11 @@
 namespace PelveTix.Base.Server.Authorization;
 
 /// <summary>
-/// Outcome of a login refresh; Error is kept apart from SignedOut.
+/// Outcome of a claims refresh; Error is kept apart from SignedOut.
 /// </summary>
 public enum RefreshResultType
 {
-    LoginRefreshed,
+    UserClaimsRefreshed,
     SignedOut,
     Error
 }
