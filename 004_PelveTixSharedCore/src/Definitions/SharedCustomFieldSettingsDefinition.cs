@@ -35,6 +35,8 @@ public class SharedCustomFieldSettingsDefinition
 
         public CustomFieldDataType DataType => CustomFieldDataType.Text;
         public CustomFieldType FieldType => CustomFieldType.TextArea;
+        public string Name => "TextArea";
+        public string DisplayName => "Text area";
 
         public IEnumerable<SharedCustomFieldSetting> GetCustomFieldsSettings()
         {
@@ -59,6 +61,8 @@ public class SharedCustomFieldSettingsDefinition
 
         public CustomFieldDataType DataType => CustomFieldDataType.Text;
         public CustomFieldType FieldType => CustomFieldType.Markdown;
+        public string Name => "MarkDownArea";
+        public string DisplayName => "Markdown area";
 
         public IEnumerable<SharedCustomFieldSetting> GetCustomFieldsSettings()
         {
