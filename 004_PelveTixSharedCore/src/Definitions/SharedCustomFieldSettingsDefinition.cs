@@ -30,7 +30,7 @@ public class SharedCustomFieldSettingsDefinition
             DisplayName = "Height in rows",
             Description = "Number of rows the textarea will cover in edit mode",
             ExampleValue = 2,
-            AssemblyQualifiedName = typeof(int).AssemblyQualifiedName
+            Type = typeof(int)
         };
 
         public CustomFieldDataType DataType => CustomFieldDataType.Text;
@@ -56,7 +56,7 @@ public class SharedCustomFieldSettingsDefinition
             DisplayName = "Height in pixels",
             Description = "Specifies the height in pixels",
             ExampleValue = 50,
-            AssemblyQualifiedName = typeof(int).AssemblyQualifiedName
+            Type = typeof(int)
         };
 
         public CustomFieldDataType DataType => CustomFieldDataType.Text;

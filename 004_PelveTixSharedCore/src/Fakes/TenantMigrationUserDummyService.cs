@@ -1,5 +1,4 @@
 using System.Text.Json;
-using PelveTix.Auth.Contract.Dtos.UserApi;
 using PelveTix.Shared.Core.Models.TenantMigration;
 using PelveTix.Shared.Core.Services;
 

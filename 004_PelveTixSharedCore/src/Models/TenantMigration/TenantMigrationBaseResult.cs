@@ -108,8 +108,8 @@ public class TenantMigrationSaveDataGetModel
 }
 
 /// <summary>
-/// Both collections start empty so an import can iterate them even when the export held no users or
-/// fields.
+/// The collections start empty so an import can iterate them even when the export held no users,
+/// fields or persons.
 /// </summary>
 public class TenantMigrationSpecificationBaseModel
 {
@@ -117,12 +117,39 @@ public class TenantMigrationSpecificationBaseModel
     {
         this.AuthUsers = new List<TenantMigrationSpecificationAuthUser>();
         this.CustomFields = new List<AuthCustomFieldModel>();
+        this.BasePersons = new List<TenantMigrationSpecificationBasePerson>();
     }
 
     public string Version { get; set; }
     public DateTime GeneratedTimeStamp { get; set; }
     public ICollection<TenantMigrationSpecificationAuthUser> AuthUsers { get; set; }
     public ICollection<AuthCustomFieldModel> CustomFields { get; set; }
+    public ICollection<TenantMigrationSpecificationBasePerson> BasePersons { get; set; }
+}
+
+/// <summary>
+/// A base person as exported, with its sync and change timestamps.
+/// </summary>
+public class TenantMigrationSpecificationBasePerson
+{
+    public string? PersonId { get; set; }
+    public string? FriendlyId { get; set; }
+    public string? ExternalId { get; set; }
+    public string? UserId { get; set; }
+    public string? DisplayName { get; set; }
+    public string? FirstName { get; set; }
+    public string? LastName { get; set; }
+    public string? MainPhone { get; set; }
+    public string? WorkPhone { get; set; }
+    public string? Email { get; set; }
+    public string? OtherEmail { get; set; }
+    public string? SourceType { get; set; }
+    public DateTime SyncSourceCreatedUtc { get; set; }
+    public DateTime SyncSourceModifiedUtc { get; set; }
+    public DateTime? SyncSourceDeletedUtc { get; set; }
+    public DateTime? AnonymizedUtc { get; set; }
+    public DateTime CreatedUtc { get; set; }
+    public DateTime ModifiedUtc { get; set; }
 }
 
 public class TenantMigrationSpecificationAuthUser
