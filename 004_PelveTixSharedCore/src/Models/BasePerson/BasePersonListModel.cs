@@ -22,3 +22,18 @@ public class BasePersonDetailsModel : BasePersonListModel
     public string? WorkPhone { get; set; }
     public string? OtherEmail { get; set; }
 }
+
+/// <summary>
+/// The fields a user may change on a person entered by a user.
+/// </summary>
+public class BasePersonEditModel
+{
+    public string PersonId { get; set; }
+    public string? DisplayName { get; set; }
+    public string FirstName { get; set; }
+    public string LastName { get; set; }
+    public string? MainPhone { get; set; }
+    public string? WorkPhone { get; set; }
+    public string? Email { get; set; }
+    public string? OtherEmail { get; set; }
+}
