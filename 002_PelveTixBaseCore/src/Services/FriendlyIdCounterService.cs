@@ -1,6 +1,7 @@
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
 using Microsoft.EntityFrameworkCore;
+using PelveTix.Shared.Core.Code.Locks;
 using PelveTix.Shared.Core.Data;
 using PelveTix.Shared.Core.Services;
 
@@ -18,6 +19,7 @@ namespace PelveTix.Base.Core.Services
         }
 
         private static readonly object LockObject = new object();
+        private static readonly LockProvider<string> LockProvider = new LockProvider<string>();
 
         public long Next(string tenantId, string counterId, IDbTransactionHandler dbTransactionHandler = null)
         {
@@ -61,9 +63,25 @@ namespace PelveTix.Base.Core.Services
             return String.Format(formatString, count);
         }
 
-        public async Task<string> NextWithFormatStringAsync(string tenantId, string counterId, string formatString, IDbTransactionHandler dbTransactionHandler = null, CancellationToken cancellationToken = default(CancellationToken))
+        /// <summary>
+        /// Calls that pass the same idToLock run one at a time.
+        /// </summary>
+        public async Task<string> NextWithFormatStringAsync(string tenantId, string counterId, string formatString, IDbTransactionHandler dbTransactionHandler = null, CancellationToken cancellationToken = default(CancellationToken), string? idToLock = null)
         {
-            return String.Format(formatString, await NextAsync(tenantId, counterId, dbTransactionHandler, cancellationToken));
+            if (idToLock is null)
+            {
+                return String.Format(formatString, await NextAsync(tenantId, counterId, dbTransactionHandler, cancellationToken));
+            }
+
+            LockProvider.Wait(idToLock);
+            try
+            {
+                return String.Format(formatString, await NextAsync(tenantId, counterId, dbTransactionHandler, cancellationToken));
+            }
+            finally
+            {
+                LockProvider.Release(idToLock);
+            }
         }
     }
 }

@@ -114,4 +114,12 @@ public class TestEntityExportTemplateEntityService : IExportTemplateEntityServic
 
         return new List<ExportTemplateDataItem> { nameData, descData, dateData };
     }
+
+    /// <summary>
+    /// The fixed set above is every test entity there is, so all entities give the same data.
+    /// </summary>
+    public List<ExportTemplateDataItem> GetAllEntitiesData(List<string> customFieldIds, Dictionary<string, string> customParameters, string tenantId)
+    {
+        return GetData(null, customFieldIds, customParameters, tenantId);
+    }
 }
