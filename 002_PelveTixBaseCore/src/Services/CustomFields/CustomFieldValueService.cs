@@ -13,6 +13,7 @@ using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Models.CustomFieldValue;
 using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Core.Types;
+using CustomFieldDataType = PelveTix.Auth.Contract.Types.CustomFieldDataType;
 
 namespace PelveTix.Base.Core.Services.CustomFields
 {
@@ -261,64 +262,17 @@ namespace PelveTix.Base.Core.Services.CustomFields
             // This is an inner selection from values, so a field with no stored value for this
             // record is missing from the result. The query does not filter on tenantId or on
             // DeletedUtc.
-            var customFields = await BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler).CustomFieldValues
-                .Where(x => x.EntityId == entityId && x.CustomField.CustomFieldEntityId == customFieldEntityId)
-                .Select(x => new
-                {
-                    x.CustomField.CustomFieldEntityId,
-                    x.CustomField.CustomFieldId,
-                    x.CustomField.CustomFieldName,
-                    x.CustomField.DataType,
-                    x.CustomField.Type,
-                    x.CustomField.CountryCode,
-                    x.CustomField.CustomFieldValidation.MaxLength,
-                    x.CustomField.CustomFieldValidation.MinLength,
-                    x.CustomField.CustomFieldValidation.Regex,
-                    x.CustomField.CustomFieldValidation.RegexErrorMessage,
-                    x.CustomField.IsMandatory,
-                    x.CustomField.DefaultValue,
-                    x.CustomField.CustomFieldValidation.Max,
-                    x.CustomField.CustomFieldValidation.Min,
-                    x.CustomField.CustomFieldValidation.RawJson,
-                    x.CustomField.Encrypted,
-                    x.StringValue,
-                    x.CustomFieldValueId
-                })
+            var customFields = await SelectWithValues(BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler).CustomFieldValues
+                    .Where(x => x.EntityId == entityId && x.CustomField.CustomFieldEntityId == customFieldEntityId))
                 .ToListAsync(cancellationToken);
             
             // The query returns one row per stored value, so a field with several values for the
-            // same record appears several times. Grouping by CustomFieldId keeps one model per
-            // field, and field metadata and CustomFieldValueId come from the first row of each
-            // group.
+            // same record appears several times. Grouping by CustomFieldId keeps the first row of
+            // each field.
             var customFieldsResult = customFields
                 .GroupBy(x => x.CustomFieldId)
-                .Select(x =>
-            {
-                var customField = x.First();
-                return new CustomFieldWithValueModel()
-                {
-                    CustomFieldEntityId =  customField.CustomFieldEntityId,
-                    CustomFieldId = customField.CustomFieldId,
-                    CustomFieldName = customField.CustomFieldName,
-                    DataType = customField.DataType,
-                    Type = customField.Type,
-                    CountryCode = customField.CountryCode,
-                    SelectOptions = customField.RawJson,
-                    StringValue = x.Select(y => y.StringValue).FirstOrDefault(),
-                    Validation = new CustomFieldValidationModel
-                    {
-                        MaxLength = customField.MaxLength,
-                        MinLength = customField.MinLength,
-                        Regex = customField.Regex,
-                        RegexErrorMessage = customField.RegexErrorMessage,
-                        IsMandatory = customField.IsMandatory,
-                        Max = customField.Max,
-                        Min = customField.Min,
-                    },
-                    CustomFieldValueId = customField.CustomFieldValueId,
-                    Encrypted = customField.Encrypted
-                };
-            }).ToList();
+                .Select(x => x.First())
+                .ToList();
 
             // Only fields flagged as encrypted are decrypted, and each is decrypted with its own
             // CustomFieldId, the same key argument ConvertToSaveList passes to Encrypt. Decrypt
@@ -331,6 +285,34 @@ namespace PelveTix.Base.Core.Services.CustomFields
             return customFieldsResult;
         }
 
+        /// <summary>
+        /// One model per stored value with its field's definition; dates and times as text that
+        /// DateTime.Parse and TimeSpan.Parse read back.
+        /// </summary>
+        private static IQueryable<CustomFieldWithValueModel> SelectWithValues(IQueryable<CustomFieldValue> values)
+        {
+            return values.Select(x => new CustomFieldWithValueModel()
+            {
+                CustomFieldEntityId = x.CustomField.CustomFieldEntityId,
+                CustomFieldEntityName = x.CustomField.CustomFieldEntity.Name,
+                CustomFieldId = x.CustomFieldId,
+                DataType = x.CustomField.DataType,
+                FieldType = x.CustomField.FieldType,
+                Title = x.CustomField.Title,
+                TabName = x.CustomField.TabName,
+                OptionFieldsJson = x.CustomField.OptionFieldsJson,
+                OptionValuesJson = x.CustomField.OptionValuesJson,
+                CustomFieldValueId = x.CustomFieldValueId,
+                EntityId = x.EntityId,
+                StringValue = x.StringValue,
+                DecimalValue = x.DecimalValue,
+                IntValue = x.IntValue,
+                BoolValue = x.BoolValue,
+                DateTimeValue = x.DateTimeValue.HasValue ? x.DateTimeValue.Value.ToString("o") : null,
+                TimeSpanValue = x.TimeSpanValue.HasValue ? x.TimeSpanValue.Value.ToString() : null,
+                Encrypted = x.CustomField.Encrypted
+            });
+        }
 
         public List<CustomFieldWithStringValueModel> GetCustomFieldsWithStringValues(string customFieldEntityId, string tenantId, IDbTransactionHandler? dbTransactionHandler = null)
         {
@@ -339,61 +321,26 @@ namespace PelveTix.Base.Core.Services.CustomFields
         
         public async Task<List<CustomFieldWithStringValueModel>> GetCustomFieldsWithStringValuesAsync(string customFieldEntityId, string tenantId, IDbTransactionHandler? dbTransactionHandler = null, CancellationToken cancellationToken = default)
         {
-            // This reads field definitions only, with no values. Each CustomFieldId is one
-            // definition, so the grouping below yields one model per field. The query does not
+            // Every stored value of the entity type's fields, each as text. The query does not
             // filter on tenantId.
-            var customFields = await BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler).CustomFields
-                .Where(x => x.CustomFieldEntityId == customFieldEntityId)
-                .Select(x => new
-                {
-                    x.CustomFieldEntityId,
-                    x.CustomFieldId,
-                    x.CustomFieldName,
-                    x.DataType,
-                    x.Type,
-                    x.CountryCode,
-                    x.CustomFieldValidation.MaxLength,
-                    x.CustomFieldValidation.MinLength,
-                    x.CustomFieldValidation.Regex,
-                    x.CustomFieldValidation.RegexErrorMessage,
-                    x.IsMandatory,
-                    x.DefaultValue,
-                    x.CustomFieldValidation.Max,
-                    x.CustomFieldValidation.Min,
-                    x.CustomFieldValidation.RawJson,
-                    x.Encrypted
-                })
+            var values = await SelectWithValues(BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler).CustomFieldValues
+                    .Where(x => x.CustomField.CustomFieldEntityId == customFieldEntityId))
                 .ToListAsync(cancellationToken);
-            
-            var customFieldsResult = customFields
-                .GroupBy(x => x.CustomFieldId)
-                .Select(x =>
-                {
-                    var customField = x.First();
-                    return new CustomFieldWithStringValueModel()
-                    {
-                        CustomFieldEntityId =  customField.CustomFieldEntityId,
-                        CustomFieldId = customField.CustomFieldId,
-                        CustomFieldName = customField.CustomFieldName,
-                        DataType = customField.DataType,
-                        Type = customField.Type,
-                        CountryCode = customField.CountryCode,
-                        SelectOptions = customField.RawJson,
-                        Validation = new CustomFieldValidationModel
-                        {
-                            MaxLength = customField.MaxLength,
-                            MinLength = customField.MinLength,
-                            Regex = customField.Regex,
-                            RegexErrorMessage = customField.RegexErrorMessage,
-                            IsMandatory = customField.IsMandatory,
-                            Max = customField.Max,
-                            Min = customField.Min,
-                        },
-                        Encrypted = customField.Encrypted
-                    };
-                }).ToList();
 
-            return customFieldsResult;
+            foreach (var c in values.Where(x => x.Encrypted))
+            {
+                c.StringValue = CryptionHelper.Decrypt(c.CustomFieldId, c.StringValue);
+            }
+
+            return values.Select(x => new CustomFieldWithStringValueModel()
+            {
+                CustomFieldEntityId = x.CustomFieldEntityId,
+                CustomFieldId = x.CustomFieldId,
+                DataType = x.DataType,
+                FieldType = x.FieldType,
+                EntityId = x.EntityId,
+                Value = GetValue(x)
+            }).ToList();
         }
         
         /// <summary>
