@@ -1,5 +1,3 @@
-using PelveTix.Shared.Core.Data.EntityBase;
-using PelveTix.Shared.Core.Models.DbEntities;
 
 namespace PelveTix.Base.Core.Data.Entities
 {

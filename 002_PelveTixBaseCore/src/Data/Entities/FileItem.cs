@@ -1,4 +1,5 @@
 using PelveTix.Shared.Core.Data;
+using PelveTix.Auth.Client.Types.FileStorage;
 using PelveTix.Shared.Core.Types;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,3 +1,4 @@
+using PelveTix.Auth.Client.Types.FileStorage;
 using PelveTix.Shared.Core.Types;
 
 namespace PelveTix.Base.Core.Models.FileStorage;

@@ -11,6 +11,7 @@ using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.FileArchiveItem;
 using PelveTix.Shared.Core.Models.FileStorage;
 using PelveTix.Shared.Core.Services;
+using PelveTix.Auth.Client.Types.FileStorage;
 using PelveTix.Shared.Core.Types;
 
 namespace PelveTix.Base.Core.Services.FileStorage;
