@@ -458,7 +458,7 @@ public class EmailQueueService : IEmailQueueService
             Tries = e.Tries,
             SentDateUtc = e.SentDateUtc,
             LatestException = e.LatestException,
-            LastTriedSendDateUtc = e.SentDateUtc,
+            LastTriedSendDateUtc = e.LastTriedSendDateUtc,
             BlindCopiesToEmailAddresses = e.BlindCopiesToEmailAddresses,
             CopiesToEmailAddresses = e.CopiesToEmailAddresses,
             EmailQueueFiles = e.EmailQueueFiles.Select(x => new EmailQueueFileModel
