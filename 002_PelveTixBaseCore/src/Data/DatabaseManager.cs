@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
+using Microsoft.EntityFrameworkCore.Metadata.Conventions;
 using Microsoft.EntityFrameworkCore.Storage;
 using PelveTix.Shared.Core.Data;
 using PelveTix.Base.Core.Data.Base.Entities;
@@ -276,6 +277,17 @@ public class DatabaseManager : DbContext, IStorage
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
     {
         base.OnConfiguring(optionsBuilder);
+    }
+
+    /// <summary>
+    /// The entities were written without nullable annotations, and the migrations create their
+    /// string columns and navigations as optional; so a reference property is required only when
+    /// it is a key or marked [Required], whatever its nullable annotation says.
+    /// </summary>
+    protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder)
+    {
+        configurationBuilder.Conventions.Remove(typeof(NonNullableReferencePropertyConvention));
+        configurationBuilder.Conventions.Remove(typeof(NonNullableNavigationConvention));
     }
 
     /// <summary>
