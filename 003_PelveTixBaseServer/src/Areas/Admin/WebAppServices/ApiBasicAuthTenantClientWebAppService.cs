@@ -139,6 +139,113 @@ public class ApiBasicAuthTenantClientWebAppService
         return null;
     }
 
+    #region Blazor pages
+
+    public Task<List<ApiBasicAuthTenantListItem>> GetListAsync(string tenantId)
+    {
+        return Task.FromResult(GetList(tenantId));
+    }
+
+    public Task<ApiBasicAuthTenantClientAddOrEditViewModel> BuildAddViewModelAsync(string tenantId)
+    {
+        return Task.FromResult(new ApiBasicAuthTenantClientAddOrEditViewModel { TenantId = tenantId, IsEdit = false });
+    }
+
+    public Task<List<string>> AddAsync(ApiBasicAuthTenantClientAddOrEditViewModel model, string tenantId)
+    {
+        return Task.FromResult(Add(new AddApiBasicAuthTenantClientViewModel
+        {
+            TenantId = tenantId,
+            ApiBasicAuthTenantClientName = model.Name,
+            ApiBasicAuthTenantClientUsername = model.Username,
+            ApiBasicAuthTenantClientPassword = model.Password,
+            ApiBasicAuthTenantClientClientId = model.ClientId,
+            EntityId = model.EntityId,
+            EntityName = model.EntityName
+        }, tenantId));
+    }
+
+    /// <summary>
+    /// Null when the client is unknown, deleted or owned by another tenant. The password is left
+    /// blank: a blank password on save keeps the stored one.
+    /// </summary>
+    public Task<ApiBasicAuthTenantClientAddOrEditViewModel?> GetEditViewModelAsync(int id, string tenantId, CancellationToken cancellationToken)
+    {
+        cancellationToken.ThrowIfCancellationRequested();
+        var client = _storage.ApiBasicAuthTenantClients.FirstOrDefault(x => x.Id == id && x.TenantId == tenantId && x.DeletedUtc == null);
+        if (client is null)
+            return Task.FromResult<ApiBasicAuthTenantClientAddOrEditViewModel?>(null);
+
+        return Task.FromResult<ApiBasicAuthTenantClientAddOrEditViewModel?>(new ApiBasicAuthTenantClientAddOrEditViewModel
+        {
+            Id = client.Id,
+            IsEdit = true,
+            Name = client.Name,
+            Username = client.Username,
+            TenantId = client.TenantId,
+            ClientId = client.ClientId,
+            EntityId = client.EntityId,
+            EntityName = client.EntityName
+        });
+    }
+
+    /// <summary>
+    /// Same duplicate rules as Add, not counting the client itself. The password is encrypted with
+    /// the user name as key, so a new user name re-encrypts the kept password.
+    /// </summary>
+    public Task<List<string>> EditAsync(ApiBasicAuthTenantClientAddOrEditViewModel model, string tenantId, CancellationToken cancellationToken)
+    {
+        cancellationToken.ThrowIfCancellationRequested();
+        var client = _storage.ApiBasicAuthTenantClients.FirstOrDefault(x => x.Id == model.Id && x.TenantId == tenantId && x.DeletedUtc == null);
+        if (client is null)
+            return Task.FromResult(new List<string> { $"API basic authentication client with id {model.Id} not found!" });
+
+        if (_storage.ApiBasicAuthTenantClients.Any(x => x.Id != client.Id && x.Username == model.Username && x.DeletedUtc == null))
+            return Task.FromResult(new List<string> { ErrorKeys.ApiBasicAuthTenantClientsTenantUsernameAlreadyExists });
+
+        if (_storage.ApiBasicAuthTenantClients.Any(x => x.Id != client.Id && x.Name == model.Name && x.DeletedUtc == null))
+            return Task.FromResult(new List<string> { ErrorKeys.ApiBasicAuthTenantClientsTenantNameAlreadyExists });
+
+        var password = string.IsNullOrEmpty(model.Password)
+            ? GetDecryptedPassword(client.Username, client.Password)
+            : model.Password;
+
+        client.Name = model.Name;
+        client.Username = model.Username;
+        client.Password = CryptionHelper.Encrypt(model.Username, password);
+        client.ClientId = model.ClientId;
+        client.EntityId = model.EntityId;
+        client.EntityName = model.EntityName;
+        client.ModifiedUtc = DateTime.UtcNow;
+        _storage.SaveChanges();
+
+        return Task.FromResult(new List<string>());
+    }
+
+    /// <summary>
+    /// Null when the client is not the tenant's.
+    /// </summary>
+    public Task<string?> DecryptPasswordAsync(int id, string tenantId)
+    {
+        if (!_storage.ApiBasicAuthTenantClients.Any(x => x.Id == id && x.TenantId == tenantId))
+            return Task.FromResult<string?>(null);
+
+        return Task.FromResult<string?>(DecryptPassword(id));
+    }
+
+    /// <summary>
+    /// False when the client is not the tenant's.
+    /// </summary>
+    public Task<bool> DeleteAsync(int id, string tenantId)
+    {
+        if (!_storage.ApiBasicAuthTenantClients.Any(x => x.Id == id && x.TenantId == tenantId && x.DeletedUtc == null))
+            return Task.FromResult(false);
+
+        return Task.FromResult(Delete(id));
+    }
+
+    #endregion
+
     #region Helper functions
 
     private string GetDecryptedPassword(string userName, string password)
