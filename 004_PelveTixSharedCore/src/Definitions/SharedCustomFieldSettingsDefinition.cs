@@ -30,11 +30,13 @@ public class SharedCustomFieldSettingsDefinition
             DisplayName = "Height in rows",
             Description = "Number of rows the textarea will cover in edit mode",
             ExampleValue = 2,
-            AssemblyQualifiedName = typeof(int).AssemblyQualifiedName
+            Type = typeof(int)
         };
 
         public CustomFieldDataType DataType => CustomFieldDataType.Text;
         public CustomFieldType FieldType => CustomFieldType.TextArea;
+        public string Name => "TextArea";
+        public string DisplayName => "Text area";
 
         public IEnumerable<SharedCustomFieldSetting> GetCustomFieldsSettings()
         {
@@ -54,11 +56,13 @@ public class SharedCustomFieldSettingsDefinition
             DisplayName = "Height in pixels",
             Description = "Specifies the height in pixels",
             ExampleValue = 50,
-            AssemblyQualifiedName = typeof(int).AssemblyQualifiedName
+            Type = typeof(int)
         };
 
         public CustomFieldDataType DataType => CustomFieldDataType.Text;
         public CustomFieldType FieldType => CustomFieldType.Markdown;
+        public string Name => "MarkDownArea";
+        public string DisplayName => "Markdown area";
 
         public IEnumerable<SharedCustomFieldSetting> GetCustomFieldsSettings()
         {
