@@ -1,5 +1,4 @@
 using PelveTix.Base.Server.Code.Environments;
-using PelveTix.Base.Server.Code.Extensions;
 using PelveTix.Base.Server.Configuration;
 using PelveTix.Base.Server.Hubs;
 using PelveTix.Base.Server.StartupConfigures;
