@@ -14,6 +14,7 @@ public class CryptionHelperTests
         var result = CryptionHelper.TryDecrypt("CFI00001", encrypted);
         Assert.Equal(AuthCryptionDecryptResultType.Success, result.Result);
         Assert.Equal("Secret value", result.DecryptedString);
+        Assert.Equal("Secret value", CryptionHelper.Decrypt("CFI00001", encrypted));
     }
 
     [Fact]
@@ -27,5 +28,6 @@ public class CryptionHelperTests
         Assert.Equal(AuthCryptionDecryptResultType.DecryptFailed, failed.Result);
         Assert.NotNull(failed.Exception);
         Assert.Null(failed.DecryptedString);
+        Assert.Null(CryptionHelper.Decrypt("CFI00001", "not encrypted text"));
     }
 }

@@ -55,5 +55,13 @@ namespace PelveTix.Shared.Core.Helpers.Cryption
                 return new AuthCryptionDecryptResult(AuthCryptionDecryptResultType.DecryptFailed) { Exception = ex };
             }
         }
+
+        /// <summary>
+        /// The decrypted text, or null when TryDecrypt does not succeed.
+        /// </summary>
+        public static string? Decrypt(string? code, string? encryptedText)
+        {
+            return TryDecrypt(code, encryptedText).DecryptedString;
+        }
     }
 }
