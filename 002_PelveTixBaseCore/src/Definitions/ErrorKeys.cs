@@ -114,6 +114,10 @@ namespace PelveTix.Base.Core.Definitions
 		public static string ApiBasicAuthTenantClientsTenantNameAlreadyExists = nameof(ApiBasicAuthTenantClientsTenantNameAlreadyExists);
 		
 		public static string FileEntityItemEntityIdRequired = nameof(FileEntityItemEntityIdRequired);
+
+		public static string AdvancedFilterTemplateIdRequired = nameof(AdvancedFilterTemplateIdRequired);
+		public static string AdvancedFilterTemplateNameRequired = nameof(AdvancedFilterTemplateNameRequired);
+		public static string CouldNotFindAdvancedFilterTemplate = nameof(CouldNotFindAdvancedFilterTemplate);
 		
 	}
 }

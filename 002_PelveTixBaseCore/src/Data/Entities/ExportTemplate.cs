@@ -20,6 +20,17 @@ namespace PelveTix.Base.Core.Data.Entities
         public string Name { get; set; }
         public ExportEntityType Entity { get; set; }
         public string UserId { get; set; }
+        /// <summary>
+        /// Id of the export entity service the template lists columns of; the admin templates
+        /// use it in place of Entity.
+        /// </summary>
+        public string EntityId { get; set; }
+        public string Description { get; set; }
+        /// <summary>
+        /// The chosen columns as JSON, by property id and as the names shown to the user.
+        /// </summary>
+        public string PropertiesRawJson { get; set; }
+        public string PropertiesReadableJson { get; set; }
         public virtual ICollection<ExportTemplateProperty> ExportTemplateProperties { get; set; }
     }
 
