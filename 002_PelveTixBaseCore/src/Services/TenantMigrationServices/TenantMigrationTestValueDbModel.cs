@@ -16,6 +16,7 @@ public class TenantMigrationTestValueDbModel
     }
 
     public string TenantId { get; private set; }
+    public string TestValueId { get; set; }
     public string Name { get; set; }
     public string ShortName { get; set; }
     public string Description { get; set; }
