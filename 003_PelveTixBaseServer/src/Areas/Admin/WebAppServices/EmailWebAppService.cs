@@ -50,6 +50,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
         public ServerResponse SaveAdd(EmailAddOrEditViewModel model
             , string tenantId
            , IFormFileCollection? formFiles
+           , IEnumerable<EmailQueueFileModel>? emailQueueFiles = null
            )
         {
             EmailQueueModel emailQueueModel = new EmailQueueModel(tenantId);
@@ -82,6 +83,12 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                 }
             }
 
+            // Files already read into queue file models (the Blazor page) are new attachments too.
+            if (emailQueueFiles != null)
+            {
+                emailQueueModel.EmailQueueFiles.AddRange(emailQueueFiles);
+            }
+
             return _emailQueueService.Add(emailQueueModel);
         }
 
@@ -93,6 +100,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
         public ServerResponse SaveEdit(EmailAddOrEditViewModel model
             , string tenantId
             , IFormFileCollection? formFiles
+            , IEnumerable<EmailQueueFileModel>? emailQueueFiles = null
            )
         {
             EmailQueueModel emailQueueModel = new EmailQueueModel(tenantId);
@@ -150,6 +158,11 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                     emailQueueFileModel.ContentType = formFile.ContentType;
                     emailQueueModel.EmailQueueFiles.Add(emailQueueFileModel);
                 }
+            }
+
+            if (emailQueueFiles != null)
+            {
+                emailQueueModel.EmailQueueFiles.AddRange(emailQueueFiles);
             }
 
             return _emailQueueService.Edit(emailQueueModel);
@@ -259,7 +272,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
         /// typed into the form, without going through the queue. It does not throw: failures land
         /// in Errors and Message, and the same model instance is returned with its changes.
         /// </summary>
-        public EmailPlayViewModel RunPlay(EmailPlayViewModel model, IFormFileCollection? formFiles)
+        public EmailPlayViewModel RunPlay(EmailPlayViewModel model, IFormFileCollection? formFiles, IEnumerable<EmailAttachmentModel>? attachments = null)
         {
             // One timestamp, to the minute, is used in every message of this call, so success,
             // error and override texts all show the same time.
@@ -304,6 +317,11 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                             FileName = formFile.FileName
                         });
                     }
+                }
+
+                if (attachments != null)
+                {
+                    emailModel.Attachments.AddRange(attachments);
                 }
 
                 // Only non-empty values are trimmed, so null stays null. The trimmed values are
@@ -506,5 +524,153 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
 
             return emailPlayViewModel;
         }
+
+        #region Blazor pages
+
+        public Task<EmailAddOrEditViewModel> BuildAddModelAsync(string tenantId, ClaimsPrincipal claimPrincipalUser)
+        {
+            return Task.FromResult(BuildAddModel(tenantId, claimPrincipalUser));
+        }
+
+        public Task<EmailPlayViewModel> BuildPlayModelAsync(string tenantId, ClaimsPrincipal claimPrincipalUser, EmailModeType emailModeType)
+        {
+            return Task.FromResult(BuildPlayModel(tenantId, claimPrincipalUser, emailModeType));
+        }
+
+        public Task<EmailPlayViewModel> RunPlayAsync(EmailPlayViewModel model, IEnumerable<EmailAttachmentModel> attachments)
+        {
+            return Task.FromResult(RunPlay(model, null, attachments));
+        }
+
+        public Task<ServerResponse> SaveAddAsync(EmailAddOrEditViewModel model, string tenantId, IEnumerable<EmailQueueFileModel> emailQueueFiles)
+        {
+            return Task.FromResult(SaveAdd(model, tenantId, null, emailQueueFiles));
+        }
+
+        /// <summary>
+        /// A queue item of another tenant is not edited.
+        /// </summary>
+        public Task<ServerResponse> SaveEditAsync(EmailAddOrEditViewModel model, string tenantId, IEnumerable<EmailQueueFileModel> emailQueueFiles)
+        {
+            if (!IsTenantQueueItem(model.EmailQueueId, tenantId))
+            {
+                var response = new ServerResponse();
+                response.Errors.Add($"Email queue item {model.EmailQueueId} not found!");
+                return Task.FromResult(response);
+            }
+
+            return Task.FromResult(SaveEdit(model, tenantId, null, emailQueueFiles));
+        }
+
+        /// <summary>
+        /// Null when no queue item of the tenant has this id.
+        /// </summary>
+        public Task<EmailAddOrEditViewModel?> GetEditViewModelAsync(string id, string tenantId)
+        {
+            EmailAddOrEditViewModel? model = GetEditViewModel(id);
+            return Task.FromResult(model != null && model.TenantId == tenantId ? model : null);
+        }
+
+        /// <summary>
+        /// The tenant's queue, newest first, with the count per status and the number of messages
+        /// created per day.
+        /// </summary>
+        public Task<EmailQueueListViewModel> GetQueueListViewModelAsync(string tenantId, int maxAttempts)
+        {
+            ServerResponse<List<EmailQueueListModel>> response = GetAll(0, 0, SortType.Descending, tenantId, maxAttempts);
+            List<EmailQueueListModel> items = response.Data ?? new List<EmailQueueListModel>();
+
+            List<EmailCreationTrendPoint> trendPoints = items
+                .GroupBy(x => x.CreatedUtc.Date)
+                .OrderBy(x => x.Key)
+                .Select(x => new EmailCreationTrendPoint(x.Key.ToString("yyyy-MM-dd"), x.Count()))
+                .ToList();
+
+            return Task.FromResult(new EmailQueueListViewModel
+            {
+                Items = items,
+                Errors = response.Errors.ToList(),
+                TotalQueueCount = items.Count,
+                PendingQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Pending),
+                WarningQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Warning),
+                ErrorQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Error),
+                SentQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Sent),
+                EmailCreationTrendPoints = trendPoints,
+                EmailCreationTrendItemCount = items.Count,
+                EmailCreationTrendPeakCount = trendPoints.Count == 0 ? 0 : trendPoints.Max(x => x.Count),
+                EmailCreationTrendRangeText = trendPoints.Count == 0
+                    ? "-"
+                    : trendPoints.Count == 1 ? trendPoints[0].Label : $"{trendPoints[0].Label} - {trendPoints[^1].Label}",
+            });
+        }
+
+        /// <summary>
+        /// False when no queue item of the tenant has this id.
+        /// </summary>
+        public Task<bool> DeleteQueueItemAsync(string id, string tenantId)
+        {
+            return Task.FromResult(IsTenantQueueItem(id, tenantId) && DeleteQueueItem(id));
+        }
+
+        public Task<bool> ResetQueuedEmailAsync(string queuedEmailId, string tenantId)
+        {
+            if (!IsTenantQueueItem(queuedEmailId, tenantId))
+            {
+                return Task.FromResult(false);
+            }
+
+            ResetQueuedEmail(queuedEmailId);
+            return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// Resets the tenant's messages that reached the configured retry count without being sent.
+        /// </summary>
+        public Task ResetAllQueuedEmailErrorsAsync(string tenantId)
+        {
+            int maxAttempts = _emailSettings.EmailSendQueuedEmailRetryCount;
+            List<string> ids = _storage.EmailQueues
+                .Where(x => x.TenantId == tenantId && x.DeletedUtc == null && x.SentDateUtc == null && x.Tries >= maxAttempts)
+                .Select(x => x.EmailQueueId)
+                .ToList();
+
+            foreach (string id in ids)
+            {
+                ResetQueuedEmail(id);
+            }
+
+            return Task.CompletedTask;
+        }
+
+        private bool IsTenantQueueItem(string? emailQueueId, string tenantId)
+        {
+            return !string.IsNullOrEmpty(emailQueueId)
+                && _storage.EmailQueues.Any(x => x.EmailQueueId == emailQueueId && x.TenantId == tenantId && x.DeletedUtc == null);
+        }
+
+        /// <summary>
+        /// The email queue page: its rows, status counts and creation trend.
+        /// </summary>
+        public class EmailQueueListViewModel
+        {
+            public IReadOnlyList<EmailQueueListModel> Items { get; set; } = new List<EmailQueueListModel>();
+            public IReadOnlyList<string> Errors { get; set; } = new List<string>();
+            public int TotalQueueCount { get; set; }
+            public int PendingQueueCount { get; set; }
+            public int WarningQueueCount { get; set; }
+            public int ErrorQueueCount { get; set; }
+            public int SentQueueCount { get; set; }
+            public IReadOnlyList<EmailCreationTrendPoint> EmailCreationTrendPoints { get; set; } = new List<EmailCreationTrendPoint>();
+            public int EmailCreationTrendItemCount { get; set; }
+            public int EmailCreationTrendPeakCount { get; set; }
+            public string EmailCreationTrendRangeText { get; set; } = "-";
+        }
+
+        /// <summary>
+        /// Messages created on one day (Label is the date).
+        /// </summary>
+        public record EmailCreationTrendPoint(string Label, int Count);
+
+        #endregion
     }
 }
