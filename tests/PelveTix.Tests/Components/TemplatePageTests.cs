@@ -2,7 +2,11 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using Bunit;
 using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Base.Server.Components.Layout.Partials;
 using PelveTix.Base.Server.Components.Pages;
+using PelveTix.Base.Server.Models.Blazor;
+using PelveTix.Shared.Server.Configuration;
 using T = PelveTix.Base.Server.Components.Pages.Templates;
 using Xunit;
 
@@ -30,11 +34,37 @@ public class TemplatePageTests
     {
         var context = new BunitContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
+        context.Services.AddSingleton(new AppSettings());
+        context.Services.AddScoped<MenuState>();
         return context;
     }
 
     private static IRenderedComponent<IComponent> RenderPage(BunitContext context, Type page) =>
         context.Render(builder => { builder.OpenComponent(0, page); builder.CloseComponent(); });
+
+    [Fact]
+    public void TopbarButton_SwitchesTheSidenavToTheTemplatesMenuAndBack()
+    {
+        using var context = NewContext();
+        var cut = context.Render(builder =>
+        {
+            builder.OpenComponent<Topbar>(0);
+            builder.CloseComponent();
+            builder.OpenComponent<Sidenav>(1);
+            builder.CloseComponent();
+        });
+        var button = () => cut.Find("button.topbar-link");
+
+        Assert.Equal("Example Templates", button().TextContent);
+        Assert.Empty(cut.FindAll("a[href='/blazor/templates/dashboard-3']"));
+
+        button().Click();
+        Assert.Equal("Main Menu", button().TextContent);
+        Assert.NotEmpty(cut.FindAll("a[href='/blazor/templates/dashboard-3']"));
+
+        button().Click();
+        Assert.NotEmpty(cut.FindAll("a[href='/blazor/Weather']"));
+    }
 
     [Theory]
     [InlineData(typeof(T.Dashboard.Index3), "Dashboard 3")]

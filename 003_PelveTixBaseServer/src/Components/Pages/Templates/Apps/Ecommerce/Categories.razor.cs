@@ -152,6 +152,7 @@ public class Categories : ComponentBase
         builder.CloseElement();
         builder.CloseElement();
         builder.CloseElement();
+        builder.CloseElement();
 
         builder.OpenComponent<Footer>(46);
         builder.CloseComponent();
