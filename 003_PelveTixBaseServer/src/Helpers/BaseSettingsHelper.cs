@@ -34,7 +34,7 @@ public class BaseSettingsHelper
         else
             return new ThemeSetting();
     }
-    public static void ApplyThemeSettings(List<SharedSettingWithValue> list, ThemeSetting themeSetting, string entityId, SharedSettingActionType actionType = SharedSettingActionType.Insert)
+    public static void ApplyThemeSettings(List<SharedSettingWithValue> list, ThemeSetting themeSetting, string entityId, SharedSettingActionType actionType = SharedSettingActionType.Add)
     {
         if (list == null)
             throw new ArgumentNullException(nameof(list));

@@ -13,6 +13,7 @@ namespace PelveTix.Base.Server.Code.EmailDispatchers
 
     using PelveTix.Base.Core.Helpers;
     using PelveTix.Shared.Core.Configuration;
+    using EmailSettings = PelveTix.Shared.Core.Configuration.EmailSettings;
     using PelveTix.Shared.Core.Models.Email;
     using PelveTix.Shared.Core.Services;
     using PelveTix.Shared.Core.Types;

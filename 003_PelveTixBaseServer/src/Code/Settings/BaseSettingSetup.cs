@@ -97,10 +97,10 @@ namespace PelveTix.Base.Server.Code.Settings
 
             // Test mode only inserts missing values, so values already stored survive. Every other
             // mode overwrites existing values on each run.
-            var actionType = SharedSettingActionType.UpdateIfExistOrInsert;
+            var actionType = SharedSettingActionType.AddOrUpdate;
             if(environmentHandler.EnvironmentMode == EnvironmentMode.Test) 
             {
-                actionType = SharedSettingActionType.InsertIfNotExist;
+                actionType = SharedSettingActionType.Add;
             }
 
             List<SharedSettingWithValue> settings = new List<SharedSettingWithValue>();
@@ -135,10 +135,10 @@ namespace PelveTix.Base.Server.Code.Settings
         {
             var appSettings = serviceProvider.GetService<AppSettings>();
 
-            var actionType = SharedSettingActionType.UpdateIfExistOrInsert;
+            var actionType = SharedSettingActionType.AddOrUpdate;
             if (environmentHandler.EnvironmentMode == EnvironmentMode.Test)
             {
-                actionType = SharedSettingActionType.InsertIfNotExist;
+                actionType = SharedSettingActionType.Add;
             }
 
             List<SharedSettingWithValue> settings = new List<SharedSettingWithValue>();
