@@ -49,6 +49,14 @@ public static class HttpContextSettingExtension
         return CreateSettingService(context).GetSettingValueByType<T>(settingName, context, true);
     }
 
+    /// <summary>
+    /// An empty string when no level holds a translation.
+    /// </summary>
+    public static string GetSettingTranslationAreaJsonValue(this HttpContext context, string settingName)
+    {
+        return CreateSettingService(context).GetSettingTranslationAreaJsonValue(settingName, context, true);
+    }
+
     public static SettingEntityContextValue GetSettingValue(this HttpContext context, string settingName)
     {
         return CreateSettingService(context).GetSettingValue(settingName, context, true);

@@ -1,4 +1,5 @@
 using PelveTix.Shared.Core.Data;
+using PelveTix.Shared.Core.Helpers.Search;
 using PelveTix.Shared.Core.Services;
 
 namespace PelveTix.Shared.Server.Dependencies.Fakes
@@ -30,6 +31,16 @@ namespace PelveTix.Shared.Server.Dependencies.Fakes
         public IDbTransactionHandler CreateBaseDbTransactionHandler(bool createNewContext = true)
         {
             return new FakeDatabaseTransactionHandler();
+        }
+
+        public ISearchConfiguration CreateSearchConfiguration(bool createNewContext = true)
+        {
+            return new FakeSearchConfiguration();
+        }
+
+        public IAdvancedFilterConfiguration CreateAdvancedFilterConfiguration(bool createNewContext = true)
+        {
+            return new FakeAdvancedFilterConfiguration();
         }
     }
 }

@@ -301,6 +301,23 @@ public class ContextSettingService : IContextSettingService
             return null;
         }
 
+        return GetSettingValue(settingName, CreateSettingDataTypeValidateParam(context), throwExceptionIfFailure);
+    }
+
+    /// <summary>
+    /// Try find the best match Setting Value for the given user, tenant and claims
+    /// </summary>
+    public SettingEntityContextValue? GetSettingValue(string settingName, SettingDataTypeValidateParam matchParam, bool throwExceptionIfFailure = true)
+    {
+        if(String.IsNullOrEmpty(settingName))
+        {
+            if(throwExceptionIfFailure)
+            {
+                throw new ArgumentException("GetSettingValue failed! Setting name is empty!");
+            }
+            return null;
+        }
+
         // Exist and Get are separate calls, so the null check below covers the definition going
         // away between them.
         if(_contextSettingListManager.Exist(settingName))
@@ -312,10 +329,6 @@ public class ContextSettingService : IContextSettingService
                 // falling through to "not found".
                 if(setting.SettingValues != null && setting.SettingValues.Count > 0)
                 {
-                    // First create a validate param from incomming data.
-                    // http cookies etc. is converted to an argument which can then be passed into the ISettingDataType providers.
-                    var matchParam = CreateSettingDataTypeValidateParam(context);
-
                     // Loop setting types. The loop is based on each registered types sorting order.
                     // Return on first match.
                     foreach(var registeredDataTypeSetting in _registeredDataTypeSettings)
@@ -365,9 +378,13 @@ public class ContextSettingService : IContextSettingService
     /// </summary>
     public T GetSettingValueByType<T>(string settingName, HttpContext context, bool throwExceptionIfFailure = true)
     {
+        return GetSettingValueByType<T>(GetSettingValue(settingName, context, throwExceptionIfFailure), settingName, throwExceptionIfFailure);
+    }
+
+    private T GetSettingValueByType<T>(SettingEntityContextValue? result, string settingName, bool throwExceptionIfFailure)
+    {
         // With throwExceptionIfFailure false, value types get default(T), e.g. 0 or false, which
         // cannot be told apart from a stored value.
-        var result = GetSettingValue(settingName, context, throwExceptionIfFailure);
         if(null != result)
         {
             if(null != result.Data)
@@ -468,6 +485,68 @@ public class ContextSettingService : IContextSettingService
     public DateTime GetSettingDateTimeValue(string settingName, HttpContext context, bool throwExceptionIfFailure = true)
     {
         return GetSettingValueByType<DateTime>(settingName, context, throwExceptionIfFailure);
+    }
+
+    /// <summary>
+    /// Returns the setting value as string for the given user, tenant and claims. A value not found
+    /// gives an empty string when returnEmptyStringIfNoValueFoundAndNullIsNotAllowed is set, and
+    /// otherwise throws an ArgumentException.
+    /// </summary>
+    public string GetSettingStringValue(string settingName, SettingDataTypeValidateParam param, bool returnEmptyStringIfNoValueFoundAndNullIsNotAllowed = false)
+    {
+        bool throwExceptionIfFailure = !returnEmptyStringIfNoValueFoundAndNullIsNotAllowed;
+        var value = GetSettingValueByType<string>(GetSettingValue(settingName, param, throwExceptionIfFailure), settingName, throwExceptionIfFailure);
+        return value ?? (returnEmptyStringIfNoValueFoundAndNullIsNotAllowed ? string.Empty : null);
+    }
+
+    /// <summary>
+    /// Returns the setting value as bool for the given user, tenant and claims. A value not found
+    /// gives false when returnFalseIfNoValueFoundAndNullIsNotAllowed is set, and otherwise throws an
+    /// ArgumentException.
+    /// </summary>
+    public bool GetSettingBooleanValue(string settingName, SettingDataTypeValidateParam param, bool returnFalseIfNoValueFoundAndNullIsNotAllowed = false)
+    {
+        bool throwExceptionIfFailure = !returnFalseIfNoValueFoundAndNullIsNotAllowed;
+        return GetSettingValueByType<bool>(GetSettingValue(settingName, param, throwExceptionIfFailure), settingName, throwExceptionIfFailure);
+    }
+
+    /// <summary>
+    /// Translation settings hold translation JSON on several levels. Every level whose data type
+    /// matches the incomming context contributes, and a higher level (SortOrder) overrides a lower
+    /// one per language and key.
+    /// </summary>
+    public string GetSettingTranslationAreaJsonValue(string settingName, HttpContext context, bool returnEmptyStringIfNoValueFoundAndNullIsNotAllowed = false)
+    {
+        return GetSettingTranslationAreaJsonValue(settingName, CreateSettingDataTypeValidateParam(context), returnEmptyStringIfNoValueFoundAndNullIsNotAllowed);
+    }
+
+    public string GetSettingTranslationAreaJsonValue(string settingName, SettingDataTypeValidateParam param, bool returnEmptyStringIfNoValueFoundAndNullIsNotAllowed = false)
+    {
+        var setting = String.IsNullOrEmpty(settingName) ? null : _contextSettingListManager.Get(settingName);
+        var translationJsons = new List<string>();
+        if(setting?.SettingValues != null)
+        {
+            // Lowest priority first, so the merge lets the higher levels win.
+            foreach(var registeredDataTypeSetting in _registeredDataTypeSettings.Reverse())
+            {
+                var settingData = setting.SettingValues.Where(x => x.SettingDataTypeId == registeredDataTypeSetting.Id).ToList();
+                if(registeredDataTypeSetting.Match(param, settingData)?.Data is string translationJson)
+                {
+                    translationJsons.Add(translationJson);
+                }
+            }
+        }
+
+        if(translationJsons.Count == 0)
+        {
+            if(returnEmptyStringIfNoValueFoundAndNullIsNotAllowed)
+            {
+                return string.Empty;
+            }
+            throw new ArgumentException("GetSettingTranslationAreaJsonValue failed! Setting: " + settingName + " has no translation value!");
+        }
+
+        return TranslationJsonMerger.Merge(translationJsons);
     }
 
     #region Private Methods

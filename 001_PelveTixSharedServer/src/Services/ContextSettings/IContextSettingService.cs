@@ -70,5 +70,23 @@ namespace PelveTix.Shared.Server.Services.ContextSettings
         /// Generic form for types without a dedicated getter.
         /// </summary>
         T GetSettingValueByType<T>(string settingName, HttpContext context, bool throwExceptionIfFailure = true);
+
+        /// <summary>
+        /// Lookups for a given user, tenant and claims instead of the HTTP context. With the flag
+        /// set, a value not found gives an empty string or false instead of an ArgumentException.
+        /// </summary>
+        SettingEntityContextValue GetSettingValue(string settingName, SettingDataTypeValidateParam matchParam, bool throwExceptionIfFailure = true);
+
+        string GetSettingStringValue(string settingName, SettingDataTypeValidateParam param, bool returnEmptyStringIfNoValueFoundAndNullIsNotAllowed = false);
+
+        bool GetSettingBooleanValue(string settingName, SettingDataTypeValidateParam param, bool returnFalseIfNoValueFoundAndNullIsNotAllowed = false);
+
+        /// <summary>
+        /// Translation JSON merged over every matching level, the higher level winning per language
+        /// and key.
+        /// </summary>
+        string GetSettingTranslationAreaJsonValue(string settingName, HttpContext context, bool returnEmptyStringIfNoValueFoundAndNullIsNotAllowed = false);
+
+        string GetSettingTranslationAreaJsonValue(string settingName, SettingDataTypeValidateParam param, bool returnEmptyStringIfNoValueFoundAndNullIsNotAllowed = false);
     }
 }

@@ -23,8 +23,8 @@ namespace PelveTix.Shared.Server.GraphQL.Models.CustomField
 
             // CreatedUtc and ModifiedUtc have no resolver, so they rely on the library's default
             // by-name lookup on the source.
-            Field<NonNullGraphType<DateTimeGraphType>>(nameof(CustomFieldModel.CreatedUtc));
-            Field<NonNullGraphType<DateTimeGraphType>>(nameof(CustomFieldModel.ModifiedUtc));
+            Field<NonNullGraphType<DateTimeGraphType>>(nameof(GetCustomFieldModel.CreatedUtc));
+            Field<NonNullGraphType<DateTimeGraphType>>(nameof(GetCustomFieldModel.ModifiedUtc));
         }
     }
 }
