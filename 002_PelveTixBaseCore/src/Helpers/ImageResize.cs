@@ -116,7 +116,6 @@ public class ImageResizeHelper
 
             var outstream = new MemoryStream();
             var resizeItemSize = imageItemSizeModel.Size;
-            var decoderOptions = new DecoderOptions();
             // The format is detected before Load so the output can be encoded in the same format
             // it came in.
             var imageFormat = SixLabors.ImageSharp.Image.DetectFormat(stream);

@@ -29,18 +29,18 @@ namespace PelveTix.Base.Core.Services
                 (DatabaseManager)context,
                 DateTime.UtcNow.Date,
                 logger,
-                foundationDataInjectors: new List<IFoundationDataInjector_Old>() { new BaseFoundationDataInjectorOld() },
-                demoDataInjectors: new List<IDataInjector>() { new BaseDemoDataInjector() },
-                testDataInjectors: new List<IDataInjector>() { new BaseTestDataInjector() },
+                foundationInjectors: new List<IFoundationDataInjector_Old>() { new BaseFoundationDataInjectorOld() },
+                demoInjectors: new List<IDataInjector>() { new BaseDemoDataInjector() },
+                testInjectors: new List<IDataInjector>() { new BaseTestDataInjector() },
                 configEntities: configEntities,
                 dbExtraDependencies);
 
             // Foundation data is added before demo data, so the demo data can build on it.
-            dataInjector.AddFoundationData(dateToUse: DateTime.UtcNow);
+            dataInjector.AddFoundationData(baselineDateUtc: DateTime.UtcNow);
 
             if(!env.IsProduction())
             {
-                dataInjector.AddDemoData(testTenantId: testTenantId, dateToUse: DateTime.UtcNow);
+                dataInjector.AddDemoData(testTenantId: testTenantId, baselineDateUtc: DateTime.UtcNow);
             }
         }
     }

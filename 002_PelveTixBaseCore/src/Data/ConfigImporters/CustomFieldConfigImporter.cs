@@ -65,7 +65,7 @@ namespace PelveTix.Base.Core.Data.ConfigImporters
                         var cfEntity = cfEntities.FirstOrDefault(x => x.CustomFieldEntityId == customField.CustomFieldEntityId);
 
                         // One lookup per field; an existing field is never updated from config.
-                        GetCustomFieldModel cfModel = _customFieldService.Get(customField.CustomFieldId);
+                        var cfModel = _customFieldService.Get(customField.CustomFieldId);
 
                         if (cfModel == null && cfEntity != null)
                         {

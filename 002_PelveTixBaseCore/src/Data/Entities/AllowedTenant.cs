@@ -19,5 +19,13 @@ namespace PelveTix.Base.Core.Data.Entities
         /// Nullable, so "not set" is kept apart from an explicit false.
         /// </summary>
         public bool? DemoTestInjectAtStartup { get; set; }
+        /// <summary>
+        /// Seed onboarding: whether the tenant is offered a seed template on first sign-in, and
+        /// whether it skipped the offer or had one injected (and which).
+        /// </summary>
+        public bool SeedOnboardingEnabled { get; set; }
+        public bool SeedOnboardingSkipped { get; set; }
+        public bool SeedDataInjected { get; set; }
+        public Guid? TenantSeedDefinitionId { get; set; }
     }
 }

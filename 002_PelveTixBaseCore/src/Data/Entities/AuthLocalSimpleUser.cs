@@ -31,6 +31,11 @@ public class AuthLocalSimpleUser : ChangeEntity
 
     public bool IsActive { get; set; }
 
+    [GdprPersonalDataCategory(Name = "Email")]
+    public string? Email { get; set; }
+
+    public bool EmailConfirmed { get; set; }
+
     /// <summary>
     /// TenantIds and the other JSON-backed properties below are not mapped; only the *Json strings
     /// are stored.

@@ -165,6 +165,8 @@ public class AppConfigDefinitionsMaster : IAppConfigDefinitionMaster
 
                 _application.Policies.AddRange(application.Policies);
 
+                _application.ComponentConfigs.AddRange(application.ComponentConfigs);
+
                 _application.DefaultActivityRoles.AddRange(application.DefaultActivityRoles);
             }
             // Reverses the order in which clients were added, so clients from later, higher-order
@@ -225,6 +227,24 @@ public class AppConfigDefinitionsMaster : IAppConfigDefinitionMaster
     public IEnumerable<IAppConfigDefinition> GetAllApplicationConfigDefintions()
     {
         return _appConfigDefinitions;
+    }
+
+    /// <summary>
+    /// Gets all the finished Components, after merge
+    /// </summary>
+    /// <returns></returns>
+    public IEnumerable<ComponentConfig> GetAllComponents()
+    {
+        return _application.ComponentConfigs;
+    }
+
+    /// <summary>
+    /// Gets all the finished Policies, after merge
+    /// </summary>
+    /// <returns></returns>
+    public IEnumerable<PolicyConfig> GetAllPolicies()
+    {
+        return _application.Policies;
     }
 
     #region Private stuff

@@ -9,7 +9,6 @@ using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Helpers.DateTimeProvider;
 using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.Auth.AuthSimple;
-using PelveTix.Shared.Core.Models.Filters;
 using PelveTix.Shared.Core.Services;
 
 namespace PelveTix.Base.Core.Services.AuthSimple

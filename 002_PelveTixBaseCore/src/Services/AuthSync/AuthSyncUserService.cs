@@ -7,6 +7,7 @@ using PelveTix.Shared.Core.Helpers.DateTimeProvider;
 using PelveTix.Shared.Core.Helpers.Validation;
 using PelveTix.Shared.Core.Models.Auth;
 using PelveTix.Shared.Core.Models.AuthSync;
+using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Core.Services.AuthSync;
 
 namespace PelveTix.Base.Core.Services.AuthSync

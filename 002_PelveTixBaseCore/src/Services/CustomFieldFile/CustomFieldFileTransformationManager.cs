@@ -1,6 +1,5 @@
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
-using PelveTix.Shared.Core.Constants;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Models.CustomFieldFileTransformation;
 using PelveTix.Shared.Core.Services.CustomFieldFile;

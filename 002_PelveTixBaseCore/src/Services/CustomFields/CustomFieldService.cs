@@ -5,6 +5,7 @@ using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Base.Core.Definitions;
 using PelveTix.Shared.Core.Data;
 using PelveTix.Shared.Core.Helpers.Validation;
+using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Services;
 
@@ -23,7 +24,7 @@ public class CustomFieldService : ICustomFieldService
         _storage = storage;
     }
 
-    public void Add(AddCustomFieldModel model, string tenantId, IDbTransactionHandler? dbTransactionHandler = null)
+    public ServerResponse<string> Add(AddCustomFieldModel model, string tenantId, IDbTransactionHandler? dbTransactionHandler = null)
     {
         // An id is generated from the tenant only when the caller supplied none, so the
         // ValidateAdd id check can fail only for a generated empty id.
@@ -57,6 +58,8 @@ public class CustomFieldService : ICustomFieldService
 
         if (dbTransactionHandler == null)
             storage.SaveChanges();
+
+        return new ServerResponse<string> { EntityId = model.CustomFieldId, Data = model.CustomFieldId };
     }
 
 
@@ -89,7 +92,33 @@ public class CustomFieldService : ICustomFieldService
     }
 
 
-    public void Update(UpdateCustomFieldModel model, string tenantId, IDbTransactionHandler? dbTransactionHandler = null)
+    /// <summary>
+    /// The tenant's live fields of one custom field entity.
+    /// </summary>
+    public List<AuthCustomFieldModel> GetCustomFieldsByEntity(string customFieldEntityId, string tenantId)
+    {
+        return _storage.CustomFields
+            .Where(c => c.CustomFieldEntityId == customFieldEntityId && c.TenantId == tenantId && c.DeletedUtc == null)
+            .Select(c => new AuthCustomFieldModel()
+            {
+                CustomFieldId = c.CustomFieldId,
+                CustomFieldEntityId = c.CustomFieldEntityId,
+                DataType = c.DataType,
+                FieldType = c.FieldType,
+                Title = c.Title,
+                TabName = c.TabName,
+                FieldNeedToBeAnonymized = c.FieldNeedToBeAnonymized,
+                OptionFieldsJson = c.OptionFieldsJson,
+                OptionValuesJson = c.OptionValuesJson,
+                CustomFieldEntityName = c.CustomFieldEntity.Name,
+                CreatedUtc = c.CreatedUtc,
+                ModifiedUtc = c.ModifiedUtc,
+                Encrypted = c.Encrypted
+            })
+            .ToList();
+    }
+
+    public ServerResponse<string> Update(UpdateCustomFieldModel model, string tenantId, IDbTransactionHandler? dbTransactionHandler = null)
     {
         var errors = ValidateUpdate(model);
 
@@ -119,6 +148,8 @@ public class CustomFieldService : ICustomFieldService
             dbData.ModifiedUtc = DateTime.UtcNow;
             if (dbTransactionHandler == null)
                 storage.SaveChanges();
+
+            return new ServerResponse<string> { EntityId = model.CustomFieldId, Data = model.CustomFieldId };
         }
         else
         {

@@ -406,6 +406,30 @@ namespace PelveTix.Base.Core.Services.CustomFields
                 .ToList();
         }
         
+        /// <summary>
+        /// The tenant's live stored values of one entity.
+        /// </summary>
+        public async Task<IEnumerable<CustomFieldValueEntityModel>> GetCustomFieldValuesAsync(string entityId, string tenantId, IDbTransactionHandler? dbTransactionHandler = null, CancellationToken cancellationToken = default)
+        {
+            return await BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler).CustomFieldValues
+                .Where(x => x.EntityId == entityId && x.TenantId == tenantId && x.DeletedUtc == null)
+                .Select(x => new CustomFieldValueEntityModel()
+                {
+                    EntityId = x.EntityId,
+                    DataType = x.DataType,
+                    BoolValue = x.BoolValue,
+                    DateTimeValue = x.DateTimeValue,
+                    DecimalValue = x.DecimalValue,
+                    IntValue = x.IntValue,
+                    StringValue = x.StringValue,
+                    TimeSpanValue = x.TimeSpanValue,
+                    CustomFieldId = x.CustomFieldId,
+                    TenantId = x.TenantId,
+                    Encrypted = x.CustomField.Encrypted
+                })
+                .ToListAsync(cancellationToken);
+        }
+        
         public void AnonymizeEntityCustomFieldValues(string customFieldEntityId, string anonymizingEntityId, IDbTransactionHandler? dbTransactionHandler = null)
         {
             var storage = BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler);

@@ -13,6 +13,7 @@ using PelveTix.Shared.Core.Models.FileStorage;
 using PelveTix.Shared.Core.Services;
 using PelveTix.Auth.Client.Types.FileStorage;
 using PelveTix.Shared.Core.Types;
+using FileStorageImageInfo = PelveTix.Shared.Core.Models.FileStorage.FileStorageImageInfo;
 
 namespace PelveTix.Base.Core.Services.FileStorage;
 

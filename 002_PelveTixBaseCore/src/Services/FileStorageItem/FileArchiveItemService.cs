@@ -10,7 +10,6 @@ using PelveTix.Custom.Core.Helpers;
 using PelveTix.Custom.Core.Services.AddressService;
 using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Helpers.DateTimeProvider;
-using PelveTix.Shared.Core.Extensions;
 using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.FileArchiveItem;
 using PelveTix.Shared.Core.Models.FileStorage;

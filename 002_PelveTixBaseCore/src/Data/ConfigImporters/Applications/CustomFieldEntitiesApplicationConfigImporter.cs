@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using PelveTix.Auth.Contract.ConfigEntities.Applications;
-using PelveTix.Auth.Contract.ConfigEntities.Clients;
 using PelveTix.Auth.Contract.ConfigEntities.Importers;
 using PelveTix.Auth.Contract.Definitions;
-using PelveTix.Shared.Core.Models.CatalogItem;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Services;
 

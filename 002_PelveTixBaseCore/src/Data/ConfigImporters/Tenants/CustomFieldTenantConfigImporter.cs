@@ -2,13 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using PelveTix.Auth.Contract.ConfigEntities.Clients;
 using PelveTix.Auth.Contract.ConfigEntities.CustomFields;
 using PelveTix.Auth.Contract.ConfigEntities.Importers;
 using PelveTix.Auth.Contract.ConfigEntities.Tenants;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Base.Core.Data.Entities;
-using PelveTix.Shared.Core.Models.CatalogItem;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Services;
 

@@ -1,4 +1,5 @@
 using PelveTix.Shared.Core.Data;
+using PelveTix.Shared.Core.Definitions;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
@@ -18,6 +19,11 @@ namespace PelveTix.Base.Core.Data.Entities.Setting
         /// Renaming or moving the type breaks this reference.
         /// </summary>
         public string AssemblyQualifiedName { get; set; }
+        /// <summary>
+        /// How the values are read and edited: instances of the type, plain text, JSON text or
+        /// merged translations.
+        /// </summary>
+        public SharedSettingDataType DataType { get; set; }
         public string ExampleJsonData { get; set; }
         public string CategoryName { get; set; }
         public string SubCategoryName { get; set; }

@@ -3,7 +3,6 @@ using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Base.Core.Definitions.Master;
 using PelveTix.Shared.Core.Configuration;
-using PelveTix.Shared.Core.Extensions;
 using PelveTix.Shared.Core.Helpers.Validation;
 using PelveTix.Shared.Core.Models.Auth.InMemory;
 
