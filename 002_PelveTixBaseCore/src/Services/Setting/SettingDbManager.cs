@@ -71,7 +71,7 @@ namespace PelveTix.Base.Core.Services.Setting
 
         public async Task InjectInMemoryDefinitionsAsync(CancellationToken cancellationToken = default)
         {
-            var inMemorySettings = _contextSettingListManager.GetAll(onlyActive: true);
+            var inMemorySettings = _contextSettingListManager.GetAll(addedDirectlyInMemory: true);
             if (inMemorySettings.Any())
             {
                 // Only non-deleted definitions count as present, so a soft-deleted setting with
