@@ -50,7 +50,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
         public ServerResponse SaveAdd(EmailAddOrEditViewModel model
             , string tenantId
            , IFormFileCollection? formFiles
-           , IEnumerable<EmailQueueFileModel>? emailQueueFiles = null
+           , IEnumerable<EmailQueueFileModel>? newEmailQueueFiles = null
            )
         {
             EmailQueueModel emailQueueModel = new EmailQueueModel(tenantId);
@@ -84,9 +84,12 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
             }
 
             // Files already read into queue file models (the Blazor page) are new attachments too.
-            if (emailQueueFiles != null)
+            if (newEmailQueueFiles != null)
             {
-                emailQueueModel.EmailQueueFiles.AddRange(emailQueueFiles);
+                foreach (EmailQueueFileModel emailQueueFile in newEmailQueueFiles)
+                {
+                    emailQueueModel.EmailQueueFiles.Add(emailQueueFile);
+                }
             }
 
             return _emailQueueService.Add(emailQueueModel);
@@ -100,7 +103,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
         public ServerResponse SaveEdit(EmailAddOrEditViewModel model
             , string tenantId
             , IFormFileCollection? formFiles
-            , IEnumerable<EmailQueueFileModel>? emailQueueFiles = null
+            , IEnumerable<EmailQueueFileModel>? newEmailQueueFiles = null
            )
         {
             EmailQueueModel emailQueueModel = new EmailQueueModel(tenantId);
@@ -160,9 +163,12 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                 }
             }
 
-            if (emailQueueFiles != null)
+            if (newEmailQueueFiles != null)
             {
-                emailQueueModel.EmailQueueFiles.AddRange(emailQueueFiles);
+                foreach (EmailQueueFileModel emailQueueFile in newEmailQueueFiles)
+                {
+                    emailQueueModel.EmailQueueFiles.Add(emailQueueFile);
+                }
             }
 
             return _emailQueueService.Edit(emailQueueModel);
