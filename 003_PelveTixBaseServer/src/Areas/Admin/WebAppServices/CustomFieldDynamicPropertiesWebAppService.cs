@@ -9,7 +9,7 @@ using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Helpers.CustomField;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Services;
-using static PelveTix.Shared.Core.Definitions.CustomFieldDefinitions.BaseClasses;
+using PelveTix.Shared.Core.Definitions.CustomFieldDefinitions.BaseClasses;
 
 namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 
