@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Primitives;
-using PelveTix.Auth.Contract.Models.CommandMessages;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
 
