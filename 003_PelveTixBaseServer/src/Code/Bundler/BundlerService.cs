@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Html;
 using PelveTix.Base.Server.Code.Assemblys;
 using PelveTix.Base.Server.Code.Files;
 using PelveTix.Shared.Core.Configuration;
-using PelveTix.Shared.Core.Extensions;
 using PelveTix.Shared.Core.SharedImplementations.AuthContract;
 
 namespace PelveTix.Base.Server.Code.Bundler

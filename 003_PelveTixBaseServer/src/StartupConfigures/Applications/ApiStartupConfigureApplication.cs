@@ -22,7 +22,7 @@ public class ApiStartupConfigureApplication : IStartupConfigureApplication, ICon
         {
             startupConfigureApplicationParams.ApplicationBuilder.UseSwagger(options => {
                 // Documents are served in Swagger 2.0 format rather than OpenAPI 3.
-                options.SerializeAsV2 = true;
+                options.OpenApiVersion = Microsoft.OpenApi.OpenApiSpecVersion.OpenApi2_0;
             });
 
             if (startupConfigureApplicationParams.AppSettings.SwaggerSettings.UIEnabled)
