@@ -7,6 +7,7 @@ using PelveTix.Auth.Client.Code.ApiClients;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Auth.Contract.Models.SyncParams;
 using PelveTix.Base.Core.Services.AuthSync;
+using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Core.Services.AuthSync;
 using PelveTix.Shared.Core.Models.AuthSync;
 using PelveTix.Auth.Contract.ConfigEntities.Applications;

@@ -6,7 +6,6 @@ using PelveTix.Base.Core.Data;
 using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Base.Core.Definitions;
 using PelveTix.Base.Core.Services;
-using PelveTix.Shared.Core.Code.Global.Models;
 
 namespace PelveTix.Shared.Server.Helpers;
 
