@@ -21,7 +21,6 @@ using PelveTix.Auth.Contract.Types;
 using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
-using PelveTix.Shared.Server.Helpers.Providers;
 using PelveTix.Shared.Server.Services;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.SystemConfigurations;
 using PelveTix.Auth.Client.Code.ApiClients.Connections;
