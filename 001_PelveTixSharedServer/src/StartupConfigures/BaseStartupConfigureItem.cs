@@ -1,3 +1,5 @@
+using PelveTix.Shared.Core.Configuration;
+
 namespace PelveTix.Shared.Server.StartupConfigures
 {
     public class BaseStartupConfigureItem
@@ -8,5 +10,24 @@ namespace PelveTix.Shared.Server.StartupConfigures
         /// </summary>
         public double SortOrder { get; set; }
         public string Name { get; set; }
+
+        /// <summary>
+        /// The IConfigSortable members of a startup step, read from the properties above; the
+        /// class name stands in for an unset Name.
+        /// </summary>
+        public string GetName()
+        {
+            return Name ?? GetType().Name;
+        }
+
+        public string GetModuleName()
+        {
+            return SettingsHelper.GetModuleName();
+        }
+
+        public double GetSortOrder()
+        {
+            return SortOrder;
+        }
     }
 }

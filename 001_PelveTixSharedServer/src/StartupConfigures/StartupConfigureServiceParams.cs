@@ -23,5 +23,9 @@ namespace PelveTix.Shared.Server.StartupConfigures
         public ApplicationConfig SelectedAuthApplication { get; set; }
         public IConfiguration Configuration { get; set; }
         public IWebHostEnvironment Environment { get; set; }
+        /// <summary>
+        /// The name some steps read Environment under.
+        /// </summary>
+        public IWebHostEnvironment HostingEnvironment => Environment;
     }
 }

@@ -18,5 +18,10 @@ public enum SharedSettingActionType
 {
     Add,
 
-    AddOrUpdate
+    AddOrUpdate,
+
+    // Other names the code reads for the actions above.
+    Insert = Add,
+    InsertIfNotExist = Add,
+    UpdateIfExistOrInsert = AddOrUpdate
 }
