@@ -401,6 +401,112 @@ namespace PelveTix.Base.Core.Services.Person
         }
 
 
+        public async Task<IReadOnlyList<BasePersonListModel>> GetListAsync(string tenantId, CancellationToken cancellationToken = default)
+        {
+            return await _storage.BasePersons
+                .Where(x => x.TenantId == tenantId && x.DeletedUtc == null)
+                .OrderBy(x => x.DisplayName).ThenBy(x => x.LastName)
+                .Select(x => new BasePersonListModel
+                {
+                    PersonId = x.PersonId,
+                    DisplayName = x.DisplayName,
+                    FirstName = x.FirstName,
+                    LastName = x.LastName,
+                    Email = x.Email,
+                    MainPhone = x.MainPhone,
+                    SourceType = x.SourceType
+                })
+                .ToListAsync(cancellationToken);
+        }
+
+        public Task<BasePersonDetailsModel> GetDetailsAsync(string personId, string tenantId, CancellationToken cancellationToken = default)
+        {
+            return _storage.BasePersons
+                .Where(x => x.PersonId == personId && x.TenantId == tenantId && x.DeletedUtc == null)
+                .Select(x => new BasePersonDetailsModel
+                {
+                    PersonId = x.PersonId,
+                    DisplayName = x.DisplayName,
+                    FirstName = x.FirstName,
+                    LastName = x.LastName,
+                    Email = x.Email,
+                    MainPhone = x.MainPhone,
+                    SourceType = x.SourceType,
+                    WorkPhone = x.WorkPhone,
+                    OtherEmail = x.OtherEmail
+                })
+                .FirstOrDefaultAsync(cancellationToken);
+        }
+
+        public async Task<BasePersonEditModel?> GetUserEnteredForEditAsync(string personId, string tenantId, CancellationToken cancellationToken = default)
+        {
+            var person = await FindUserEnteredAsync(personId, tenantId, cancellationToken);
+            if (person == null)
+            {
+                return null;
+            }
+
+            return new BasePersonEditModel
+            {
+                PersonId = person.PersonId,
+                DisplayName = person.DisplayName,
+                FirstName = person.FirstName,
+                LastName = person.LastName,
+                MainPhone = person.MainPhone,
+                WorkPhone = person.WorkPhone,
+                Email = person.Email,
+                OtherEmail = person.OtherEmail
+            };
+        }
+
+        /// <summary>
+        /// Changes the person's own fields through UpdateAsync; ids and the user link stay as
+        /// stored.
+        /// </summary>
+        public async Task<ServerResponse> UpdateUserEnteredAsync(BasePersonEditModel model, string tenantId, CancellationToken cancellationToken = default)
+        {
+            var person = await FindUserEnteredAsync(model.PersonId, tenantId, cancellationToken);
+            if (person == null)
+            {
+                return ServerResponse.WithError(UserEnteredNotFoundError);
+            }
+
+            return await UpdateAsync(new BasePersonUpdateModel
+            {
+                PersonId = person.PersonId,
+                FriendlyId = person.FriendlyId,
+                UserId = person.UserId,
+                ExternalUserId = person.ExternalId,
+                SourceType = person.SourceType,
+                DisplayName = model.DisplayName,
+                FirstName = model.FirstName,
+                LastName = model.LastName,
+                MainPhone = model.MainPhone,
+                WorkPhone = model.WorkPhone,
+                Email = model.Email,
+                OtherEmail = model.OtherEmail
+            }, tenantId, cancellationToken);
+        }
+
+        public async Task<ServerResponse> DeleteUserEnteredAsync(string personId, string tenantId, CancellationToken cancellationToken = default)
+        {
+            if (await FindUserEnteredAsync(personId, tenantId, cancellationToken) == null)
+            {
+                return ServerResponse.WithError(UserEnteredNotFoundError);
+            }
+
+            return await DeleteAsync(personId, tenantId, cancellationToken);
+        }
+
+        private const string UserEnteredNotFoundError = "Person could not be found, or it was not entered by a user.";
+
+        private Task<BasePersonEntity> FindUserEnteredAsync(string personId, string tenantId, CancellationToken cancellationToken)
+        {
+            return _storage.BasePersons.AsNoTracking().FirstOrDefaultAsync(x =>
+                x.PersonId == personId && x.TenantId == tenantId && x.DeletedUtc == null &&
+                x.SourceType == DataEntrySourceDefinition.User, cancellationToken);
+        }
+
         /// <summary>
         /// Will search for entities to anonymize and do it for them
         /// </summary>

@@ -33,5 +33,25 @@ namespace PelveTix.Base.Core.Services.Person
         Task<ServerResponse> UpdateAsync(BasePersonUpdateModel model, string tenantId, CancellationToken cancellationToken = default);
 
         Task<ServerResponse> UpdateAsync(BasePersonUpdateModel model, string tenantId, IDbTransactionHandler dbBaseTransactionHandler, IDbContextTransaction dbPIMContextTransaction, Data.IStorage storage = null, CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// The tenant's live persons, by display name.
+        /// </summary>
+        Task<IReadOnlyList<BasePersonListModel>> GetListAsync(string tenantId, CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// Null when the tenant has no live person with the id.
+        /// </summary>
+        Task<BasePersonDetailsModel> GetDetailsAsync(string personId, string tenantId, CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// Only persons entered by a user can be edited or deleted here; synced persons give null
+        /// or an error.
+        /// </summary>
+        Task<BasePersonEditModel?> GetUserEnteredForEditAsync(string personId, string tenantId, CancellationToken cancellationToken = default);
+
+        Task<ServerResponse> UpdateUserEnteredAsync(BasePersonEditModel model, string tenantId, CancellationToken cancellationToken = default);
+
+        Task<ServerResponse> DeleteUserEnteredAsync(string personId, string tenantId, CancellationToken cancellationToken = default);
     }
 }
