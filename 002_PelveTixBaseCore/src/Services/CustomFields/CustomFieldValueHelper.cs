@@ -49,7 +49,8 @@ public class CustomFieldValueHelper : ICustomFieldValueHelper
                 TimeSpanValue = value.TimeSpanValue == null ? null : TimeSpan.Parse(value.TimeSpanValue),
                 IntValue = value.IntValue,
                 BoolValue = value.BoolValue,
-                CustomFieldValueId = value.CustomFieldValueId,
+                // A value without an id gets a new one, as the insert in AddUpdateWithDeleteAsync does.
+                CustomFieldValueId = string.IsNullOrEmpty(value.CustomFieldValueId) ? Guid.NewGuid().ToString() : value.CustomFieldValueId,
                 DecimalValue = value.DecimalValue,
                 Encrypted = value.Encrypted
             };

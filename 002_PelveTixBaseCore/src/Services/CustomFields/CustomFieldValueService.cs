@@ -415,6 +415,7 @@ namespace PelveTix.Base.Core.Services.CustomFields
                 .Where(x => x.EntityId == entityId && x.TenantId == tenantId && x.DeletedUtc == null)
                 .Select(x => new CustomFieldValueEntityModel()
                 {
+                    CustomFieldValueId = x.CustomFieldValueId,
                     EntityId = x.EntityId,
                     DataType = x.DataType,
                     BoolValue = x.BoolValue,
