@@ -19,7 +19,7 @@ namespace PelveTix.Tests.BaseCore;
 /// </summary>
 public sealed class BaseCoreDb : IDisposable
 {
-    public const string TenantId = "TEST_Base_Tenant_TestCompany";
+    public const string TenantId = "TEST_PelveTix_Tenant_TestCompany";
 
     private readonly SqliteConnection _keepAlive;
 
