@@ -7,7 +7,7 @@ using PelveTix.Shared.Core.Models.Auth.InMemory;
 
 namespace PelveTix.Base.Core.Services.AuthInMemory;
 
-public partial class AuthInMemoryUserService : IAuthInMemoryUserService
+public partial class AuthInMemoryUserService : IAuthInMemoryUserService, PelveTix.Shared.Core.Services.IAuthLocalUserService
 {
     private readonly IAuthInMemoryAppBaseData _authInMemoryAppBaseData;
     private static int _userIdCounter;

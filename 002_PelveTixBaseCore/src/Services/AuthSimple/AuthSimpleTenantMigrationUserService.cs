@@ -110,7 +110,7 @@ public class AuthSimpleTenantMigrationUserService : ITenantMigrationEntityServic
         {
             // Any failure stops the remaining users, but those already added or updated stay in
             // place; the error is returned, not thrown.
-            result.AddException(ex, message: ex.Message, optionalLogHeader: usedEntityName);
+            result.AddException(ex, message: ex.Message, entityName: usedEntityName);
         }
 
         return result;

@@ -56,7 +56,7 @@ namespace PelveTix.Base.Core.Services.AuthSimple
                     new AuthSharedUserAccountModel { AccountId = $"AccountId_{userId}", UserName = user.UserNames[0] }
                 };
 
-                return Tuple.Create(new ServiceStatus(userId), result);
+                return Tuple.Create(new ServiceStatus(userId, true), result);
             }
 
             return Tuple.Create(new ServiceStatus(userId, false), new AuthSharedUserAccountsModel());
@@ -340,7 +340,7 @@ namespace PelveTix.Base.Core.Services.AuthSimple
             // Nothing is written until SaveChangesAsync; AddAsync only tracks the new entity.
             await _storage.SaveChangesAsync(cancellationToken);
 
-            return new ServiceStatus(authLocalSimpleUserId);
+            return new ServiceStatus(authLocalSimpleUserId, true);
         }
 
         public async Task<ServiceStatus> UpdateUserAsync(UpdateAuthSimpleUserModel updateAuthSimpleUserModel, CancellationToken cancellationToken = default)
@@ -395,7 +395,7 @@ namespace PelveTix.Base.Core.Services.AuthSimple
 
                 await _storage.SaveChangesAsync(cancellationToken);
 
-                return new ServiceStatus(updateAuthSimpleUserModel.UserId);
+                return new ServiceStatus(updateAuthSimpleUserModel.UserId, true);
             }
 
             return new ServiceStatus(updateAuthSimpleUserModel.UserId, false);

@@ -15,7 +15,7 @@ namespace PelveTix.Base.Core.Services.CommandQueueServices
 
         public ServiceStatus Save(ActivityServiceSaveParams activity, string activityIdPrefix)
         {
-            return new ServiceStatus("0", isSilent: false);
+            return new ServiceStatus("0", true);
         }
 
         public class ActivityServiceSaveParams

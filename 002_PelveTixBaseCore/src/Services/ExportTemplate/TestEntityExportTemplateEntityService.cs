@@ -17,11 +17,11 @@ public class TestEntityExportTemplateEntityService : IExportTemplateEntityServic
     public string CustomFieldEntityId { get; set; }
 
     // StaticProperties
-    private readonly ExportTemplateEntityProperty _nameProperty = new("1", "Name", 1, ExportTemplateEntityPropertyType.Text, false);
+    private readonly ExportTemplateEntityProperty _nameProperty = new("1", "Name", 1, ExportTemplateEntityPropertyType.String, false);
     /// <summary>
     /// SortOrder 5 puts Description after Date (3), so the list order is Name, Date, Description.
     /// </summary>
-    private readonly ExportTemplateEntityProperty _descProperty = new("2", "Description", 5, ExportTemplateEntityPropertyType.Text, false);
+    private readonly ExportTemplateEntityProperty _descProperty = new("2", "Description", 5, ExportTemplateEntityPropertyType.String, false);
     private readonly ExportTemplateEntityProperty _dateProperty = new("3", "Date", 3, ExportTemplateEntityPropertyType.Date, false);
 
     private readonly List<ExportTemplateEntityProperty> _staticProperties;
@@ -50,7 +50,7 @@ public class TestEntityExportTemplateEntityService : IExportTemplateEntityServic
     {
         var customFields = new List<ExportTemplateEntityProperty>()
         {
-            new("CF_1", "Custom field test", 100, ExportTemplateEntityPropertyType.Text, true),
+            new("CF_1", "Custom field test", 100, ExportTemplateEntityPropertyType.String, true),
         };
 
         return customFields;

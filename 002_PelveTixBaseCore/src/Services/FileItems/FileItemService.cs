@@ -102,7 +102,7 @@ namespace PelveTix.Base.Core.Services.FileItems
 
             cancelTokenSource.Dispose();
 
-            return new ServiceStatus(fileItemId);
+            return new ServiceStatus(fileItemId, true);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace PelveTix.Base.Core.Services.FileItems
 
                 cancelTokenSource.Dispose();
 
-                var status = new ServiceStatus(fileItemId);
+                var status = new ServiceStatus(fileItemId, true);
                 status.AddMessage("File Item has been deleted");
 
                 return status;

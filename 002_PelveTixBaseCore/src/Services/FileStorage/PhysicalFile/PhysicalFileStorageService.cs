@@ -121,7 +121,7 @@ namespace PelveTix.Base.Core.Services.FileStorage.PhysicalFile
                     }
                     else
                     {
-                        return FileStorageResultType.BlobExistsWithMismatchedLength;
+                        return FileStorageResultType.Conflict;
                     }
                 }
             }
@@ -142,11 +142,11 @@ namespace PelveTix.Base.Core.Services.FileStorage.PhysicalFile
             }
             catch (DirectoryNotFoundException)
             {
-                fileStorageGetPathsResult.Result = FileStorageResultType.DirectoryNotFound;
+                fileStorageGetPathsResult.Result = FileStorageResultType.NotFound;
             }
             catch
             {
-                fileStorageGetPathsResult.Result = FileStorageResultType.UnknownError;
+                fileStorageGetPathsResult.Result = FileStorageResultType.Error;
             }
 
             return Task.FromResult(fileStorageGetPathsResult);
