@@ -1,9 +1,6 @@
-using PelveTix.Shared.App;
 using PelveTix.Shared.Core;
-using PelveTix.Shared.Core.Log;
 using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.Auth;
-using PelveTix.Shared.Core.Models.Interfaces;
 using PelveTix.Shared.Core.Types;
 
 namespace PelveTix.Base.Server.Areas.Admin.Controllers;

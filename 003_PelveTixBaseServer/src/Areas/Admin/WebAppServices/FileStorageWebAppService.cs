@@ -21,7 +21,6 @@ using PelveTix.Auth.Client.Types.FileStorage;
 using PelveTix.Base.Core.Services.FileStorage;
 using Microsoft.AspNetCore.WebUtilities;
 using PelveTix.Shared.Core.Models.FileTransformation;
-using PelveTix.Shared.Core.Services.ComponentMetaData;
 using System.IO;
 using PelveTix.Shared.Server.Resources;
 

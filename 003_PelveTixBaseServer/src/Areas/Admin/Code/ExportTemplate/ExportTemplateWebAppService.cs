@@ -4,15 +4,10 @@ using Newtonsoft.Json;
 using PelveTix.Auth.Contract.Types;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
-using PelveTix.Base.Core.Services.CsvExportHelpers;
-using PelveTix.Base.Server.Areas.Admin.Extensions;
 using PelveTix.Base.Server.Areas.Admin.Interfaces;
 using PelveTix.Base.Server.Areas.Admin.Models.ExportTemplate;
-using PelveTix.Base.Server.Code.ExportTemplate;
 using PelveTix.Shared.Core.Models.ExportTemplate;
 using PelveTix.Shared.Core.Models;
-using PelveTix.Shared.Core.Services.CsvExportHelpers.Attributes;
-using PelveTix.Shared.Core.Services.CsvExportHelpers;
 using PelveTix.Shared.Core.Services.ExportTemplate;
 
 namespace PelveTix.Base.Server.Areas.Admin.Code.ExportTemplate;

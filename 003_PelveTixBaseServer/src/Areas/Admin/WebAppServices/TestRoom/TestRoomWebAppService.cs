@@ -8,7 +8,6 @@ using PelveTix.Base.Server.Areas.Admin.Interfaces;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileStorage.Test;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileUpload;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.TestRoom;
-using PelveTix.Base.Server.Services.FileStorage;
 using PelveTix.Shared.Core.Definitions;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Models.FileAttachment;

@@ -5,7 +5,6 @@ using Radzen;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.Email;
 using PelveTix.Base.Server.Components.VP;
 using PelveTix.Base.Server.Components.VP.Forms;
-using PelveTix.Shared.Core.Attributes;
 
 namespace PelveTix.Base.Server.Areas.Admin.Components.Pages.Email;
 

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components;
 using PelveTix.Base.Server.Areas.Admin.Components.Layout;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.Email;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
-using PelveTix.Base.Server.Extensions;
 
 namespace PelveTix.Base.Server.Areas.Admin.Components.Pages.Email;
 

@@ -10,7 +10,6 @@ using System.Security.Claims;
 using PelveTix.Base.Core.Models.Settings;
 using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Contexts;
 using PelveTix.Base.Server.Areas.Admin.Components.Layout;
-using PelveTix.Base.Server.Areas.Admin.Components.VP.Pages;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 using PelveTix.Base.Server.Components.VP.Forms;
 using PelveTix.Shared.Core.Definitions;

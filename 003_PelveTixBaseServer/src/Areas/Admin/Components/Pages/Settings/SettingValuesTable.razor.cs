@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using PelveTix.Base.Core.Interfaces;
 using PelveTix.Base.Core.Models.Settings;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 
