@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.DataProtection.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Metadata.Conventions;
@@ -17,7 +18,7 @@ namespace PelveTix.Base.Core.Data;
 /// IQueryable, so callers using the interface can query but cannot add or remove through the set
 /// itself.
 /// </summary>
-public class DatabaseManager : DbContext, IStorage
+public class DatabaseManager : DbContext, IStorage, IDataProtectionKeyContext
 {
     public DatabaseManager(DbContextOptions<DatabaseManager> options) : base(options)
     {
@@ -194,6 +195,11 @@ public class DatabaseManager : DbContext, IStorage
 
     public DbSet<UserAgreementAcceptance> UserAgreementAcceptances { get; set; }
     IQueryable<UserAgreementAcceptance> IStorage.UserAgreementAcceptances => UserAgreementAcceptances;
+
+    /// <summary>
+    /// Data protection keys, when the settings keep them in this database (PersistKeysToDbContext).
+    /// </summary>
+    public DbSet<DataProtectionKey> DataProtectionKeys { get; set; }
 
 
     public IDbContextTransaction BeginTransaction()
