@@ -158,10 +158,10 @@ namespace PelveTix.Base.Core.Services.FileStorage.PhysicalFile
                 throw new ArgumentException("Path is required", nameof(path));
 
             // Ensure relative paths are relative (they may have '/')
-            path = path.Replace("/", @"\");
+            path = path.Replace('/', Path.DirectorySeparatorChar);
             
-            // If file url begins with \ and store path ends with \ remove it from the fileurl
-            if (path.StartsWith("\\") && _storePath.EndsWith("\\"))
+            // If file url begins with a separator and store path ends with one, remove it from the fileurl
+            if (path.StartsWith(Path.DirectorySeparatorChar) && _storePath.EndsWith(Path.DirectorySeparatorChar))
             {
                 // Drops one leading separator so Path.Combine does not treat the path as rooted
                 // and ignore the store path.
