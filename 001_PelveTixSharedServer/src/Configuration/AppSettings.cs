@@ -49,6 +49,8 @@ public class AppSettings
         BlazorSettings = new BlazorSettings();
         SwaggerSettings = new SwaggerSettings();
         CorsSettings = new CorsSettings();
+        SessionSettings = new SessionSettings();
+        PasswordResetSettings = new PasswordResetSettings();
     }
 
     /// <summary>
@@ -91,6 +93,13 @@ public class AppSettings
 
     public string SkinBodyCssClass { get; set; }
 
+    /// <summary>
+    /// Copyright line of the admin footer: the text, the company name after it and the link.
+    /// </summary>
+    public string CopyrightText { get; set; }
+    public string CompanyName { get; set; }
+    public string CopyrightLink { get; set; }
+
     public AuthSettings AuthSettings { get; set; }
     public MonitorSettings MonitorSettings { get; set; }
     public AnonymizeSettings AnonymizeSettings { get; set; }        
@@ -120,5 +129,7 @@ public class AppSettings
     public BlazorSettings BlazorSettings { get; set; }
     public SwaggerSettings SwaggerSettings { get; set; }
     public CorsSettings CorsSettings { get; set; }
+    public SessionSettings SessionSettings { get; set; }
+    public PasswordResetSettings PasswordResetSettings { get; set; }
 
 }

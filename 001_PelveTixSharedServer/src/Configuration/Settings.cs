@@ -18,11 +18,51 @@ namespace PelveTix.Shared.Server.Configuration
 
     public class RegisterPublicUserSettings
     {
+        public RegisterPublicUserSettings()
+        {
+            LocalAccountRegistrationSettings = new LocalAccountRegistrationSettings();
+        }
+
         public bool Enabled { get; set; }
         public string DefaultUserTenantId { get; set; }
         public bool UseFullInfo { get; set; }
         public bool UserNameMustBeEmail { get; set; }
         public bool AutoLoginWhenRegistrationSuccess { get; set; }
+
+        /// <summary>
+        /// The user must accept the registration agreements to sign up.
+        /// </summary>
+        public bool RequireAgreementAcceptance { get; set; }
+
+        /// <summary>
+        /// Use the example agreement texts where no agreement is configured.
+        /// </summary>
+        public bool UseExampleAgreementDocuments { get; set; }
+
+        /// <summary>
+        /// Password rules for local accounts.
+        /// </summary>
+        public LocalAccountRegistrationSettings LocalAccountRegistrationSettings { get; set; }
+    }
+
+    /// <summary>
+    /// Password rules of local accounts; a required length of zero or less sets no length rule.
+    /// </summary>
+    public class LocalAccountRegistrationSettings
+    {
+        public int PasswordRequiredLength { get; set; }
+        public bool PasswordRequireDigit { get; set; }
+        public bool PasswordRequireLowercase { get; set; }
+        public bool PasswordRequireUppercase { get; set; }
+        public bool PasswordRequireNonAlphanumeric { get; set; }
+    }
+
+    /// <summary>
+    /// Password reset by an emailed link. Off unless enabled.
+    /// </summary>
+    public class PasswordResetSettings
+    {
+        public bool Enabled { get; set; }
     }
 
     /// <summary>
@@ -80,6 +120,11 @@ namespace PelveTix.Shared.Server.Configuration
         public string ExtraModuleRootPath { get; set; }
 
         public bool EnableDirectoryBrowsing { get; set; }
+
+        /// <summary>
+        /// Skip counting the records that depend on a file.
+        /// </summary>
+        public bool DisableFileDependencyCount { get; set; }
     }
 
 

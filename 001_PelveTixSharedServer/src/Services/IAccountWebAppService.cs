@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PelveTix.Auth.Contract.Models;
+using PelveTix.Auth.Contract.Models.Password;
 using PelveTix.Auth.Contract.Models.Registers;
 using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.Auth;
@@ -29,4 +30,34 @@ public interface IAccountWebAppService
     List<AuthCustomFieldModel> GetUserCustomFields(string tenantId);
 
     RegisterUserReturnModel RegisterUser(RegisterUserModel registerUser);
+
+    /// <summary>
+    /// Whether sign-up can record the user's acceptance of the registration agreements. No
+    /// account service here stores them.
+    /// </summary>
+    bool SupportsRegistrationAgreements => false;
+
+    /// <summary>
+    /// How the account service resets passwords for a client. An account service without a reset
+    /// flow reports it as unsupported, and the reset calls below then fail.
+    /// </summary>
+    PasswordResetCapabilitiesModel GetPasswordResetCapabilities(string clientId)
+    {
+        return new PasswordResetCapabilitiesModel { IsSupported = false, FlowType = PasswordResetFlowType.None };
+    }
+
+    RequestPasswordResetReturnModel RequestPasswordReset(RequestPasswordResetModel model)
+    {
+        return new RequestPasswordResetReturnModel { IsSuccess = false };
+    }
+
+    ValidatePasswordResetTokenReturnModel ValidatePasswordResetToken(ValidatePasswordResetTokenModel model)
+    {
+        return new ValidatePasswordResetTokenReturnModel { IsValid = false };
+    }
+
+    ResetPasswordReturnModel ResetPassword(ResetPasswordModel model)
+    {
+        return new ResetPasswordReturnModel { Errors = { "Password reset is not supported." } };
+    }
 }
