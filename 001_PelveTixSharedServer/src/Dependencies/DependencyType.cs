@@ -7,5 +7,8 @@ namespace PelveTix.Shared.Server.Dependencies
     {
         Normal = 0,
         PhysicalFiles = 1,
+
+        // The base module's resolver is a normal one.
+        Base = Normal,
     }
 }

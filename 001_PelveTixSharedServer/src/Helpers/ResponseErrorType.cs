@@ -22,5 +22,10 @@ namespace PelveTix.Shared.Server.Helpers
         Unauthorized_VerifyAccessToken_InvalidJWT = 108,
 
         Unauthorized_ValidateToken_Exception = 200,
+
+        // Other names the code reads for the codes above.
+        InvalidBearerTokenRequestHeader = Unauthorized_Authorization_Invalid_Header,
+        BearerTokenRequestHeaderMiss = Unauthorized_Authorization_RequestHeaderMissing,
+        ValidateTokenError = Unauthorized_ValidateToken_Exception,
     }
 }

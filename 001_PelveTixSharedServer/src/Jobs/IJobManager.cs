@@ -19,6 +19,14 @@ namespace PelveTix.Shared.Server.Jobs
         void RemoveRecurringJobFromSchedule<T>() where T : IJob;
 
         /// <summary>
+        /// Starts the job at once, in the background, whatever its schedule.
+        /// </summary>
+        void RunJobNow<T>() where T : IJob
+        {
+            AddDelayedJob<T>(TimeSpan.Zero);
+        }
+
+        /// <summary>
         /// Tenant variants take the tenant id so the same job type can be scheduled once per
         /// tenant.
         /// </summary>

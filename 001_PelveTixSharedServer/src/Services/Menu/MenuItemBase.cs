@@ -11,6 +11,11 @@ namespace PelveTix.Shared.Server.Services.Menu
         /// Extra per-item predicate, evaluated alongside the policy checks.
         /// </summary>
         public delegate bool CustomAccessCheck(ClaimsPrincipal user, HttpContext httpContext, IServiceProvider serviceProvider);
+
+        /// <summary>
+        /// Per-item predicate over the menu's evaluation context, for menus built outside a request.
+        /// </summary>
+        public delegate bool MenuAccessCheck(MenuEvaluationContext evaluationContext);
         
         protected string Label;
         protected string Icon;
@@ -22,6 +27,7 @@ namespace PelveTix.Shared.Server.Services.Menu
         public bool AvailableWithoutAuthentication;
         public bool AvailableToUnauthenticatedUsersOnly;
         public CustomAccessCheck AppliedCustomAccessCheck;
+        public MenuAccessCheck AppliedMenuAccessCheck;
 
         /// <summary>
         /// Returns null-free MenuItem output only for items the caller exports. Permission
