@@ -49,7 +49,7 @@ public class AuthSettings
             }
 
             // The lowercase comparison accepts "inmemory" in any casing as LocalInMemory.
-            // "InMemory" maps here, but "localinmemory" fails both checks and throws.
+            // "InMemory" already parses above, but "localinmemory" fails both checks and throws.
             if (!string.IsNullOrEmpty(Mode) && Mode.ToLower().Equals("inmemory"))
             {
                 return AuthModeType.LocalInMemory;

@@ -17,6 +17,15 @@ public class AuthSettingsTests
     }
 
     [Fact]
+    public void AuthModeType_ReadUnderAnotherName_ShowsTheModesOwnName()
+    {
+        // The footer shows it and registration agreement evidence stores it.
+        Assert.Equal("LocalSimple", new AuthSettings { Mode = "Simple" }.AuthModeType.ToString());
+        Assert.Equal("LocalRemoteAuthServer", new AuthSettings { Mode = "EmbeddedDB" }.AuthModeType.ToString());
+        Assert.Equal("LocalInMemory", AuthModeType.Local.ToString());
+    }
+
+    [Fact]
     public void AuthModeType_UnknownOrWrongCaseName_Throws()
     {
         var ex = Assert.Throws<System.Exception>(() => new AuthSettings { Mode = "localsimple" }.AuthModeType);
