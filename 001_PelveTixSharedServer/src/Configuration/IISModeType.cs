@@ -7,10 +7,9 @@ namespace PelveTix.Shared.Server.Configuration
     {
         None = 0,
         IISOutOfProcess = 1,
-        IISInProcess = 2,
-
         // The names of the ASP.NET Core IIS options each mode configures.
         IISIntegration = IISOutOfProcess,
+        IISInProcess = 2,
         IISServer = IISInProcess,
     }
 }

@@ -6,9 +6,8 @@ namespace PelveTix.Shared.Server.Dependencies
     public enum DependencyType
     {
         Normal = 0,
-        PhysicalFiles = 1,
-
         // The base module's resolver is a normal one.
         Base = Normal,
+        PhysicalFiles = 1,
     }
 }

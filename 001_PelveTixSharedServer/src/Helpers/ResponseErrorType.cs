@@ -2,14 +2,16 @@ namespace PelveTix.Shared.Server.Helpers
 {
     /// <summary>
     /// Error codes are grouped by range: 10s for header checks, 100s for token verification, 200s
-    /// for validation exceptions.
+    /// for validation exceptions. A name that follows a member is another name the code reads for it.
     /// </summary>
     public enum ResponseErrorType
     {
         Success = 0,
 
         Unauthorized_Authorization_Invalid_Header = 10,
+        InvalidBearerTokenRequestHeader = Unauthorized_Authorization_Invalid_Header,
         Unauthorized_Authorization_RequestHeaderMissing = 11,
+        BearerTokenRequestHeaderMiss = Unauthorized_Authorization_RequestHeaderMissing,
 
         Unauthorized_VerifyAccessToken_UnexpectedError = 100,
         Unauthorized_VerifyAccessToken_HeaderInvalidError = 101,
@@ -22,10 +24,6 @@ namespace PelveTix.Shared.Server.Helpers
         Unauthorized_VerifyAccessToken_InvalidJWT = 108,
 
         Unauthorized_ValidateToken_Exception = 200,
-
-        // Other names the code reads for the codes above.
-        InvalidBearerTokenRequestHeader = Unauthorized_Authorization_Invalid_Header,
-        BearerTokenRequestHeaderMiss = Unauthorized_Authorization_RequestHeaderMissing,
         ValidateTokenError = Unauthorized_ValidateToken_Exception,
     }
 }

@@ -17,11 +17,10 @@ public interface ISettingSetup : IConfigSortable
 public enum SharedSettingActionType
 {
     Add,
-
-    AddOrUpdate,
-
-    // Other names the code reads for the actions above.
+    // Other names the code reads for the action before them.
     Insert = Add,
     InsertIfNotExist = Add,
+
+    AddOrUpdate,
     UpdateIfExistOrInsert = AddOrUpdate
 }
