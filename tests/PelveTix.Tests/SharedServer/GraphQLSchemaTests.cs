@@ -8,6 +8,7 @@ using PelveTix.Shared.Server.Code.Context;
 using PelveTix.Shared.Server.GraphQL.Actions;
 using PelveTix.Shared.Server.Helpers;
 using Xunit;
+using CustomFieldAddInputType = PelveTix.Shared.Server.GraphQL.Models.CustomField.CustomFieldAddInputType;
 using CustomFieldType = PelveTix.Shared.Server.GraphQL.Models.CustomField.CustomFieldType;
 
 namespace PelveTix.Tests.SharedServer;
@@ -22,6 +23,9 @@ public class GraphQLSchemaTests
             if (complexGraphType is BaseMutation)
             {
                 complexGraphType.Field<BooleanGraphType>("failCustomField", resolve: context => Fail(context));
+                complexGraphType.Field<StringGraphType>("addCustomField",
+                    arguments: new QueryArguments(new QueryArgument<NonNullGraphType<CustomFieldAddInputType>> { Name = "input" }),
+                    resolve: context => Add(context));
                 return;
             }
             complexGraphType.Field<CustomFieldType>("customField",
@@ -34,6 +38,12 @@ public class GraphQLSchemaTests
             CustomFieldId = context.GetArgument<string>("id"), CustomFieldEntityId = "e", CustomFieldEntityName = "n", Title = "t", TabName = "tab",
             DataType = CustomFieldDataType.Int, CreatedUtc = new DateTime(2024, 1, 2), ModifiedUtc = new DateTime(2024, 1, 3),
         });
+
+        private static Task<string> Add<T>(ResolveFieldContext<T> context)
+        {
+            var model = context.GetArgument<AddCustomFieldModel>("input", null!);
+            return Task.FromResult(model.Title + ":" + model.DataType + ":" + model.FieldNeedToBeAnonymized);
+        }
 
         private static Task<bool> Fail<T>(ResolveFieldContext<T> context)
         {
@@ -56,9 +66,12 @@ public class GraphQLSchemaTests
 
         var query = await executer.ExecuteAsync(new GraphQL.ExecutionOptions { Query = "{ customField(id: \"c1\") { customFieldId dataType createdUtc } }", RequestServices = provider });
         var mutation = await executer.ExecuteAsync(new GraphQL.ExecutionOptions { Query = "mutation { failCustomField }", RequestServices = provider });
+        var add = await executer.ExecuteAsync(new GraphQL.ExecutionOptions { RequestServices = provider, Query =
+            "mutation { addCustomField(input: { customFieldId: \"c\", customFieldEntityId: \"e\", dataType: DECIMAL, fieldType: INPUT, title: \"T\", fieldNeedToBeAnonymized: true }) }" });
 
         Assert.Equal("{\"data\":{\"customField\":{\"customFieldId\":\"c1\",\"dataType\":\"INT\",\"createdUtc\":\"2024-01-02T00:00:00\"}}}", serializer.Serialize(query));
         Assert.Contains("\"code\":\"CustomFieldNotFound\"", serializer.Serialize(mutation));
         Assert.Contains("\"data\":{\"failCustomField\":null}", serializer.Serialize(mutation));
+        Assert.Equal("{\"data\":{\"addCustomField\":\"T:Decimal:True\"}}", serializer.Serialize(add));
     }
 }
