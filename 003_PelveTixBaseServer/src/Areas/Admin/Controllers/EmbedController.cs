@@ -8,6 +8,7 @@ using Microsoft.Extensions.Primitives;
 using PelveTix.Base.Core.Services.FileStorage;
 using PelveTix.Shared.Server.Helpers;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileStorage;
+using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileUpload;
 
 namespace PelveTix.Base.Server.Areas.Admin.Controllers;
 
@@ -72,10 +73,10 @@ public class EmbedController : Controller
 
     public ActionResult FileUploadAsync(string data)
     {
-        var model = new FileActionUploadEmbedModel();
+        var model = new FileActionUploadOptionalEmbeddedSettings();
         if ( !string.IsNullOrEmpty(data) )
         {
-            model = JsonSerializer.Deserialize<FileActionUploadEmbedModel>(data);
+            model = JsonSerializer.Deserialize<FileActionUploadOptionalEmbeddedSettings>(data);
         }
         else
         {

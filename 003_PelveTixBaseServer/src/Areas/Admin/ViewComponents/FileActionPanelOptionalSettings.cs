@@ -1,4 +1,4 @@
-using PelveTix.Shared.Core.Types;
+using PelveTix.Auth.Client.Types.FileStorage;
 
 namespace PelveTix.Base.Server.Areas.Admin.ViewComponents
 {

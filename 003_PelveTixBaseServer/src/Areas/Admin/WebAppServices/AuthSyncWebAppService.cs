@@ -265,7 +265,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
         /// Builds the model from the user sync service rather than the copy tables. Roles, groups
         /// and tenants on each user must not be null, or Select throws.
         /// </summary>
-        public AuthSyncUsersViewModel GetAuthSyncActiveUsersViewModel(bool onlyActiveItemsFlag=true)
+        public AuthSyncUsersViewModel GetAuthSyncActiveUsersViewModel(bool onlyActiveItemsFlag=true, bool showEmail=false)
         {
             var viewModel = new AuthSyncUsersViewModel();
 
@@ -279,6 +279,8 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                 userModel.FirstName = syncUser.FirstName;
                 userModel.LastName = syncUser.LastName;
                 userModel.DisplayName = syncUser.DisplayName;
+                // The email is shown only when asked for.
+                userModel.Email = showEmail ? syncUser.Email : null;
 
                 userModel.DeletedUtc = syncUser.DeletedUtc;
                 userModel.ModifiedUtc = syncUser.ModifiedUtc;

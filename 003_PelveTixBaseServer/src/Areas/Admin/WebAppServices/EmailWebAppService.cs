@@ -597,7 +597,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                 Items = items,
                 Errors = response.Errors.ToList(),
                 TotalQueueCount = items.Count,
-                PendingQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Pending),
+                PendingQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.NotSent),
                 WarningQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Warning),
                 ErrorQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Error),
                 SentQueueCount = items.Count(x => x.EmailQueueMode == EmailQueueModeType.Sent),

@@ -84,6 +84,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Models.ViewModels
         public string DisplayName { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
+        public string Email { get; set; }
         public DateTime ModifiedUtc { get; set; }
         public DateTime? DeletedUtc { get; set; }
         public List<AuthSyncUserTenantModel> Tenants { get; set; } = new List<AuthSyncUserTenantModel>();

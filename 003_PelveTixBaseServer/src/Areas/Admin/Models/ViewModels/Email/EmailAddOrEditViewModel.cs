@@ -32,6 +32,6 @@ namespace PelveTix.Base.Server.Areas.Admin.Models.ViewModels.Email
         public List<EmailAttachmentViewModel> ExistingEmailAttachments { get; set; } = new List<EmailAttachmentViewModel>();
         public List<string> ExistingEmailAttachmentIds { get; set; } = new List<string>();
         public string Message { get; set; }
-        public List<string> Errors { get; set; } = new List<string>();
+        public ICollection<string> Errors { get; set; } = new List<string>();
     }
 }

@@ -1,4 +1,4 @@
-using PelveTix.Base.Server.Areas.Admin.ViewComponents;
+using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileUpload;
 
 namespace PelveTix.Base.Server.Areas.Admin.Models.ViewModels.TestRoom {
 
