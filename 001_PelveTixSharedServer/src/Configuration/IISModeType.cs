@@ -7,6 +7,9 @@ namespace PelveTix.Shared.Server.Configuration
     {
         None = 0,
         IISOutOfProcess = 1,
+        // The names of the ASP.NET Core IIS options each mode configures.
+        IISIntegration = IISOutOfProcess,
         IISInProcess = 2,
+        IISServer = IISInProcess,
     }
 }
