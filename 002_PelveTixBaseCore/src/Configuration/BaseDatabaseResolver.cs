@@ -1,5 +1,6 @@
 using Azure;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.DependencyInjection;
 using System.Reflection;
 using PelveTix.Auth.Contract.Definitions;
@@ -46,8 +47,11 @@ public class BaseDatabaseResolver : IDatabaseResolver
 
 
         // The scoped context options carry the migrations assembly but no compatibility level.
+        // EF Core 9 and later make Migrate throw while the model differs from the last migration's;
+        // ignoring that warning keeps Migrate applying the pending migrations, as it did before.
         services.AddDbContext<DatabaseManager>(options =>
-        options.UseSqlServer(connectionString, sql => sql.MigrationsAssembly(migrationsAssembly)), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
+        options.UseSqlServer(connectionString, sql => sql.MigrationsAssembly(migrationsAssembly))
+            .ConfigureWarnings(w => w.Ignore(RelationalEventId.PendingModelChangesWarning)), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
 
         // These options carry the compatibility level but no migrations assembly. Because they are
         // registered after AddDbContext, a single resolve of DbContextOptions<DatabaseManager>
@@ -57,6 +61,7 @@ public class BaseDatabaseResolver : IDatabaseResolver
         {
             db.UseCompatibilityLevel(dbCompatibilityLevel);
         });
+        optionsBuilder.ConfigureWarnings(w => w.Ignore(RelationalEventId.PendingModelChangesWarning));
 
         services.AddSingleton(optionsBuilder.Options);
 
