@@ -7,6 +7,7 @@ namespace PelveTix.Shared.Core.Helpers.Search
     public enum LuceneEntityType
     {
         None = 0,
+        Unknown = None,
         VP_Template_Mvc = 101,
         VP_Template_SimpleMvc = 102
     }
