@@ -8,7 +8,10 @@ namespace PelveTix.Shared.Core.Configuration
         None = 0,
         Demo = 1,
         Development = 2,
+        DebugEnvironment = Development,
         Staging = 3,
-        Production = 4
+        TestEnvironment = Staging,
+        Production = 4,
+        AzureLive = Production
     }
 }

@@ -199,12 +199,36 @@ namespace PelveTix.Shared.Core.Definitions
 
       #region Activities
 
+      public static ActivityConfig Activity_SystemConfiguration = CreateActivity("SystemConfiguration");
+      public static ActivityConfig Activity_GdprSpecification = CreateActivity("GdprSpecification");
+      public static ActivityConfig Activity_GraphiQL = CreateActivity("GraphiQL");
+      public static ActivityConfig Activity_Jobs = CreateActivity("Jobs");
+      public static ActivityConfig Activity_ApiBasicAuthTenantClient = CreateActivity("ApiBasicAuthTenantClient");
+      public static ActivityConfig Activity_Impersonate = CreateActivity("Impersonate");
+
       /// <summary>
-      /// Returns a new empty list. This module adds no activities and removes none.
+      /// An active activity of this module; its "activity" claim value is its id.
+      /// </summary>
+      private static ActivityConfig CreateActivity(string name)
+      {
+         var activityId = ConfigIdHelper.GetId(CustomerId, ModuleName, ConfigEntityType.Activity, name);
+         return new ActivityConfig { ActivityId = activityId, Name = $"{ModuleName} {name}", ClaimValue = activityId, Active = true };
+      }
+
+      /// <summary>
+      /// Returns a new list of this module's activities on every call. The module removes none.
       /// </summary>
       public static List<ActivityConfig> GetAllActivities()
       {
-         return new List<ActivityConfig>();
+         return new List<ActivityConfig>
+         {
+            Activity_SystemConfiguration,
+            Activity_GdprSpecification,
+            Activity_GraphiQL,
+            Activity_Jobs,
+            Activity_ApiBasicAuthTenantClient,
+            Activity_Impersonate,
+         };
       }
 
       public static List<string> GetActivityIdsToRemove()

@@ -143,6 +143,7 @@ public partial class AuthInMemoryUserService
             FirstName = registerUser.FirstName,
             LastName = registerUser.LastName,
             AccountType = registerUser.AccountType,
+            TenantId = registerUser.TenantId,
             Accounts =
             {
                 new AddUpdateAuthInMemoryUserAccountModel()

@@ -30,6 +30,12 @@ public class AddUpdateAuthInMemoryUserModel
     public List<AddUpdateAuthInMemoryClaimModel> RoleClaims { get; set; } // these role claims will be automatically give to the user
     public List<AuthSharedUserCustomFieldWithStringValueModel> CustomFieldWithStringValueModels { get; set; }
     public AccountType AccountType { get; set; }
+
+    /// <summary>
+    /// The tenant a self-registered user signed up to; null for the defined test users.
+    /// </summary>
+    public string TenantId { get; set; }
+    public bool EmailConfirmed { get; set; }
 }
 
 public class AddUpdateAuthInMemoryUserCustomFieldModel
