@@ -10,8 +10,9 @@ namespace PelveTix.Shared.Core.Configuration
         Development = 2,
         DebugEnvironment = Development,
         Staging = 3,
-        TestEnvironment = Staging,
         Production = 4,
-        AzureLive = Production
+        AzureLive = Production,
+        Test = 5,
+        TestEnvironment = Test
     }
 }
