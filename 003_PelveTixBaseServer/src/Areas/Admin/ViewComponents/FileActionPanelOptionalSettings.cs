@@ -1,4 +1,4 @@
-using PelveTix.Auth.Client.Types.FileStorage;
+using PelveTix.Shared.Core.Types;
 
 namespace PelveTix.Base.Server.Areas.Admin.ViewComponents
 {
