@@ -175,7 +175,7 @@ public class CustomFieldDynamicPropertiesWebAppService
             var dropdownFieldOptionTextsSetting = model.CustomFieldSettingWithValues.FirstOrDefault(x => x.Key == DropdownBaseClass.FieldOptions.Key);
             if (dropdownFieldOptionTextsSetting != null)
             {
-                dropdownFieldOptionTextsSetting.Value = customFieldModel.OptionFieldsJson.ConvertStringArrayJsonToString();
+                dropdownFieldOptionTextsSetting.Value = CustomFieldHelper.ConvertStringArrayJsonToString(customFieldModel.OptionFieldsJson);
             }
 
             var dropdownFieldValuesSetting = model.CustomFieldSettingWithValues.FirstOrDefault(x => x.Key == DropdownBaseClass.FieldValues.Key);
@@ -187,11 +187,11 @@ public class CustomFieldDynamicPropertiesWebAppService
 
                 if (customFieldModel.DataType == CustomFieldDataType.Text)
                 {
-                    dropdownFieldValuesSetting.Value = customFieldModel.OptionValuesJson.ConvertStringArrayJsonToString();
+                    dropdownFieldValuesSetting.Value = CustomFieldHelper.ConvertStringArrayJsonToString(customFieldModel.OptionValuesJson);
                 }
                 else if (customFieldModel.DataType == CustomFieldDataType.Int)
                 {
-                    dropdownFieldValuesSetting.Value = customFieldModel.OptionValuesJson.ConvertIntArrayJsonToString();
+                    dropdownFieldValuesSetting.Value = CustomFieldHelper.ConvertIntArrayJsonToString(customFieldModel.OptionValuesJson);
                 }
             }
 
