@@ -6,6 +6,8 @@ namespace PelveTix.Shared.Server.Dependencies
     public enum DependencyType
     {
         Normal = 0,
+        // The base module's resolver is a normal one.
+        Base = Normal,
         PhysicalFiles = 1,
     }
 }
