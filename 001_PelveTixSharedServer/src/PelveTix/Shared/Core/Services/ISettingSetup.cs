@@ -17,6 +17,10 @@ public interface ISettingSetup : IConfigSortable
 public enum SharedSettingActionType
 {
     Add,
+    // Other names the code reads for the action before them.
+    Insert = Add,
+    InsertIfNotExist = Add,
 
-    AddOrUpdate
+    AddOrUpdate,
+    UpdateIfExistOrInsert = AddOrUpdate
 }
