@@ -7,9 +7,13 @@ using PelveTix.Base.Server.AppServices;
 using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Services;
-using DateTimeProvider = PelveTix.Base.Core.Helpers.DateTimeProvider.DateTimeProvider;
+using DateTimeProvider = PelveTix.Shared.Core.Helpers.DateTimeProvider.UtcDateTimeProvider;
 using PelveTix.Shared.Core.Data;
 using Microsoft.Extensions.Logging;
+using PelveTix.Shared.Core.Helpers.Search;
+using PelveTix.Base.Core.Services.AdvancedFilter;
+using PelveTix.Base.Server.Helpers.AdvancedFilters;
+using PelveTix.Base.Server.Helpers.Search;
 
 namespace PelveTix.Base.Server.Helpers;
 
@@ -61,7 +65,7 @@ public class InstanceCreator : IInstanceContractBaseCreator
 
     public ICustomFieldService CreateCustomFieldService(bool clearStorage = false)
     {
-        _customFieldService ??= new CustomFieldService(CreateStorage(ref clearStorage), CreateSharedIdHelper(clearStorage), CreateDateTimeProvider(), CreateFieldKeyService(clearStorage));
+        _customFieldService ??= new CustomFieldService(CreateStorage(ref clearStorage));
         return _customFieldService;
     }
 
@@ -108,5 +112,28 @@ public class InstanceCreator : IInstanceContractBaseCreator
     public IDateTimeProvider CreateDateTimeProvider()
     {
         return new DateTimeProvider();
+    }
+
+    /// <summary>
+    /// The full-text search index, in the folder the SearchIndexFolder setting names under the web
+    /// root.
+    /// </summary>
+    public ISearchConfiguration CreateSearchConfiguration(bool createNewContext = true)
+    {
+        var searchSettings = SearchSettingsManager.Create(SettingsHelper.GetConfigurationSection("SearchIndexFolder").Value, _environmentHandler.WebRootPath);
+        return new SearchConfiguration(_loggerFactory, searchSettings, new LuceneCharacterHelper(), new SearchLuceneUpdateService(CreateStorage(ref createNewContext)));
+    }
+
+    /// <summary>
+    /// The advanced filter index, in the folder the AdvancedFilterIndexFolder setting names under
+    /// the web root.
+    /// </summary>
+    public IAdvancedFilterConfiguration CreateAdvancedFilterConfiguration(bool createNewContext = true)
+    {
+        var advancedFilterSettings = AdvancedFilterSettingsManager.Create(SettingsHelper.GetConfigurationSection("AdvancedFilterIndexFolder").Value, _environmentHandler.WebRootPath);
+        var luceneCharacterHelper = new LuceneCharacterHelper();
+        var advancedFilterLuceneUpdateService = new AdvancedFilterLuceneUpdateService(CreateStorage(ref createNewContext));
+        var advancedFilterService = new AdvancedFilterService(_loggerFactory, advancedFilterSettings, CreateCustomFieldAppService(), luceneCharacterHelper, advancedFilterLuceneUpdateService);
+        return new AdvancedFilterConfiguration(_loggerFactory, advancedFilterSettings, luceneCharacterHelper, advancedFilterService, advancedFilterLuceneUpdateService);
     }
 }
