@@ -11,6 +11,7 @@ using DateTimeProvider = PelveTix.Shared.Core.Helpers.DateTimeProvider.UtcDateTi
 using PelveTix.Shared.Core.Data;
 using Microsoft.Extensions.Logging;
 using PelveTix.Shared.Core.Helpers.Search;
+using PelveTix.Custom.Core.Helpers;
 using PelveTix.Base.Core.Services.AdvancedFilter;
 using PelveTix.Base.Server.Helpers.AdvancedFilters;
 using PelveTix.Base.Server.Helpers.Search;
@@ -83,7 +84,7 @@ public class InstanceCreator : IInstanceContractBaseCreator
 
     public ICustomFieldValueService CreateCustomFieldValueService(bool clearStorage = false)
     {
-        _customFieldValueService ??= new CustomFieldValueService(CreateStorage(ref clearStorage), CreateSharedIdHelper(clearStorage), CreateDateTimeProvider());
+        _customFieldValueService ??= new CustomFieldValueService(CreateStorage(ref clearStorage), new BaseIdHelper(CreateFriendlyCounterService(clearStorage)));
         return _customFieldValueService;
     }
 
