@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using PelveTix.Shared.Core.Definitions;
 using PelveTix.Shared.Server.Services;
 using PelveTix.Shared.Server.Services.ContextSettings;
+using PelveTix.Base.Server.Code.Assemblys;
 
 namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 

@@ -5,6 +5,7 @@ using PelveTix.Shared.Core.Definitions;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Services;
 using PelveTix.Shared.Server.Services.ContextSettings;
+using PelveTix.Base.Server.Code.Assemblys;
 
 namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 

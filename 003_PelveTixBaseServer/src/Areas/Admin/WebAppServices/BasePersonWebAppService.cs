@@ -12,6 +12,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using PelveTix.Base.Server.Code.Assemblys;
 
 namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 

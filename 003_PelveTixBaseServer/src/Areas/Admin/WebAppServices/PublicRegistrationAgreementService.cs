@@ -9,6 +9,7 @@ using PelveTix.Shared.Core.Models.Auth;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
 using PelveTix.Shared.Server.Services;
+using PelveTix.Base.Server.Code.Assemblys;
 
 namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 

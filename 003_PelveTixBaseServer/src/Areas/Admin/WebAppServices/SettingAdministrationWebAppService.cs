@@ -13,6 +13,7 @@ using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Server.Helpers;
 using PelveTix.Shared.Server.Services;
 using PelveTix.Shared.Server.Services.ContextSettings;
+using PelveTix.Base.Server.Code.Assemblys;
 
 namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 
