@@ -49,9 +49,9 @@ public class SystemConfigurationWebAppService
     }
 
     public ServerResponse<List<AllowedTenantListItem>> GetAllowedTenantsList(
-        int skip,
-        int take,
-        SortType sort
+        int skip = 0,
+        int take = 0,
+        SortType sort = SortType.Default
     )
     {
         var allowedTenant = _storage.AllowedTenants.Select(
@@ -250,6 +250,59 @@ public class SystemConfigurationWebAppService
         {
             return ex.ErrorKeys;
         }
+    }
+
+    public Task<List<CustomFieldToSyncListItem>> GetCustomFieldsToSyncListAsync()
+    {
+        return Task.FromResult(GetCustomFieldsToSyncList());
+    }
+
+    /// <summary>
+    /// Null when no sync custom field has this id.
+    /// </summary>
+    public Task<AddAuthSyncCustomFieldViewModel?> GetAuthSyncCustomFieldViewModelAsync(string customFieldId)
+    {
+        var customField = _storage.AuthSyncCustomFields.FirstOrDefault(x => x.CustomFieldId == customFieldId);
+
+        return Task.FromResult(customField == null
+            ? null
+            : new AddAuthSyncCustomFieldViewModel
+            {
+                CustomFieldId = customField.CustomFieldId,
+                Description = customField.Description,
+            });
+    }
+
+    public Task<List<string>> AddAuthSyncCustomFieldAsync(AddAuthSyncCustomFieldViewModel model)
+    {
+        return Task.FromResult(AddAuthSyncCustomField(model));
+    }
+
+    /// <summary>
+    /// The id stays; only the description changes, and it is required as on add.
+    /// </summary>
+    public Task<List<string>> EditAuthSyncCustomFieldAsync(AddAuthSyncCustomFieldViewModel model)
+    {
+        if (string.IsNullOrEmpty(model.Description))
+        {
+            return Task.FromResult(new List<string> { ErrorKeys.AuthSyncCustomFieldDescriptionRequired });
+        }
+
+        var customField = _storage.AuthSyncCustomFields.FirstOrDefault(x => x.CustomFieldId == model.CustomFieldId);
+        if (customField == null)
+        {
+            return Task.FromResult(new List<string> { $"Custom field '{model.CustomFieldId}' was not found." });
+        }
+
+        customField.Description = model.Description;
+        _storage.SaveChanges();
+
+        return Task.FromResult(new List<string>());
+    }
+
+    public Task<bool> DeleteAuthSyncCustomFieldAsync(string customFieldId)
+    {
+        return Task.FromResult(DeleteAuthSyncCustomField(customFieldId));
     }
 
     public MergedAppSettingsViewModel GetMergedAppSettings(bool showSecret)
