@@ -55,7 +55,7 @@ public class FileAttachmentViewComponent : ViewComponent
         // Without an HttpContext there is no tenant cookie, so the defaults above are used.
         if (httpContext is not null && listType == null && groupType == null && displayTooltipSettings == null)
         {
-            string tenantId = HttpContextExtensions.GetActiveTenantIdCookie(httpContext);
+            string tenantId = HttpContextCookieExtension.GetActiveTenantIdCookie(httpContext);
             var task = _settingEntityService.GetSettingValuesHigestOrder(SharedSettingsDefinition.Feature.FileStorageAttachmentComponentSettings.Key, new List<string>() { tenantId });
             // Invoke is synchronous, so it blocks here on the async settings lookup.
             var settings = task.GetAwaiter().GetResult();
