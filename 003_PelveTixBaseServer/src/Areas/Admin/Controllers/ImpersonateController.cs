@@ -64,7 +64,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
                 // return a site-relative path.
                 return LocalRedirect(_homePageHelper.GetStartPage());
             }
-            return RedirectToAction("Home", "Home");
+            return RedirectToAction("Index", "Home");
         }
     }
 }
