@@ -54,5 +54,15 @@ namespace PelveTix.Base.Server.Areas.Admin.Code.Services.Menu
             // The root node is left out, so callers get its children as the top-level entries.
             return menu.Children;
         }
+
+        /// <summary>
+        /// The form the Blazor admin uses: links come from the URL builder and the current path is
+        /// given, as there is no MVC request.
+        /// </summary>
+        public Task<IEnumerable<MenuItem>> Get(string menuIdentifier, IMenuPermissionChecker menuPermissionChecker, IMenuUrlBuilder urlBuilder, IMenuExportPlugin menuExportPlugin,
+            MenuEvaluationContext evaluationContext, string currentPath)
+        {
+            return Get(menuIdentifier, menuPermissionChecker, new MenuUrlBuilderUrlHelper(urlBuilder, currentPath), menuExportPlugin, evaluationContext.User);
+        }
     }
 }
