@@ -126,6 +126,31 @@ public class SharedSettingsDefinition
     }
 
     /// <summary>
+    /// Translation areas: each holds translation JSON, {"key": {"language": "text"}}, for the
+    /// pages of one area; the admin pages read them per tenant and user.
+    /// </summary>
+    public class Translation
+    {
+        public const string CategoryName = "Translation";
+
+        public static SharedSetting Dashboard = Area("Dashboard", "Texts of the admin dashboard");
+        public static SharedSetting EntitySettings = Area("EntitySettings", "Texts of the settings pages");
+        public static SharedSetting Partial = Area("Partial", "Texts of the admin frame (top bar, menus, footer)");
+        public static SharedSetting Persons = Area("Persons", "Texts of the person pages");
+        public static SharedSetting RegisterPublicUser = Area("RegisterPublicUser", "Texts of the public registration and its agreement");
+        public static SharedSetting Shared = Area("Shared", "Texts shared by several pages");
+
+        private static SharedSetting Area(string name, string description) => new SharedSetting
+        {
+            Key = "Translation_" + name,
+            Description = description,
+            ExampleValue = "{}",
+            CategoryName = CategoryName,
+            ModuleName = ConfigModuleConstants.Base
+        };
+    }
+
+    /// <summary>
     /// Returns a new list on every call, so callers may change it without touching the static
     /// definitions.
     /// </summary>
@@ -142,7 +167,13 @@ public class SharedSettingsDefinition
             Theme.MenuEnableProfilePhoto,
             Theme.MenuBackgroundColor,
             Theme.MenuBackgroundImagePath,
-            Feature.FileStorageAttachmentComponentSettings
+            Feature.FileStorageAttachmentComponentSettings,
+            Translation.Dashboard,
+            Translation.EntitySettings,
+            Translation.Partial,
+            Translation.Persons,
+            Translation.RegisterPublicUser,
+            Translation.Shared
         };
     }
 

@@ -49,6 +49,12 @@ public class AuthSharedUserModel : AuthSharedUserBaseModel
             ;
     }
     public List<AuthClaimModel> Claims { get; set; }
+
+    /// <summary>
+    /// A sign-in needs the user's id (its "userid" claim) and its claim list; a user the account
+    /// service returned without them cannot sign in.
+    /// </summary>
+    public bool IsValidToTryLogin => !string.IsNullOrEmpty(UserId) && Claims != null;
 }
 
 public class AuthSharedUserSyncAccountModel

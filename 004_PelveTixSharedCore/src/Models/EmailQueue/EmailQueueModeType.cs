@@ -8,6 +8,10 @@ namespace PelveTix.Shared.Core.Models.EmailQueue
         Sent = 0,
         NotSent = 1,
         Warning = 2,
-        Error = 3
+        Error = 3,
+        /// <summary>
+        /// The name the email queue page gives a message that waits for its first try.
+        /// </summary>
+        Pending = NotSent
     }
 }

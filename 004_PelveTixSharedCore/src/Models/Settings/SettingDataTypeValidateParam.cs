@@ -15,4 +15,8 @@ public class SettingDataTypeValidateParam
     public string TenantId { get; set; }
     public string UserId { get; set; }
     public List<AuthClaimModel> Claims { get; set; }
+    /// <summary>
+    /// The module whose settings are asked for (the executing module's name).
+    /// </summary>
+    public string ModuleName { get; set; }
 }
