@@ -1,3 +1,5 @@
+using PelveTix.Shared.Core.Definitions;
+
 namespace PelveTix.Shared.Core.Models.Settings;
 
 public class SettingEntityContextDefinition
@@ -15,6 +17,11 @@ public class SettingEntityContextDefinition
     public object? ExampleData { get; set; }
     public string? CategoryName { get; set; }
     public string? ModuleName { get; set; }
+    /// <summary>
+    /// How the setting's values are stored and edited (Normal unless the definition says Json,
+    /// Translation or String).
+    /// </summary>
+    public SharedSettingDataType DataType { get; set; }
     public string? SubCategoryName { get; set; }
     public string? ExampleDataJson { get; set; }
 }
