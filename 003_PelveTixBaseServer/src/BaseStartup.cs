@@ -11,6 +11,7 @@ using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
 using PelveTix.Shared.Server.StartupConfigures;
+using PelveTix.Shared.Server.GraphQL.Actions;
 
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -86,6 +87,8 @@ public class BaseStartup
         startupConfigureServiceHandler.AddServiceClass<FileStorageStartupConfigureService>();
         startupConfigureServiceHandler.AddServiceClass<JournalConfigureService>();
         startupConfigureServiceHandler.AddServiceClass<RazorComponentsStartupConfigureService>();
+        // GraphQL's service step takes its sort order as a value (after the API step).
+        startupConfigureServiceHandler.AddServiceRange(new IStartupConfigureService[] { new GraphQLStartupConfigureService { SortOrder = 1.95 } });
 
         // Module-supplied services are added after all base service classes. The result is kept
         // statically for Configure.
@@ -150,6 +153,7 @@ public class BaseStartup
                     endpoints.MapRazorComponents<App>()
                         .AddInteractiveServerRenderMode();
                     endpoints.MapRazorPages();
+                    endpoints.MapGraphQL<BaseSchema>("/graphql");
                 });
 
                 return;

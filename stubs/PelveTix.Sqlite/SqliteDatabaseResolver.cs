@@ -29,7 +29,8 @@ public class SqliteDatabaseResolver : IDatabaseResolver
 
     /// <summary>
     /// The same registrations as the SQL Server resolver; the compatibility level has no meaning
-    /// for SQLite. The database file's folder is created when missing.
+    /// for SQLite. The database file's folder is created when missing. Transactions start
+    /// deferred (DeferredTransactionInterceptor).
     /// </summary>
     public void Register(IServiceCollection services, string connectionString, int compatibilityLevel)
     {
@@ -40,10 +41,10 @@ public class SqliteDatabaseResolver : IDatabaseResolver
             Directory.CreateDirectory(directory);
         }
 
-        services.AddDbContext<DatabaseManager>(options => options.UseSqlite(connectionString), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
+        services.AddDbContext<DatabaseManager>(options => options.UseSqlite(connectionString).AddInterceptors(new DeferredTransactionInterceptor()), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
 
         var optionsBuilder = new DbContextOptionsBuilder<DatabaseManager>();
-        optionsBuilder.UseSqlite(connectionString);
+        optionsBuilder.UseSqlite(connectionString).AddInterceptors(new DeferredTransactionInterceptor());
         services.AddSingleton(optionsBuilder.Options);
 
         services.AddTransient<IStorage, DatabaseManager>();

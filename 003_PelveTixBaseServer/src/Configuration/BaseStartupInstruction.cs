@@ -46,7 +46,7 @@ public class BaseStartupInstruction : IStartupInstruction
         else
         {
             container.DatabaseResolvers.Add(new BaseDatabaseResolver());
-            container.DatabaseUpdateConfigure.Add(new BaseDatabaseUpdateConfigure());
+            container.DatabaseUpdateConfigure.Add(new SharedCoreDatabaseUpdateConfigure(new BaseDatabaseUpdateConfigure()));
         }
 
         container.DependencyResolvers.Add(new BaseDependencyResolver());
@@ -56,7 +56,7 @@ public class BaseStartupInstruction : IStartupInstruction
         container.AuthInMemoryTestDataList.Add(new BaseAuthInMemoryTestData());
         container.AuthInMemoryTestDataList.Add(new BaseSampleAuthInMemoryTestData());
 
-        container.JobSchedulers.Add(new BaseJobScheduler());
+        // needs BaseJobScheduler (left out): container.JobSchedulers.Add(new BaseJobScheduler());
 
         container.FoundationDataInjectors.Add(new BaseFoundationDataInjector());
         container.FoundationDataInjectors.Add(new BaseFoundationSettingDataInjector());

@@ -6,7 +6,7 @@ namespace PelveTix.Base.Server.Controllers
     /// <summary>
     /// Every action here requires this named policy, which must be registered at startup.
     /// </summary>
-    [Authorize(Policy = "PelveTix_Policy_GraphiQL")]
+    [Authorize(Policy = "PelveTix_Base_Policy_GraphiQL")]
     public class GraphiQLController : Controller
     {
         public IActionResult Index()

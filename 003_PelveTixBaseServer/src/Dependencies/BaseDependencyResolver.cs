@@ -17,7 +17,7 @@ using PelveTix.Base.Server.Code.Assemblys;
 using PelveTix.Base.Server.Code.Bundler;
 using PelveTix.Base.Server.Code.CommandQueues;
 using PelveTix.Base.Server.Code.CommandQueues.CommandQueueProcesses;
-using PelveTix.Base.Server.Code.CommandQueues.Services;
+// needs FileDataCommandQueueService (left out): using PelveTix.Base.Server.Code.CommandQueues.Services;
 using PelveTix.Base.Server.Code.EmailDispatchers;
 using PelveTix.Base.Server.Code.Files;
 using PelveTix.Base.Server.Code.Hangfire;
@@ -75,6 +75,22 @@ using PelveTix.Base.Core.Services.CustomStartupExecutors;
 using PelveTix.Base.Core.Services.RegisteredStartupConfigureItem;
 using PelveTix.Base.Core.Services.CustomFieldFile;
 using static PelveTix.Shared.Core.Definitions.Settings.SettingDataTypeDefinition;
+using PelveTix.Custom.Core.Helpers;
+using PelveTix.Base.Core.Services.TenantSeed;
+using PelveTix.Base.Core.Services.AdvancedFilter;
+using PelveTix.Base.Core.Services.AuthEmailUser;
+using PelveTix.Base.Server.Areas.Admin.Code.BlazorHelpers;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Contexts;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Initialization;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Localization;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Snapshots;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Tenant;
+using PelveTix.Base.Server.Components.VP.Dialogs;
+using PelveTix.Base.Server.GraphQLActions.CustomFieldEntity;
+using PelveTix.Base.Server.GraphQLHandlers;
+using PelveTix.Base.Server.Helpers.Search;
+using PelveTix.Shared.Core.Helpers.Search;
+using PelveTix.Shared.Server.GraphQL.Actions;
 
 namespace PelveTix.Base.Server.Dependencies
 {
@@ -126,7 +142,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<CustomFieldAppService>();
             services.AddTransient<ICustomFieldService, CustomFieldService>();
 
-            services.AddTransient<CustomFieldValueAppService>();
+            // needs CustomFieldValueAppService (left out): services.AddTransient<CustomFieldValueAppService>();
             services.AddTransient<CustomFieldValueService>();
             services.AddTransient<ICustomFieldValueService, CustomFieldValueService>();
             services.AddTransient<ICustomFieldValueHelper, CustomFieldValueHelper>();
@@ -148,7 +164,7 @@ namespace PelveTix.Base.Server.Dependencies
             // IEnumerable<IEmailDispatcher> yields all five in this order. Resolving a single
             // IEmailDispatcher yields the last one, NotDefiniedEmailDispatcher.
             services.AddTransient<IEmailDispatcher, SmtpEmailDispatcher>();
-            services.AddTransient<IEmailDispatcher, AWSSESEmailDispatcher>();
+            // needs AWSSESEmailDispatcher (left out): services.AddTransient<IEmailDispatcher, AWSSESEmailDispatcher>();
             services.AddTransient<IEmailDispatcher, LogEmailDispatcher>();
             services.AddTransient<IEmailDispatcher, MicrosoftGraphEmailDispatcher>();
             services.AddTransient<IEmailDispatcher, NotDefiniedEmailDispatcher>();
@@ -167,14 +183,14 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IAuthSyncRoleService, AuthSyncRoleService>();
             services.AddTransient<AuthCustomFieldValueService>();
             services.AddTransient<AuthSyncPersonService>();
-            services.AddTransient<AuthSyncWebAppService>();
+            // needs AuthSyncWebAppService (left out): services.AddTransient<AuthSyncWebAppService>();
             services.AddTransient<SystemConfigurationWebAppService>();
             services.AddTransient<CustomFieldWebAppService>();
             services.AddTransient<IAllowedTenantService, AllowedTenantService>();
             services.AddTransient<IAllowedTenantSubscribeManager, AllowedTenantSubscribeManager>();
             services.AddTransient<AuthSyncCustomFieldService>(); 
             services.AddTransient<ApiBasicAuthTenantClientService>();
-            services.AddTransient<ApiBasicAuthTenantClientWebAppService>();
+            // needs ApiBasicAuthTenantClientWebAppService (left out): services.AddTransient<ApiBasicAuthTenantClientWebAppService>();
             // In InMemory mode a second IRegisterUserAppendProvider is added below. A single
             // resolution then gets the InMemory provider, while an enumeration gets both.
             services.AddTransient<IRegisterUserAppendProvider, RegisterUserDoNothingAppendProvider>();
@@ -190,6 +206,7 @@ namespace PelveTix.Base.Server.Dependencies
 
                 services.AddTransient<IAuthLocalUserService, AuthInMemoryUserService>();
                 services.AddTransient<IRegisterUserAppendProvider, AuthInMemoryRegisterUserAppendProvider>();
+                services.AddTransient<IAuthEmailUserService, EmailAuthInMemoryUserService>();
             }
             else if (authSettings.AuthModeType == AuthModeType.Simple)
             {
@@ -204,6 +221,7 @@ namespace PelveTix.Base.Server.Dependencies
                 // CustomFieldTenantMigrationService, so it comes first when
                 // ITenantMigrationEntityService is enumerated.
                 services.AddTransient<ITenantMigrationEntityService, AuthSimpleTenantMigrationUserService>();
+                services.AddTransient<IAuthEmailUserService, EmailAuthSimpleUserService>();
             }
             else if (authSettings.AuthModeType == AuthModeType.EmbeddedDB ||
                      authSettings.AuthModeType == AuthModeType.LocalRemoteAuthServer)
@@ -217,13 +235,18 @@ namespace PelveTix.Base.Server.Dependencies
                 services.AddTransient<IAccountWebAppService, AccountLocalDummyWebAppService>();
                 services.AddTransient<IAuthWebAppService, AuthWebAppService>();
             }
+            // The modes without a local user store send no account emails.
+            if (authSettings.AuthModeType != AuthModeType.InMemory && authSettings.AuthModeType != AuthModeType.Simple)
+            {
+                services.AddTransient<IAuthEmailUserService, EmailDummyAuthEmailUserService>();
+            }
 
             services.AddTransient<AuthExternalProvidersWebAppService>();
 
             services.AddTransient<IAuthLoginBaseDebugHelper, AuthLoginBaseDebugHelper>();
             services.AddTransient<AccountHelperService>();
 
-            services.AddTransient<IInstanceContractBaseCreator, InstanceCreator>();
+            // needs InstanceCreator (left out): services.AddTransient<IInstanceContractBaseCreator, InstanceCreator>();
 
             services.AddTransient<UserSubscriptionService>();
             services.AddTransient<ISubscriptionService, SubscriptionService>();
@@ -244,7 +267,7 @@ namespace PelveTix.Base.Server.Dependencies
                 services.AddSingleton(new Gdpr(provider.GetService<IDateTimeProvider>(), apiBasicAuthSettings.GdprAssemblies));
             }
 
-            services.AddTransient<UserClaimsRefreshService>();
+            // needs UserClaimsRefreshService (left out): services.AddTransient<UserClaimsRefreshService>();
 
             // Importers are registered as multiple implementations, so consumers that enumerate
             // them receive them in this order.
@@ -262,7 +285,7 @@ namespace PelveTix.Base.Server.Dependencies
 
             services.AddTransient<SharedLoginHelper>();
             services.AddTransient<IAuthLoginLogoutProcessHandler, AuthLoginLogoutProcessHandler>();
-            services.AddTransient<IAuthPreSignInBehaviour, AuthPreSignInBehaviour>();
+            // needs AuthPreSignInBehaviour (left out): services.AddTransient<IAuthPreSignInBehaviour, AuthPreSignInBehaviour>();
             services.AddTransient<IAuthLoginBehaviour, AuthLoginBehaviour>();
             services.AddTransient<IAuthLogoutBehaviour, AuthLogoutBehaviour>();
 
@@ -279,10 +302,10 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<ICommandQueueProcessFactory, CommandQueueProcessFactory>();
             // Each ICommandQueueProcess registration adds one more entry to the enumerated set
             // rather than replacing the previous one.
-            services.AddTransient<ICommandQueueProcess, CommandQueueActivityProcess>();
-            services.AddTransient<ICommandQueueProcess, CommandQueueFileDataProcess>();
+            // needs CommandQueueActivityProcess (left out): services.AddTransient<ICommandQueueProcess, CommandQueueActivityProcess>();
+            // needs CommandQueueFileDataProcess (left out): services.AddTransient<ICommandQueueProcess, CommandQueueFileDataProcess>();
             services.AddTransient<ActivityCommandQueueService>();
-            services.AddTransient<FileDataCommandQueueService>();
+            // needs FileDataCommandQueueService (left out): services.AddTransient<FileDataCommandQueueService>();
 
             services.AddTransient<IReportSystemAppendProvider, ReportSystemBaseAppendProvider>();
 
@@ -346,13 +369,99 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<FileAttachmentWebAppService>();
 
             services.AddTransient<ICustomFieldImportService, CustomFieldImportService>();
-            services.AddTransient<CustomFieldDynamicPropertiesWebAppService>();
+            // needs CustomFieldDynamicPropertiesWebAppService (left out): services.AddTransient<CustomFieldDynamicPropertiesWebAppService>();
 
             services.AddTransient<IFieldKeyService, FieldKeyService>();
 
             // Scoped, so one MenuState exists per DI scope and is shared by everything resolved
             // within that scope.
             services.AddScoped<MenuState>();
+
+            RegisterBaseCoreServices(services);
+            RegisterSearchServices(services);
+            RegisterAdminCircuitServices(services);
+            RegisterAdminServices(services);
+            RegisterGraphQLActions(services);
+        }
+
+        /// <summary>
+        /// Services of the core part that the services above take.
+        /// </summary>
+        private static void RegisterBaseCoreServices(IServiceCollection services)
+        {
+            services.AddTransient<BaseIdHelper>();
+            services.AddTransient<SettingAdministrationService>();
+            services.AddTransient<ITenantSeedDefinitionService, TenantSeedDefinitionService>();
+            services.AddTransient<ITenantSeedInjectionService, TenantSeedInjectionService>();
+            services.AddMemoryCache();
+        }
+
+        /// <summary>
+        /// Full-text search and the advanced filter, on the index folders the settings name under
+        /// the web root (as InstanceCreator builds them).
+        /// </summary>
+        private static void RegisterSearchServices(IServiceCollection services)
+        {
+            services.AddTransient<SearchLuceneUpdateService>();
+            services.AddTransient<AdvancedFilterLuceneUpdateService>();
+            services.AddTransient<AdvancedFilterTemplateService>();
+            services.AddTransient<LuceneCharacterHelper>();
+            services.AddSingleton(serviceProvider => SearchSettingsManager.Create(SettingsHelper.GetConfigurationSection("SearchIndexFolder").Value, serviceProvider.GetRequiredService<IEnvironmentHandler>().WebRootPath));
+            services.AddTransient<ISearchService, SearchService>();
+            services.AddTransient<SearchAppService>();
+            services.AddTransient<AdvancedFilterAppService>();
+            services.AddTransient<AdvancedFilterWebAppService>();
+        }
+
+        /// <summary>
+        /// State of an admin Blazor circuit: one of each per circuit, under its class and its
+        /// interface alike.
+        /// </summary>
+        private static void RegisterAdminCircuitServices(IServiceCollection services)
+        {
+            services.AddScoped<CurrentBaseContext>();
+            services.AddScoped<ICurrentBaseContext>(serviceProvider => serviceProvider.GetRequiredService<CurrentBaseContext>());
+            services.AddScoped<CircuitCookieContext>();
+            services.AddScoped<ICircuitCookieContext>(serviceProvider => serviceProvider.GetRequiredService<CircuitCookieContext>());
+            services.AddScoped<AdminUiContext>();
+            services.AddScoped<IAdminUiContext>(serviceProvider => serviceProvider.GetRequiredService<AdminUiContext>());
+            services.AddScoped<AdminCircuitInitializer>();
+            services.AddTransient<CultureSnapshotApplier>();
+            services.AddTransient<CircuitCookieSnapshotReader>();
+            services.AddTransient<ICircuitCookieDefinition, BaseCircuitCookieDefinition>();
+            services.AddTransient<IAdminUiSnapshotProvider, DefaultAdminUiSnapshotProvider>();
+            services.AddTransient<ITenantCandidateProvider, DefaultTenantCandidateProvider>();
+            services.AddTransient<TenantAuthorizer>();
+        }
+
+        /// <summary>
+        /// The admin pages' services and the Blazor widgets' state.
+        /// </summary>
+        private static void RegisterAdminServices(IServiceCollection services)
+        {
+            services.AddTransient<ISettingDataTypeValidateParamFactory, SettingDataTypeValidateParamFactory>();
+            services.AddTransient<AdminDashboardWebAppService>();
+            services.AddTransient<AdminMenuWebAppService>();
+            services.AddTransient<IAdminUiWebAppService, AdminUiWebAppService>();
+            services.AddTransient<BasePersonWebAppService>();
+            services.AddTransient<SettingAdministrationWebAppService>();
+            services.AddTransient<TenantMigrationWebAppService>();
+            services.AddTransient<TenantSeedDefinitionWebAppService>();
+            services.AddTransient<TenantSeedInjectionWebAppService>();
+            services.AddTransient<IFileStorageWebAppService, FileStorageWebAppService>();
+            services.AddTransient<IFileStorageDependencyWebAppService, FileStorageDependencyWebAppService>();
+            services.AddScoped<VPDialogService>();
+            services.AddScoped<RightSidebarState>();
+        }
+
+        /// <summary>
+        /// The GraphQL fields of the Base module and their handlers; BaseQuery and BaseMutation
+        /// gather every IBaseQuery and IBaseMutation registered.
+        /// </summary>
+        private static void RegisterGraphQLActions(IServiceCollection services)
+        {
+            services.AddTransient<CustomFieldEntityHandler>();
+            services.AddTransient<IBaseQuery, CustomFieldEntityQuery>();
         }
 
         public DependencyType GetDependencyType() => DependencyType.Base;

@@ -235,9 +235,9 @@ namespace PelveTix.Base.Server.Code.Bundler
         }
 
         /// <summary>
-        /// Turns each found path into a site-rooted URL by splitting on the backslash form
-        /// "wwwroot\bundles". For example, "C:\app\wwwroot\bundles\css\site.min.css" gives
-        /// "/bundles/css/site.min.css". A path that does not split into exactly two parts keeps an
+        /// Turns each found path into a site-rooted URL by splitting on "wwwroot" and "bundles"
+        /// joined by the platform's separator. For example, "C:\app\wwwroot\bundles\css\site.min.css"
+        /// gives "/bundles/css/site.min.css". A path that does not split into exactly two parts keeps an
         /// empty name and yields a link to "/".
         /// </summary>
         public OutputHtmlData GetOutputHtmlDataFromFiles(IEnumerable<string> files)
@@ -246,7 +246,7 @@ namespace PelveTix.Base.Server.Code.Bundler
 
             foreach (var file in files)
             {
-                string splitSeparatorChars = $"{WebRootFolder}\\{BundleRootFolder}";
+                string splitSeparatorChars = $"{WebRootFolder}{Path.DirectorySeparatorChar}{BundleRootFolder}";
                 var fileSplit = file.Split(splitSeparatorChars, StringSplitOptions.RemoveEmptyEntries);
                 string fileName = string.Empty;
 

@@ -101,7 +101,8 @@ namespace PelveTix.Base.Server.Code.Environments
                     if (!string.IsNullOrEmpty(path))
                     {
                         string environmentName = _hostingEnvironment.EnvironmentName;
-                        paths.Add($"appSettings.{environmentName}.json", path);
+                        // An environment named like its mode (Development) names the mode's file again.
+                        paths.TryAdd($"appSettings.{environmentName}.json", path);
                     }
             }
 

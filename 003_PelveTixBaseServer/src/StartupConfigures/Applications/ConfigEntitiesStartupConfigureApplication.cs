@@ -1,6 +1,7 @@
 using System.Reflection;
 using Microsoft.Extensions.Logging;
 using PelveTix.Auth.Contract.Definitions;
+using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Server.StartupConfigures;
 
 namespace PelveTix.Base.Server.StartupConfigures.Applications;
@@ -22,6 +23,15 @@ public class ConfigEntitiesStartupConfigureApplication : IStartupConfigureApplic
     {
         var logger = startupConfigureApplicationParams.LoggerFactory.CreateLogger(GetName());
         var configEntities = startupConfigureApplicationParams.ConfigEntitiesHandler;
+
+        // The program's own application and the tenants its definitions name join those of the
+        // config folder, so the importers and injectors find them.
+        configEntities.AddApplication(startupConfigureApplicationParams.SelectedAuthApplication);
+        var tenantConfigDefinitions = SharedConfigSortableHelper.GetItemsInExecutionOrder(startupConfigureApplicationParams.ConfigurationItemsContainer.TenantConfigDefinitions.ToList());
+        foreach (var tenantConfigDefinition in tenantConfigDefinitions)
+        {
+            configEntities.AddTenant(tenantConfigDefinition.GetTenant());
+        }
 
         var applicationCount = configEntities.GetAuthApplications()?.Count() ?? 0;
         var tenantCount = configEntities.GetTenants()?.Count() ?? 0;

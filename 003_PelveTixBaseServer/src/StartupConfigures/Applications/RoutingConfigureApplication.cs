@@ -23,7 +23,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Applications
             {
                 routingDefinition.Register(
                     startupConfigureApplicationParams.ApplicationBuilder,
-                    startupConfigureApplicationParams.HostingEnvironment);
+                    startupConfigureApplicationParams.EnvironmentHandler.EnvironmentMode);
             }
 
             // Normal Routing...

@@ -19,7 +19,7 @@ using PelveTix.Auth.Contract.Files;
 using PelveTix.Auth.Contract.Services;
 using PelveTix.Auth.Contract.SharedInterfaces;
 using PelveTix.Base.Server.Areas.Admin.Code.Services;
-using PelveTix.Base.Server.Code.ApiClients.CommandMessages;
+// needs CommandMessageService (left out): using PelveTix.Base.Server.Code.ApiClients.CommandMessages;
 using PelveTix.Base.Server.Code.ApiClients.ReportSystemInfo;
 using PelveTix.Base.Server.Code.Syncing.Auth;
 using PelveTix.Shared.Core.SharedImplementations.AuthContract;
@@ -213,10 +213,10 @@ public class ACCStartupConfigureService : IStartupConfigureService, IConfigSorta
 
     private void ConfigureApiClientServices(StartupConfigureServiceParams startupConfigureServiceParams)
     {
-        startupConfigureServiceParams.Services.AddTransient<ICommandMessageAuthenticationService, CommandMessageAuthenticationService>();
-        startupConfigureServiceParams.Services.AddTransient<ICommandMessageService, CommandMessageService>();
+        // needs CommandMessageAuthenticationService (left out): startupConfigureServiceParams.Services.AddTransient<ICommandMessageAuthenticationService, CommandMessageAuthenticationService>();
+        // needs CommandMessageService (left out): startupConfigureServiceParams.Services.AddTransient<ICommandMessageService, CommandMessageService>();
 
-        startupConfigureServiceParams.Services.AddTransient<IClientReportSendInfoService, ClientReportSendInfoService>();
+        // needs ClientReportSendInfoService (left out): startupConfigureServiceParams.Services.AddTransient<IClientReportSendInfoService, ClientReportSendInfoService>();
         startupConfigureServiceParams.Services.AddTransient<ReportSystemInfoService>();
         startupConfigureServiceParams.Services.AddTransient<RestClientReportInfoService>();
 
