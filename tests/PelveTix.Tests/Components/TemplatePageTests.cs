@@ -3,6 +3,7 @@ using System.Text.RegularExpressions;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Base.Server.Components;
 using PelveTix.Base.Server.Components.Layout.Partials;
 using PelveTix.Base.Server.Components.Pages;
 using PelveTix.Base.Server.Models.Blazor;
@@ -91,6 +92,19 @@ public class TemplatePageTests
             .Select(g => $"{g.Key}: {string.Join(", ", g.Select(r => r.Page.FullName))}");
 
         Assert.Empty(claimedTwice);
+    }
+
+    [Fact]
+    public void TemplateRoute_WithTemplatesDisabled_EndsAtAccessDenied()
+    {
+        using var context = NewContext();
+        context.Services.GetRequiredService<AppSettings>().BlazorSettings.EnableExampleTemplates = false;
+        var navigation = context.Services.GetRequiredService<NavigationManager>();
+        navigation.NavigateTo("/blazor/templates/dashboard-3");
+
+        context.Render<Routes>();
+
+        Assert.Equal("http://localhost/admin/account/accessdenied", navigation.Uri);
     }
 
     [Fact]
