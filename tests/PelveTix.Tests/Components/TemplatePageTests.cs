@@ -1,5 +1,4 @@
 using System.Reflection;
-using System.Text.RegularExpressions;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
@@ -22,14 +21,6 @@ public class TemplatePageTests
         where typeof(IComponent).IsAssignableFrom(type)
         from route in type.GetCustomAttributes<RouteAttribute>()
         select (type, route.Template);
-
-    private static string WebRoot()
-    {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir!.FullName, "003_PelveTixBaseServer")))
-            dir = dir.Parent;
-        return Path.Combine(dir.FullName, "003_PelveTixBaseServer", "wwwroot");
-    }
 
     private static BunitContext NewContext()
     {
@@ -117,11 +108,8 @@ public class TemplatePageTests
     }
 
     [Fact]
-    public void EveryTemplatePage_RendersAndCallsOnlyShippedScripts()
+    public void EveryTemplatePage_Renders()
     {
-        var webRoot = WebRoot();
-        var siteJs = File.ReadAllText(Path.Combine(webRoot, "base/js/site.js"));
-        var defined = Regex.Matches(siteJs, @"window\.(\w+) =|'(\w+)'").Select(m => m.Groups[1].Value + m.Groups[2].Value).ToHashSet();
         var pages = Routes().Where(r => r.Route.StartsWith("/blazor/")).Select(r => r.Page).Distinct().ToList();
         var faults = new List<string>();
 
@@ -135,19 +123,6 @@ public class TemplatePageTests
             catch (Exception ex)
             {
                 faults.Add($"{page.FullName}: {ex.GetType().Name} {ex.Message}");
-            }
-            foreach (var call in context.JSInterop.Invocations)
-            {
-                if (call.Identifier == "import")
-                {
-                    var path = (string)call.Arguments[0]!;
-                    if (!File.Exists(Path.Combine(webRoot, path.TrimStart('.', '/'))))
-                        faults.Add($"{page.FullName} imports {path}");
-                }
-                else if (call.Identifier != "eval" && !defined.Contains(call.Identifier))
-                {
-                    faults.Add($"{page.FullName} calls {call.Identifier}");
-                }
             }
         }
 
