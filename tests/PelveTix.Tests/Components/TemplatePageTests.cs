@@ -95,7 +95,7 @@ public class TemplatePageTests
 
         context.Render<Routes>();
 
-        Assert.Equal("http://localhost/admin/account/accessdenied", navigation.Uri);
+        Assert.Equal("http://localhost/admin/account/AccessDenied", navigation.Uri);
     }
 
     [Fact]
