@@ -15,4 +15,6 @@ public class SyncTablesViewModel
   public int NumOfAuthCustomFieldValues { get; set; }
   public int NumOfAuthTenants { get; set; }
   public int NumOfAuthApplications { get; set; }
+  public int NumOfAuthUserAccounts { get; set; }
+  public int NumOfPersons { get; set; }
 }

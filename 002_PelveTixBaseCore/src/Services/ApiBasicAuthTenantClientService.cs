@@ -33,6 +33,8 @@ namespace PelveTix.Base.Core.Services
                 Username = model.Username,
                 Password = model.Password,
                 ClientId = model.ClientId,
+                EntityId = model.EntityId,
+                EntityName = model.EntityName,
                 CreatedUtc = _dateTimeProvider.Now().ToUniversalTime(),
                 ModifiedUtc = _dateTimeProvider.Now().ToUniversalTime(),
             };

@@ -23,6 +23,8 @@ namespace PelveTix.Base.Core.Data.Entities
         public string Username { get; set; }
         public string Password { get; set; }
         public string ClientId { get; set; }
+        public string EntityId { get; set; }
+        public string EntityName { get; set; }
 
     }
 }

@@ -10,6 +10,8 @@ public class FileStorageData
 {
   public string Path { get; set; }
 
+  public string FileName { get; set; }
+
   public Stream Content { get; set; }
 
   public string ContentType { get; set; }

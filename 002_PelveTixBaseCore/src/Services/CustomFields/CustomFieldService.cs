@@ -4,6 +4,8 @@ using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Base.Core.Definitions;
 using PelveTix.Shared.Core.Data;
+using PelveTix.Shared.Core.Helpers;
+using PelveTix.Shared.Core.Helpers.CustomField;
 using PelveTix.Shared.Core.Helpers.Validation;
 using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.CustomField;
@@ -48,7 +50,9 @@ public class CustomFieldService : ICustomFieldService
             FieldNeedToBeAnonymized = model.FieldNeedToBeAnonymized,
             OptionFieldsJson = model.OptionFieldsJson,
             OptionValuesJson = model.OptionValuesJson,
-            Encrypted = model.Encrypted
+            Encrypted = model.Encrypted,
+            ReadOnly = model.ReadOnly,
+            AdditionalSettingsJson = model.AdditionalSettings == null ? null : SharedInstanceHelper.SerializeObject(model.AdditionalSettings)
         };
 
         // With a handler, the storage joined to that transaction is used, so nothing is written
@@ -84,7 +88,9 @@ public class CustomFieldService : ICustomFieldService
                 CustomFieldEntityName = c.CustomFieldEntity.Name,
                 CreatedUtc = c.CreatedUtc,
                 ModifiedUtc = c.ModifiedUtc,
-                Encrypted = c.Encrypted
+                Encrypted = c.Encrypted,
+                ReadOnly = c.ReadOnly,
+                AdditionalSettings = CustomFieldHelper.CreateAdditionalSettings(c.AdditionalSettingsJson)
             })
             .FirstOrDefault();
 
@@ -113,7 +119,9 @@ public class CustomFieldService : ICustomFieldService
                 CustomFieldEntityName = c.CustomFieldEntity.Name,
                 CreatedUtc = c.CreatedUtc,
                 ModifiedUtc = c.ModifiedUtc,
-                Encrypted = c.Encrypted
+                Encrypted = c.Encrypted,
+                ReadOnly = c.ReadOnly,
+                AdditionalSettings = CustomFieldHelper.CreateAdditionalSettings(c.AdditionalSettingsJson)
             })
             .ToList();
     }
@@ -144,6 +152,8 @@ public class CustomFieldService : ICustomFieldService
             dbData.OptionFieldsJson = model.OptionFieldsJson;
             dbData.OptionValuesJson = model.OptionValuesJson;
             dbData.Encrypted = model.Encrypted;
+            dbData.ReadOnly = model.ReadOnly;
+            dbData.AdditionalSettingsJson = model.AdditionalSettings == null ? null : SharedInstanceHelper.SerializeObject(model.AdditionalSettings);
             // Modification time is taken from the server clock in UTC, not from the model.
             dbData.ModifiedUtc = DateTime.UtcNow;
             if (dbTransactionHandler == null)

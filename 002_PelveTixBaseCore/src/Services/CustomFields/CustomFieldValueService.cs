@@ -310,7 +310,9 @@ namespace PelveTix.Base.Core.Services.CustomFields
                 BoolValue = x.BoolValue,
                 DateTimeValue = x.DateTimeValue.HasValue ? x.DateTimeValue.Value.ToString("o") : null,
                 TimeSpanValue = x.TimeSpanValue.HasValue ? x.TimeSpanValue.Value.ToString() : null,
-                Encrypted = x.CustomField.Encrypted
+                Encrypted = x.CustomField.Encrypted,
+                ReadOnly = x.CustomField.ReadOnly,
+                AdditionalSettingsJson = x.CustomField.AdditionalSettingsJson
             });
         }
 

@@ -256,7 +256,7 @@ public class FileStorageHandler
         var mimeTypeContent = GetContentTypeFromFileName(fileName);
         return new FileStorageData()
         {
-            Path = path, Content = resultStream, ContentType = mimeTypeContent
+            Path = path, FileName = fileName, Content = resultStream, ContentType = mimeTypeContent
         };
     }
 
@@ -289,6 +289,16 @@ public class FileStorageHandler
     {
         string contentType = ContentTypeHelper.GetMimeType(fileName);
         return contentType;
+    }
+
+    /// <summary>
+    /// True for content a browser shows itself (images, PDF, plain text), so it is sent inline
+    /// rather than as a download.
+    /// </summary>
+    public bool IsInlineMimeType(string contentType)
+    {
+        return !string.IsNullOrEmpty(contentType)
+               && (contentType.StartsWith("image/") || contentType == "application/pdf" || contentType == "text/plain");
     }
 
     public string? GetFolderUrlFromFilePathAndName(string filePath, string fileName)

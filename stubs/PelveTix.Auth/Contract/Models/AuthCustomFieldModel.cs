@@ -21,6 +21,8 @@ namespace PelveTix.Auth.Contract.Models
         public string OptionFieldsJson { get; set; }
         public string OptionValuesJson { get; set; }
         public bool Encrypted { get; set; }
+        public bool ReadOnly { get; set; }
+        public AuthCustomFieldAdditionalSettings AdditionalSettings { get; set; }
         public DateTime CreatedUtc { get; set; }
         public DateTime ModifiedUtc { get; set; }
     }

@@ -42,6 +42,11 @@ namespace PelveTix.Base.Core.Data.Base.Entities
         /// </summary>
         public string OptionFieldsJson { get; set; }
         public string OptionValuesJson { get; set; }
+        public bool ReadOnly { get; set; }
+        /// <summary>
+        /// The field's additional settings (AuthCustomFieldAdditionalSettings) as JSON.
+        /// </summary>
+        public string AdditionalSettingsJson { get; set; }
         public virtual ICollection<CustomFieldValue> CustomFieldValues { get; set; }
     }
 }

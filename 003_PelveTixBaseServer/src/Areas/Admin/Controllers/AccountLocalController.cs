@@ -118,12 +118,12 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
                         // This "not found" text is the default for any failure type other than the
                         // two checked below.
                         alErrorMessage = $"Auto login failed! User: '{alUserName}' not found!";
-                        if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.Communication)
+                        if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.CommunicationError)
                         {
                             alErrorMessage = "Auto login failed! Authentication service not currently available, please try again later!";
                         }
 
-                        if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.ClientLoginError)
+                        if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.NotValidToLoginError)
                         {
                             alErrorMessage = "User is invalid to login in. Probably due to the user being inactive or missing essential data!";
                         }
@@ -209,12 +209,12 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
                     // unreachable or the user may not sign in.
                     var errorKey = "InvalidCredentials";
                     var errorText = "Invalid credentials.";
-                    if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.Communication)
+                    if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.CommunicationError)
                     {
                         errorKey = "ErrorCommunication";
                         errorText = "Auto login failed! Authentication service not currently available, please try again later!";
                     }
-                    if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.ClientLoginError)
+                    if (ServiceStatusErrorHandler.GetErrorType(loginStatus) == ServiceStatusErrorType.NotValidToLoginError)
                     {
                         errorKey = "ErrorNotValidToLogin";
                         errorText = "User is invalid to login in. Probably due to the user being inactive or missing essential data!";

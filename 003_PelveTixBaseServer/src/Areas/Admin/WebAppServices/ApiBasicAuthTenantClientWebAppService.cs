@@ -251,7 +251,7 @@ public class ApiBasicAuthTenantClientWebAppService
     private string GetDecryptedPassword(string userName, string password)
     {
         AuthCryptionDecryptResult decryptResult = CryptionHelper.TryDecrypt(userName, password);
-        if (decryptResult.Result == AuthCryptionDecryptResultType.Ok)
+        if (decryptResult.Result == AuthCryptionDecryptResultType.Success)
             return decryptResult.DecryptedString;
 
         throw new Exception("Failed to decrypt basic auth password!");
