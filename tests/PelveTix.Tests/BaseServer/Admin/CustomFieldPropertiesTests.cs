@@ -1,0 +1,53 @@
+using System.Text.Json;
+using PelveTix.Auth.Contract.Types;
+using PelveTix.Base.Core.Data.Entities;
+using PelveTix.Base.Core.Services.CustomFields;
+using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.CustomField;
+using PelveTix.Base.Server.Areas.Admin.WebAppServices;
+using PelveTix.Shared.Core.Definitions.CustomFieldDefinitions.BaseClasses;
+using PelveTix.Shared.Core.Models.CustomField;
+using Xunit;
+
+namespace PelveTix.Tests.BaseServer.Admin;
+
+/// <summary>
+/// J17: the custom field properties form saves a field and shows it again for editing.
+/// </summary>
+public class CustomFieldPropertiesTests
+{
+    [Fact]
+    public void SavedField_ComesBackWithItsReadOnlyFlagAndAdditionalSettings()
+    {
+        using var db = new AdminDb();
+        using (var context = db.NewContext())
+        {
+            context.Add(new CustomFieldEntity { CustomFieldEntityId = "E1", Name = "Person" });
+            context.SaveChanges();
+        }
+        var fields = new CustomFieldService(db.NewContext());
+        var properties = new CustomFieldDynamicPropertiesWebAppService(fields, null!, null!);
+        var dto = new CustomFieldPropertiesDto
+        {
+            CustomFieldEntityId = "E1", Title = "Shoe size", TabName = "General", IsReadOnly = true,
+            DataTypeString = ((int)CustomFieldDataType.Text).ToString(), FieldTypeString = ((int)CustomFieldType.Input).ToString()
+        };
+        dto.AdditionalProperties["SortOrder"] = JsonDocument.Parse("\"2,5\"").RootElement;
+
+        var id = fields.Add(properties.CreateSaveModel(dto).SaveModel!, "T1").EntityId;
+        var settings = properties.BuildViewModel(new CustomFieldPropertiesParams { CustomFieldId = id }).CustomFieldSettingWithValues;
+
+        Assert.Equal(true, settings.Single(x => x.Key == MandatoryBaseFlagClass.ReadOnly.Key).Value);
+        Assert.Equal(2.5M, settings.Single(x => x.Key == MandatoryBaseClass.SortOrder.Key).Value);
+    }
+
+    [Fact]
+    public void MissingTitleOrEntity_IsRefusedBeforeSaving()
+    {
+        var properties = new CustomFieldDynamicPropertiesWebAppService(null!, null!, null!);
+
+        Assert.Equal(CustomFieldDynamicPropertiesWebAppService.SaveModelError_MissingRequiredFields,
+            properties.CreateSaveModel(new CustomFieldPropertiesDto { CustomFieldEntityId = "E1", TabName = "General" }).ErrorMessage);
+        Assert.Equal(CustomFieldDynamicPropertiesWebAppService.SaveModelError_MissingCustomFieldEntityId,
+            properties.CreateSaveModel(new CustomFieldPropertiesDto { Title = "Size", TabName = "General" }).ErrorMessage);
+    }
+}
