@@ -19,5 +19,5 @@ public class LoginBaseInputModel
     /// <summary>
     /// Not validated here; whoever redirects to it must check it first.
     /// </summary>
-    public string ReturnUrl { get; set; }
+    public string? ReturnUrl { get; set; }
 }

@@ -43,7 +43,7 @@ public class LoginBaseViewModel : LoginBaseInputModel
     /// Null unless IsExternalLoginOnly, so SingleOrDefault then sees exactly one provider and
     /// cannot throw.
     /// </summary>
-    public string ExternalLoginScheme
+    public string? ExternalLoginScheme
     {
         get
         {
