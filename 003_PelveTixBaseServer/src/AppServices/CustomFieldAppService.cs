@@ -1,4 +1,7 @@
 using PelveTix.Base.Core.Data;
+using PelveTix.Base.Core.Definitions.TestData;
+using PelveTix.Shared.Core.Helpers.Validation;
+using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Core.Types;
@@ -47,6 +50,85 @@ namespace PelveTix.Base.Server.AppServices
                     ModifiedUtc = x.ModifiedUtc
                 })
                 .ToList();
+        }
+
+        /// <summary>
+        /// The tenant's custom field; null when the tenant has none with the id.
+        /// </summary>
+        public GetCustomFieldModel GetById(string id, string tenantId)
+        {
+            return _storage.CustomFields
+                .Where(x => x.TenantId == tenantId && x.CustomFieldId == id && x.DeletedUtc == null)
+                .Select(x => new GetCustomFieldModel
+                {
+                    CustomFieldId = x.CustomFieldId,
+                    CustomFieldEntityId = x.CustomFieldEntityId,
+                    CustomFieldEntityName = x.CustomFieldEntity.Name,
+                    DataType = (CustomFieldDataType)(int)x.DataType,
+                    FieldType = (CustomFieldType)(int)x.FieldType,
+                    Title = x.Title,
+                    TabName = x.TabName,
+                    FieldNeedToBeAnonymized = x.FieldNeedToBeAnonymized,
+                    OptionFieldsJson = x.OptionFieldsJson,
+                    OptionValuesJson = x.OptionValuesJson,
+                    CreatedUtc = x.CreatedUtc,
+                    ModifiedUtc = x.ModifiedUtc
+                })
+                .FirstOrDefault()!;
+        }
+
+        /// <summary>
+        /// The custom fields the application implements (the predefined set, not the stored ones).
+        /// </summary>
+        public IEnumerable<GetCustomFieldModel> GetAllImplemented()
+        {
+            return CustomFieldImplementedData.GetAll().Select(x => new GetCustomFieldModel
+            {
+                CustomFieldId = x.CustomFieldId,
+                CustomFieldEntityId = x.CustomFieldEntityId,
+                DataType = (CustomFieldDataType)(int)x.DataType,
+                FieldType = (CustomFieldType)(int)x.FieldType,
+                Title = x.Title,
+                TabName = x.TabName,
+                FieldNeedToBeAnonymized = x.FieldNeedToBeAnonymized,
+                OptionFieldsJson = x.OptionFieldsJson,
+                OptionValuesJson = x.OptionValuesJson
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Adds the custom field and returns it as stored; invalid input throws a
+        /// CustomValidationException with the error keys.
+        /// </summary>
+        public GetCustomFieldModel Add(AddCustomFieldModel model, string tenantId)
+        {
+            var response = _customFieldService.Add(model, tenantId);
+            ThrowIfInvalid("Add", response);
+            return GetById(response.Data, tenantId);
+        }
+
+        /// <summary>
+        /// Updates the custom field and returns it as stored; invalid input throws a
+        /// CustomValidationException with the error keys.
+        /// </summary>
+        public GetCustomFieldModel Update(UpdateCustomFieldModel model, string tenantId)
+        {
+            var response = _customFieldService.Update(model, tenantId);
+            ThrowIfInvalid("Update", response);
+            return GetById(response.Data, tenantId);
+        }
+
+        public bool Delete(string id, string tenantId)
+        {
+            return _customFieldService.Delete(id, tenantId);
+        }
+
+        private static void ThrowIfInvalid(string action, ServerResponse response)
+        {
+            if (!response.IsValid)
+            {
+                throw new CustomValidationException(action + " - Validation is invalid", response.Errors.ToList());
+            }
         }
     }
 }

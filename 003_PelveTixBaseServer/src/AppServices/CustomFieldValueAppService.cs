@@ -29,8 +29,8 @@ namespace PelveTix.Base.Server.AppServices
                 {
                     CustomFieldId = x.CustomFieldId,
                     CustomFieldEntityId = x.CustomFieldEntityId,
-                    DataType = x.DataType,
-                    FieldType = x.FieldType,
+                    DataType = (CustomFieldDataType)x.DataType,
+                    FieldType = (CustomFieldType)x.FieldType,
                     Title = x.Title,
                     TabName = x.TabName,
                     OptionFieldsJson = x.OptionFieldsJson,

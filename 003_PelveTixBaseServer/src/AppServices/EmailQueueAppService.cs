@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Data.Entities;
-using PelveTix.Base.Core.Services;
+using PelveTix.Base.Core.Services.EmailQueue;
 using PelveTix.Base.Server.Code.Dispatchers;
 
 namespace PelveTix.Base.Server.AppServices

@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Base.Server.Code.Logging;
 using PelveTix.Base.Server.Code.Syncing.Auth;
-using PelveTix.Base.Server.Models.Syncing.Auth;
 using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Jobs;

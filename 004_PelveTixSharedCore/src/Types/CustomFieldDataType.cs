@@ -12,6 +12,9 @@ namespace PelveTix.Shared.Core.Types
         Date = 3,
         Bool = 4,
         Time = 5,
-        DateTime = 6
+        DateTime = 6,
+
+        // The name the advanced filter reads.
+        Integer = Int
     }
 }

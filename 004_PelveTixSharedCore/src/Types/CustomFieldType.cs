@@ -10,6 +10,12 @@ namespace PelveTix.Shared.Core.Types
         DropDown = 2,
         MultiDropDown = 3,
         Email = 4,
-        Phone = 5
+        Phone = 5,
+
+        // The names the advanced filter reads.
+        Boolean = Checkbox,
+        Dropdown = DropDown,
+        MultiSelect = MultiDropDown,
+        PhoneNumber = Phone
     }
 }

@@ -27,6 +27,9 @@ public class FileOptionalParam
   public string ReferenceName { get; set; }
   public List<FileOptionalTransformedFileName> TransformedFileNames { get; set; }
   public bool IsEntityFile { get; set; }
+  public string Title { get; set; }
+  public string Description { get; set; }
+  public string MetaDataAsJson { get; set; }
 }
 
 /// <summary>

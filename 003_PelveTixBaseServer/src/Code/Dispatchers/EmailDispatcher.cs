@@ -43,7 +43,7 @@ namespace PelveTix.Base.Server.Code.Dispatchers
             mailMessage.IsBodyHtml = true;
 
             // Host, port, SSL and credentials all come from MailSettings for every message.
-            SmtpClient sMTPClient = new SmtpClient(_appSettings.MailSettings.Smtp, _appSettings.MailSettings.SmtpPort);
+            SmtpClient sMTPClient = new SmtpClient(_appSettings.MailSettings.Host, _appSettings.MailSettings.Port);
             sMTPClient.EnableSsl = _appSettings.MailSettings.EnableSsl;
             sMTPClient.Credentials = new NetworkCredential(_appSettings.MailSettings.CredentialsUsername, _appSettings.MailSettings.CredentialsPassword);
             sMTPClient.Send(mailMessage);

@@ -667,7 +667,7 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
                 BoolValue = x.BoolValue,
                 DecimalValue = x.DecimalValue,
                 StringValue = x.StringValue,
-                DataType = x.DataType,
+                DataType = (Shared.Core.Types.CustomFieldDataType)x.DataType,
                 EntityId = x.CustomFieldEntityId,
                 CustomFieldEntityId = customFieldEntityId
             }).ToList();
@@ -695,14 +695,14 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
             List<CustomFieldWithValueModel> results = new List<CustomFieldWithValueModel>();
             foreach (var customField in customFields)
             {
-                switch (customField.FieldType)
+                switch ((Shared.Core.Types.CustomFieldType)customField.FieldType)
                 {
                     case Shared.Core.Types.CustomFieldType.Boolean:
                         if (customField.BoolValue.HasValue && customField.BoolValue.Value)
                             results.Add(customField);
                         break;
                     case Shared.Core.Types.CustomFieldType.Input:
-                        switch (customField.DataType)
+                        switch ((Shared.Core.Types.CustomFieldDataType)customField.DataType)
                         {
                             case Shared.Core.Types.CustomFieldDataType.String:
                                 if (!string.IsNullOrEmpty(customField.StringValue))

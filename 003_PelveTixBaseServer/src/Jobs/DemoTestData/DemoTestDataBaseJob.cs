@@ -48,9 +48,9 @@ namespace PelveTix.Base.Server.Jobs.DemoTestData
 
 				var allowedTenantModel = _allowedTenantService.GetById( tenantId );
 				var demoTestJobHelper = DemoTestJobHelperFactory.Create( _appSettings, _environmentMode, allowedTenantModel );
-				// Only RestoreData and SetupAndInject are handled. Any other job type throws here,
+				// Only Restore and SetupAndInject are handled. Any other job type throws here,
 				// and the catch below logs it, so no setup runs.
-				var jobStatus = _demoTestJobType == DemoTestJobType.RestoreData ? demoTestJobHelper.GetRestoreJobRunStatus( _demoTestType ) : _demoTestJobType == DemoTestJobType.SetupAndInject ? demoTestJobHelper.GetInjectDataStatus( _demoTestType ) : throw new Exception( $"DemoTestJobType: {_demoTestJobType} not implemented!" );
+				var jobStatus = _demoTestJobType == DemoTestJobType.Restore ? demoTestJobHelper.GetRestoreJobRunStatus( _demoTestType ) : _demoTestJobType == DemoTestJobType.SetupAndInject ? demoTestJobHelper.GetInjectDataStatus( _demoTestType ) : throw new Exception( $"DemoTestJobType: {_demoTestJobType} not implemented!" );
 				if ( jobStatus.RunJob )
 				{
 					_logger.LogDebug( _jobName + " has started for tenantId: " + tenantId );
@@ -74,7 +74,7 @@ namespace PelveTix.Base.Server.Jobs.DemoTestData
 					// nothing here reverts the setups that already ran.
 					foreach ( var demoTestDataSetup in orderedSetups )
 					{
-						if ( _demoTestJobType == DemoTestJobType.RestoreData )
+						if ( _demoTestJobType == DemoTestJobType.Restore )
 							demoTestDataSetup.RestoreData( _serviceProvider, tenantId );
 						else if ( _demoTestJobType == DemoTestJobType.SetupAndInject )
 							demoTestDataSetup.InjectData( _serviceProvider, tenantId );

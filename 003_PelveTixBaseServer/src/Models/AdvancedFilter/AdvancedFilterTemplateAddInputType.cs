@@ -15,7 +15,7 @@ namespace PelveTix.Base.Server.Models.AdvancedFilter
             Field<NonNullGraphType<StringGraphType>>("name");
             Field<NonNullGraphType<AdvancedFilterEntityEnum>>("entity");
             // The terms list is required, but its items may be null.
-            Field<NonNullGraphType<ListGraphType<AdvancedFilterTermAddInputType>>>("filter");
+            Field<NonNullGraphType<ListGraphType<AdvancedFilterConditionFilterType>>>("filter");
             // Optional field, so clients may leave it out.
             Field<BooleanGraphType>("userTemplate");
         }

@@ -1,4 +1,3 @@
-using PelveTix.Base.Core.Helpers.Localization;
 using PelveTix.Shared.Core.Helpers.Search;
 using GraphQL.Types;
 
@@ -17,8 +16,8 @@ namespace PelveTix.Base.Server.Models.Search
             
             // Clients see the first argument as the name. A core value with no AddValue here
             // cannot be returned.
-            AddValue("VP_Template_GraphQL", "VP_Template_GraphQL", PelveTix.Shared.Core.Helpers.Search.SearchEnumType.VPTemplate_GraphQL);
-            AddValue("Custom_VP_Template_Basic", "Custom_VP_Template_Basic", PelveTix.Shared.Core.Helpers.Search.SearchEnumType.CustomTemplate_Basic);            
+            AddValue("VP_Template_GraphQL", "VP_Template_GraphQL", PelveTix.Shared.Core.Helpers.Search.SearchEnumType.VP_Template_GraphQL);
+            AddValue("Custom_VP_Template_Basic", "Custom_VP_Template_Basic", PelveTix.Shared.Core.Helpers.Search.SearchEnumType.VP_Template_Basic);            
         }
     }
 }

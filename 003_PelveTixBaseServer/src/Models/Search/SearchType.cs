@@ -1,4 +1,3 @@
-using PelveTix.Base.Core.Helpers.Localization;
 using PelveTix.Base.Core.Models.Search;
 using GraphQL.Types;
 

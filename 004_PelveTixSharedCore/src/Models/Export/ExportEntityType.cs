@@ -6,5 +6,10 @@ namespace PelveTix.Shared.Core.Models.Export
     public enum ExportEntityType
     {
         None = 0,
+
+        /// <summary>
+        /// The entity the GraphQL export enum offers; its switches treat it as the default value.
+        /// </summary>
+        VPTemplate_GraphQL = None,
     }
 }

@@ -23,6 +23,11 @@ namespace PelveTix.Shared.Core.Models.Export
         Time,
         DateTime,
         Boolean,
-        Decimal
+        Decimal,
+
+        // The names the export row helper reads.
+        Text = String,
+        Bool = Boolean,
+        DataTime = DateTime
     }
 }

@@ -8,6 +8,8 @@ namespace PelveTix.Auth.Client.Types
     public enum MobileCommandMessageType
     {
         ReportSystemInfo = 1,
+        Activity = 2,
+        FileData = 3,
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace PelveTix.Base.Server.Code.ApiClients.CommandMessages {
 
 		public long AddCommandMessage(CommandMessageParams commandMessageParams) {
 			CommandMessage commandMessage = new CommandMessage() {
-				MessageType = commandMessageParams.MessageType,
+				MessageType = (PelveTix.Auth.Client.Types.MobileCommandMessageType)commandMessageParams.MessageType,
 				Message = commandMessageParams.Message,
 				BuildNumber = commandMessageParams.BuildNumber,
 				Processed = commandMessageParams.Processed,

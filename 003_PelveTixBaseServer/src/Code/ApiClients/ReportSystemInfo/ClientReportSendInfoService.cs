@@ -151,7 +151,7 @@ namespace PelveTix.Base.Server.Code.ApiClients.ReportSystemInfo
                 LastCommitMessage = _appSettings.CodeRepoInfoSettings.LastCommitMessage
             };
 
-            MergedAppSettingsViewModel settings = _systemConfigurationWebAppService.GetMergedAppSettings(skipSensitiveSettings: true);
+            MergedAppSettingsViewModel settings = _systemConfigurationWebAppService.GetMergedAppSettings(showSecret: false);
 
             string json = _jsonConverter.SerializeObject(settings);
 

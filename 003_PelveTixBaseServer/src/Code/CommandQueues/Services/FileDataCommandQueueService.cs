@@ -44,7 +44,7 @@ namespace PelveTix.Base.Server.Code.CommandQueues.Services
                             fileDataSaveParams.TenantId,
                             saveFileDataItem.FileTransformationId,
                             saveFileDataItem.ExtraRelativePath,
-                            attempts: 1);
+                            counter: 1);
 
                     // Invalid base64 throws FormatException, which leaves Save as an exception
                     // rather than a ServiceStatus.
@@ -109,7 +109,7 @@ namespace PelveTix.Base.Server.Code.CommandQueues.Services
                                             fileDataSaveParams.TenantId,
                                             saveFileDataItem.FileTransformationId,
                                             saveFileDataItem.ExtraRelativePath,
-                                            attempts: attemptCounter);
+                                            counter: attemptCounter);
 
                                     saveFileResult = _fileStorageWebAppService.SaveFileEntityAsync(saveFileDataItem.FileName,
                                                             stream,
@@ -149,7 +149,7 @@ namespace PelveTix.Base.Server.Code.CommandQueues.Services
             }
             #endregion
 
-            return new ServiceStatus(isSuccess: true);
+            return new ServiceStatus(statusOk: true);
         }
 
         /// <summary>
