@@ -56,7 +56,7 @@ public class BaseStartupInstruction : IStartupInstruction
         container.AuthInMemoryTestDataList.Add(new BaseAuthInMemoryTestData());
         container.AuthInMemoryTestDataList.Add(new BaseSampleAuthInMemoryTestData());
 
-        // needs BaseJobScheduler (left out): container.JobSchedulers.Add(new BaseJobScheduler());
+        container.JobSchedulers.Add(new BaseJobScheduler());
 
         container.FoundationDataInjectors.Add(new BaseFoundationDataInjector());
         container.FoundationDataInjectors.Add(new BaseFoundationSettingDataInjector());

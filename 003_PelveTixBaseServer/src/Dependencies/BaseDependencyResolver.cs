@@ -17,7 +17,7 @@ using PelveTix.Base.Server.Code.Assemblys;
 using PelveTix.Base.Server.Code.Bundler;
 using PelveTix.Base.Server.Code.CommandQueues;
 using PelveTix.Base.Server.Code.CommandQueues.CommandQueueProcesses;
-// needs FileDataCommandQueueService (left out): using PelveTix.Base.Server.Code.CommandQueues.Services;
+using PelveTix.Base.Server.Code.CommandQueues.Services;
 using PelveTix.Base.Server.Code.EmailDispatchers;
 using PelveTix.Base.Server.Code.Files;
 using PelveTix.Base.Server.Code.Hangfire;
@@ -80,13 +80,21 @@ using PelveTix.Base.Core.Services.TenantSeed;
 using PelveTix.Base.Core.Services.AdvancedFilter;
 using PelveTix.Base.Core.Services.AuthEmailUser;
 using PelveTix.Base.Server.Areas.Admin.Code.BlazorHelpers;
+using PelveTix.Base.Server.Areas.Admin.Code.ControllerHelpers;
 using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Contexts;
 using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Initialization;
 using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Localization;
 using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Snapshots;
 using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Tenant;
 using PelveTix.Base.Server.Components.VP.Dialogs;
+using PelveTix.Base.Server.GraphQLActions.AdvancedFilter;
+using PelveTix.Base.Server.GraphQLActions.CustomField;
 using PelveTix.Base.Server.GraphQLActions.CustomFieldEntity;
+using PelveTix.Base.Server.GraphQLActions.CustomFieldValue;
+using PelveTix.Base.Server.GraphQLActions.Export;
+using PelveTix.Base.Server.GraphQLActions.Search;
+using PelveTix.Base.Server.Helpers.AdvancedFilters;
+using PelveTix.Base.Server.Helpers.ExportEntities;
 using PelveTix.Base.Server.GraphQLHandlers;
 using PelveTix.Base.Server.Helpers.Search;
 using PelveTix.Shared.Core.Helpers.Search;
@@ -142,7 +150,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<CustomFieldAppService>();
             services.AddTransient<ICustomFieldService, CustomFieldService>();
 
-            // needs CustomFieldValueAppService (left out): services.AddTransient<CustomFieldValueAppService>();
+            services.AddTransient<CustomFieldValueAppService>();
             services.AddTransient<CustomFieldValueService>();
             services.AddTransient<ICustomFieldValueService, CustomFieldValueService>();
             services.AddTransient<ICustomFieldValueHelper, CustomFieldValueHelper>();
@@ -164,7 +172,7 @@ namespace PelveTix.Base.Server.Dependencies
             // IEnumerable<IEmailDispatcher> yields all five in this order. Resolving a single
             // IEmailDispatcher yields the last one, NotDefiniedEmailDispatcher.
             services.AddTransient<IEmailDispatcher, SmtpEmailDispatcher>();
-            // needs AWSSESEmailDispatcher (left out): services.AddTransient<IEmailDispatcher, AWSSESEmailDispatcher>();
+            services.AddTransient<IEmailDispatcher, AWSSESEmailDispatcher>();
             services.AddTransient<IEmailDispatcher, LogEmailDispatcher>();
             services.AddTransient<IEmailDispatcher, MicrosoftGraphEmailDispatcher>();
             services.AddTransient<IEmailDispatcher, NotDefiniedEmailDispatcher>();
@@ -183,14 +191,14 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IAuthSyncRoleService, AuthSyncRoleService>();
             services.AddTransient<AuthCustomFieldValueService>();
             services.AddTransient<AuthSyncPersonService>();
-            // needs AuthSyncWebAppService (left out): services.AddTransient<AuthSyncWebAppService>();
+            services.AddTransient<AuthSyncWebAppService>();
             services.AddTransient<SystemConfigurationWebAppService>();
             services.AddTransient<CustomFieldWebAppService>();
             services.AddTransient<IAllowedTenantService, AllowedTenantService>();
             services.AddTransient<IAllowedTenantSubscribeManager, AllowedTenantSubscribeManager>();
             services.AddTransient<AuthSyncCustomFieldService>(); 
             services.AddTransient<ApiBasicAuthTenantClientService>();
-            // needs ApiBasicAuthTenantClientWebAppService (left out): services.AddTransient<ApiBasicAuthTenantClientWebAppService>();
+            services.AddTransient<ApiBasicAuthTenantClientWebAppService>();
             // In InMemory mode a second IRegisterUserAppendProvider is added below. A single
             // resolution then gets the InMemory provider, while an enumeration gets both.
             services.AddTransient<IRegisterUserAppendProvider, RegisterUserDoNothingAppendProvider>();
@@ -246,7 +254,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IAuthLoginBaseDebugHelper, AuthLoginBaseDebugHelper>();
             services.AddTransient<AccountHelperService>();
 
-            // needs InstanceCreator (left out): services.AddTransient<IInstanceContractBaseCreator, InstanceCreator>();
+            services.AddTransient<IInstanceContractBaseCreator, InstanceCreator>();
 
             services.AddTransient<UserSubscriptionService>();
             services.AddTransient<ISubscriptionService, SubscriptionService>();
@@ -267,7 +275,7 @@ namespace PelveTix.Base.Server.Dependencies
                 services.AddSingleton(new Gdpr(provider.GetService<IDateTimeProvider>(), apiBasicAuthSettings.GdprAssemblies));
             }
 
-            // needs UserClaimsRefreshService (left out): services.AddTransient<UserClaimsRefreshService>();
+            services.AddTransient<UserClaimsRefreshService>();
 
             // Importers are registered as multiple implementations, so consumers that enumerate
             // them receive them in this order.
@@ -302,10 +310,10 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<ICommandQueueProcessFactory, CommandQueueProcessFactory>();
             // Each ICommandQueueProcess registration adds one more entry to the enumerated set
             // rather than replacing the previous one.
-            // needs CommandQueueActivityProcess (left out): services.AddTransient<ICommandQueueProcess, CommandQueueActivityProcess>();
-            // needs CommandQueueFileDataProcess (left out): services.AddTransient<ICommandQueueProcess, CommandQueueFileDataProcess>();
+            services.AddTransient<ICommandQueueProcess, CommandQueueActivityProcess>();
+            services.AddTransient<ICommandQueueProcess, CommandQueueFileDataProcess>();
             services.AddTransient<ActivityCommandQueueService>();
-            // needs FileDataCommandQueueService (left out): services.AddTransient<FileDataCommandQueueService>();
+            services.AddTransient<FileDataCommandQueueService>();
 
             services.AddTransient<IReportSystemAppendProvider, ReportSystemBaseAppendProvider>();
 
@@ -369,7 +377,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<FileAttachmentWebAppService>();
 
             services.AddTransient<ICustomFieldImportService, CustomFieldImportService>();
-            // needs CustomFieldDynamicPropertiesWebAppService (left out): services.AddTransient<CustomFieldDynamicPropertiesWebAppService>();
+            services.AddTransient<CustomFieldDynamicPropertiesWebAppService>();
 
             services.AddTransient<IFieldKeyService, FieldKeyService>();
 
@@ -410,7 +418,10 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<ISearchService, SearchService>();
             services.AddTransient<SearchAppService>();
             services.AddTransient<AdvancedFilterAppService>();
+            services.AddSingleton(serviceProvider => AdvancedFilterSettingsManager.Create(SettingsHelper.GetConfigurationSection("AdvancedFilterIndexFolder").Value, serviceProvider.GetRequiredService<IEnvironmentHandler>().WebRootPath));
+            services.AddTransient<IAdvancedFilterService, AdvancedFilterService>();
             services.AddTransient<AdvancedFilterWebAppService>();
+            services.AddTransient<SearchWebAppService>();
         }
 
         /// <summary>
@@ -450,6 +461,8 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<TenantSeedInjectionWebAppService>();
             services.AddTransient<IFileStorageWebAppService, FileStorageWebAppService>();
             services.AddTransient<IFileStorageDependencyWebAppService, FileStorageDependencyWebAppService>();
+            services.AddTransient<IFileStorageFetchWebAppService, FileStorageFetchWebAppService>();
+            services.AddTransient<FileStorageControllerHelper>();
             services.AddScoped<VPDialogService>();
             services.AddScoped<RightSidebarState>();
         }
@@ -461,7 +474,24 @@ namespace PelveTix.Base.Server.Dependencies
         private static void RegisterGraphQLActions(IServiceCollection services)
         {
             services.AddTransient<CustomFieldEntityHandler>();
+            services.AddTransient<CustomFieldHandler>();
+            services.AddTransient<CustomFieldValueHandler>();
+            services.AddTransient<AdvancedFilterHandler>();
+            services.AddTransient<SearchHandler>();
+            services.AddTransient<ExportPropertyHandler>();
+            services.AddTransient<ExportPropertyAppService>();
+            services.AddTransient<ExportTemplateManager>();
+            services.AddTransient<ExportHelper>();
+
             services.AddTransient<IBaseQuery, CustomFieldEntityQuery>();
+            services.AddTransient<IBaseQuery, CustomFieldQuery>();
+            services.AddTransient<IBaseMutation, CustomFieldMutation>();
+            services.AddTransient<IBaseQuery, CustomFieldValueQuery>();
+            services.AddTransient<IBaseMutation, CustomFieldValueMutation>();
+            services.AddTransient<IBaseQuery, AdvancedFilterQuery>();
+            services.AddTransient<IBaseMutation, AdvancedFilterMutation>();
+            services.AddTransient<IBaseQuery, SearchQuery>();
+            services.AddTransient<IBaseQuery, ExportPropertyQuery>();
         }
 
         public DependencyType GetDependencyType() => DependencyType.Base;
