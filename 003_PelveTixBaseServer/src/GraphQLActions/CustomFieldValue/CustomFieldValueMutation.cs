@@ -27,14 +27,14 @@ namespace PelveTix.Base.Server.GraphQLActions.CustomFieldValue
         /// </summary>
         public void Add<T>(ComplexGraphType<T> complexGraphType)
         {
-            complexGraphType.Field<CustomFieldType>("addCustomFieldValue",
+            complexGraphType.Field<CustomFieldValueType>("addCustomFieldValue",
                 arguments: new QueryArguments(
                     new QueryArgument<NonNullGraphType<CustomFieldValueAddInputType>>() { Name = "input" }
                 ),
                 resolve: context => _serviceProvider.GetService<CustomFieldValueHandler>().AddAsync(context)
             );
 
-            complexGraphType.Field<CustomFieldType>("updateCustomFieldValue",
+            complexGraphType.Field<CustomFieldValueType>("updateCustomFieldValue",
                 arguments: new QueryArguments(
                     new QueryArgument<NonNullGraphType<CustomFieldValueUpdateInputType>>() { Name = "input" }
                 ),

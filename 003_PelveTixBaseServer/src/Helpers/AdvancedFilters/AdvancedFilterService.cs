@@ -146,7 +146,7 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
                         // A term containing * is sent unquoted so the wildcard still works. Any
                         // other term is sent as an escaped phrase, so a "?" without a "*" is
                         // matched literally.
-                        query = query + " (SearchContent:" + (term.Contains("*") ? EscapeKeepingWildcards(term) : "\"" + EscapeTerm(term) + "\"") + ")";
+                        query = query + "(SearchContent:" + (term.Contains("*") ? EscapeKeepingWildcards(term) : "\"" + EscapeTerm(term) + "\"") + ")";
                     }
                 }
 
