@@ -12,40 +12,9 @@ namespace AspNetCoreGeneratedDocument
     using PelveTix.Shared.Core;
     using PelveTix.Shared.Server;
     using PelveTix.Shared.Server.Configuration;
-    using PelveTix.Additional;
     using PelveTix.Base.Server;
-    using PelveTix.Base.Server.Controllers.Admin;
-    using PelveTix.Base.Server.Controllers.Api;
-    using PelveTix.Base.Server.Extensions;
-    using PelveTix.Base.Server.GuidingInterfaces;
-    using PelveTix.Base.Server.HtmlHelpers;
     using PelveTix.Base.Server.Jobs;
-    using PelveTix.Base.Server.Jobs.Abstract;
     using PelveTix.Base.Server.Models;
-    using PelveTix.Base.Server.Models.Account;
-    using PelveTix.Base.Server.Models.Admin;
-    using PelveTix.Base.Server.Models.Admin.BranchAdmin;
-    using PelveTix.Base.Server.Models.Admin.Tenant;
-    using PelveTix.Base.Server.Models.Configuration;
-    using PelveTix.Base.Server.Models.Error;
-    using PelveTix.Base.Server.Models.ExportLogs;
-    using PelveTix.Base.Server.Models.FeatureTourGuide;
-    using PelveTix.Base.Server.Models.FileManager;
-    using PelveTix.Base.Server.Models.FormBuilder;
-    using PelveTix.Base.Server.Models.Jobs;
-    using PelveTix.Base.Server.Models.Localization;
-    using PelveTix.Base.Server.ModelTypeTemplates;
-    using PelveTix.Base.Server.Services;
-    using PelveTix.Base.Server.Services.Account;
-    using PelveTix.Base.Server.Services.Admin;
-    using PelveTix.Base.Server.Services.Admin.BranchAdmin;
-    using PelveTix.Base.Server.Services.Admin.Tenant;
-    using PelveTix.Base.Server.Services.FeatureTourGuide;
-    using PelveTix.Base.Server.Services.FormBuilder;
-    using PelveTix.Base.Server.Services.FormBuilder.FormPageTypes;
-    using PelveTix.Base.Server.Services.Jobs;
-    using PelveTix.Base.Server.Services.Notifications;
-    using PelveTix.Base.Server.TagHelpers;
     #line default
     #line hidden
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA256", @"a94945ecbfe64c77fe634840befb506616ac19f3ef07181e3bce7b7ca3d08930", @"/Areas/Admin/Views/Shared/CustomField/_CustomFieldListColumnManager.cshtml")]

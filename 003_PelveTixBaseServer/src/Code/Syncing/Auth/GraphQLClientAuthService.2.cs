@@ -1,7 +1,6 @@
 using System.Net.Http;
 using GraphQL;
 using GraphQL.Client;
-using GraphQL.Common.Exceptions;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json.Linq;
 using PelveTix.Base.Core;
