@@ -51,6 +51,11 @@ public class BaseStartupInstruction : IStartupInstruction
 
         container.DependencyResolvers.Add(new BaseDependencyResolver());
 
+        container.MenuLayers.Add(new BaseMenuLayer("MAIN"));
+        container.MenuLayers.Add(new BaseMenuLayer("SYSTEM"));
+        container.MenuLayers.Add(new BaseMenuLayer("DEVELOPER"));
+        container.MenuLayers.Add(new BaseMenuLayer("PROFILE"));
+
         container.AppConfigDefinitions.Add(new SharedAppConfigDefinition());
 
         container.AuthInMemoryTestDataList.Add(new BaseAuthInMemoryTestData());
