@@ -46,7 +46,7 @@ public class BaseStartupInstruction : IStartupInstruction
         else
         {
             container.DatabaseResolvers.Add(new BaseDatabaseResolver());
-            container.DatabaseUpdateConfigure.Add(new BaseDatabaseUpdateConfigure());
+            container.DatabaseUpdateConfigure.Add(new SharedCoreDatabaseUpdateConfigure(new BaseDatabaseUpdateConfigure()));
         }
 
         container.DependencyResolvers.Add(new BaseDependencyResolver());

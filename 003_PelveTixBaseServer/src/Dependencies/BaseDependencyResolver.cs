@@ -75,6 +75,30 @@ using PelveTix.Base.Core.Services.CustomStartupExecutors;
 using PelveTix.Base.Core.Services.RegisteredStartupConfigureItem;
 using PelveTix.Base.Core.Services.CustomFieldFile;
 using static PelveTix.Shared.Core.Definitions.Settings.SettingDataTypeDefinition;
+using PelveTix.Custom.Core.Helpers;
+using PelveTix.Base.Core.Services.TenantSeed;
+using PelveTix.Base.Core.Services.AdvancedFilter;
+using PelveTix.Base.Core.Services.AuthEmailUser;
+using PelveTix.Base.Server.Areas.Admin.Code.BlazorHelpers;
+using PelveTix.Base.Server.Areas.Admin.Code.ControllerHelpers;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Contexts;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Initialization;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Localization;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Snapshots;
+using PelveTix.Base.Server.Areas.Admin.Code.Circuit.Tenant;
+using PelveTix.Base.Server.Components.VP.Dialogs;
+using PelveTix.Base.Server.GraphQLActions.AdvancedFilter;
+using PelveTix.Base.Server.GraphQLActions.CustomField;
+using PelveTix.Base.Server.GraphQLActions.CustomFieldEntity;
+using PelveTix.Base.Server.GraphQLActions.CustomFieldValue;
+using PelveTix.Base.Server.GraphQLActions.Export;
+using PelveTix.Base.Server.GraphQLActions.Search;
+using PelveTix.Base.Server.Helpers.AdvancedFilters;
+using PelveTix.Base.Server.Helpers.ExportEntities;
+using PelveTix.Base.Server.GraphQLHandlers;
+using PelveTix.Base.Server.Helpers.Search;
+using PelveTix.Shared.Core.Helpers.Search;
+using PelveTix.Shared.Server.GraphQL.Actions;
 
 namespace PelveTix.Base.Server.Dependencies
 {
@@ -190,6 +214,7 @@ namespace PelveTix.Base.Server.Dependencies
 
                 services.AddTransient<IAuthLocalUserService, AuthInMemoryUserService>();
                 services.AddTransient<IRegisterUserAppendProvider, AuthInMemoryRegisterUserAppendProvider>();
+                services.AddTransient<IAuthEmailUserService, EmailAuthInMemoryUserService>();
             }
             else if (authSettings.AuthModeType == AuthModeType.Simple)
             {
@@ -204,6 +229,7 @@ namespace PelveTix.Base.Server.Dependencies
                 // CustomFieldTenantMigrationService, so it comes first when
                 // ITenantMigrationEntityService is enumerated.
                 services.AddTransient<ITenantMigrationEntityService, AuthSimpleTenantMigrationUserService>();
+                services.AddTransient<IAuthEmailUserService, EmailAuthSimpleUserService>();
             }
             else if (authSettings.AuthModeType == AuthModeType.EmbeddedDB ||
                      authSettings.AuthModeType == AuthModeType.LocalRemoteAuthServer)
@@ -216,6 +242,11 @@ namespace PelveTix.Base.Server.Dependencies
             {
                 services.AddTransient<IAccountWebAppService, AccountLocalDummyWebAppService>();
                 services.AddTransient<IAuthWebAppService, AuthWebAppService>();
+            }
+            // The modes without a local user store send no account emails.
+            if (authSettings.AuthModeType != AuthModeType.InMemory && authSettings.AuthModeType != AuthModeType.Simple)
+            {
+                services.AddTransient<IAuthEmailUserService, EmailDummyAuthEmailUserService>();
             }
 
             services.AddTransient<AuthExternalProvidersWebAppService>();
@@ -262,7 +293,7 @@ namespace PelveTix.Base.Server.Dependencies
 
             services.AddTransient<SharedLoginHelper>();
             services.AddTransient<IAuthLoginLogoutProcessHandler, AuthLoginLogoutProcessHandler>();
-            services.AddTransient<IAuthPreSignInBehaviour, AuthPreSignInBehaviour>();
+            // needs AuthPreSignInBehaviour (left out): services.AddTransient<IAuthPreSignInBehaviour, AuthPreSignInBehaviour>();
             services.AddTransient<IAuthLoginBehaviour, AuthLoginBehaviour>();
             services.AddTransient<IAuthLogoutBehaviour, AuthLogoutBehaviour>();
 
@@ -353,6 +384,114 @@ namespace PelveTix.Base.Server.Dependencies
             // Scoped, so one MenuState exists per DI scope and is shared by everything resolved
             // within that scope.
             services.AddScoped<MenuState>();
+
+            RegisterBaseCoreServices(services);
+            RegisterSearchServices(services);
+            RegisterAdminCircuitServices(services);
+            RegisterAdminServices(services);
+            RegisterGraphQLActions(services);
+        }
+
+        /// <summary>
+        /// Services of the core part that the services above take.
+        /// </summary>
+        private static void RegisterBaseCoreServices(IServiceCollection services)
+        {
+            services.AddTransient<BaseIdHelper>();
+            services.AddTransient<SettingAdministrationService>();
+            services.AddTransient<ITenantSeedDefinitionService, TenantSeedDefinitionService>();
+            services.AddTransient<ITenantSeedInjectionService, TenantSeedInjectionService>();
+            services.AddMemoryCache();
+        }
+
+        /// <summary>
+        /// Full-text search and the advanced filter, on the index folders the settings name under
+        /// the web root (as InstanceCreator builds them).
+        /// </summary>
+        private static void RegisterSearchServices(IServiceCollection services)
+        {
+            services.AddTransient<SearchLuceneUpdateService>();
+            services.AddTransient<AdvancedFilterLuceneUpdateService>();
+            services.AddTransient<AdvancedFilterTemplateService>();
+            services.AddTransient<LuceneCharacterHelper>();
+            services.AddSingleton(serviceProvider => SearchSettingsManager.Create(SettingsHelper.GetConfigurationSection("SearchIndexFolder").Value, serviceProvider.GetRequiredService<IEnvironmentHandler>().WebRootPath));
+            services.AddTransient<ISearchService, SearchService>();
+            services.AddTransient<SearchAppService>();
+            services.AddTransient<AdvancedFilterAppService>();
+            services.AddSingleton(serviceProvider => AdvancedFilterSettingsManager.Create(SettingsHelper.GetConfigurationSection("AdvancedFilterIndexFolder").Value, serviceProvider.GetRequiredService<IEnvironmentHandler>().WebRootPath));
+            services.AddTransient<IAdvancedFilterService, AdvancedFilterService>();
+            services.AddTransient<AdvancedFilterWebAppService>();
+            services.AddTransient<SearchWebAppService>();
+        }
+
+        /// <summary>
+        /// State of an admin Blazor circuit: one of each per circuit, under its class and its
+        /// interface alike.
+        /// </summary>
+        private static void RegisterAdminCircuitServices(IServiceCollection services)
+        {
+            services.AddScoped<CurrentBaseContext>();
+            services.AddScoped<ICurrentBaseContext>(serviceProvider => serviceProvider.GetRequiredService<CurrentBaseContext>());
+            services.AddScoped<CircuitCookieContext>();
+            services.AddScoped<ICircuitCookieContext>(serviceProvider => serviceProvider.GetRequiredService<CircuitCookieContext>());
+            services.AddScoped<AdminUiContext>();
+            services.AddScoped<IAdminUiContext>(serviceProvider => serviceProvider.GetRequiredService<AdminUiContext>());
+            services.AddScoped<AdminCircuitInitializer>();
+            services.AddTransient<CultureSnapshotApplier>();
+            services.AddTransient<CircuitCookieSnapshotReader>();
+            services.AddTransient<ICircuitCookieDefinition, BaseCircuitCookieDefinition>();
+            services.AddTransient<IAdminUiSnapshotProvider, DefaultAdminUiSnapshotProvider>();
+            services.AddTransient<ITenantCandidateProvider, DefaultTenantCandidateProvider>();
+            services.AddTransient<TenantAuthorizer>();
+        }
+
+        /// <summary>
+        /// The admin pages' services and the Blazor widgets' state.
+        /// </summary>
+        private static void RegisterAdminServices(IServiceCollection services)
+        {
+            services.AddTransient<ISettingDataTypeValidateParamFactory, SettingDataTypeValidateParamFactory>();
+            services.AddTransient<AdminDashboardWebAppService>();
+            services.AddTransient<AdminMenuWebAppService>();
+            services.AddTransient<IAdminUiWebAppService, AdminUiWebAppService>();
+            services.AddTransient<BasePersonWebAppService>();
+            services.AddTransient<SettingAdministrationWebAppService>();
+            services.AddTransient<TenantMigrationWebAppService>();
+            services.AddTransient<TenantSeedDefinitionWebAppService>();
+            services.AddTransient<TenantSeedInjectionWebAppService>();
+            services.AddTransient<IFileStorageWebAppService, FileStorageWebAppService>();
+            services.AddTransient<IFileStorageDependencyWebAppService, FileStorageDependencyWebAppService>();
+            services.AddTransient<IFileStorageFetchWebAppService, FileStorageFetchWebAppService>();
+            services.AddTransient<FileStorageControllerHelper>();
+            services.AddScoped<VPDialogService>();
+            services.AddScoped<RightSidebarState>();
+        }
+
+        /// <summary>
+        /// The GraphQL fields of the Base module and their handlers; BaseQuery and BaseMutation
+        /// gather every IBaseQuery and IBaseMutation registered.
+        /// </summary>
+        private static void RegisterGraphQLActions(IServiceCollection services)
+        {
+            services.AddTransient<CustomFieldEntityHandler>();
+            services.AddTransient<CustomFieldHandler>();
+            services.AddTransient<CustomFieldValueHandler>();
+            services.AddTransient<AdvancedFilterHandler>();
+            services.AddTransient<SearchHandler>();
+            services.AddTransient<ExportPropertyHandler>();
+            services.AddTransient<ExportPropertyAppService>();
+            services.AddTransient<ExportTemplateManager>();
+            services.AddTransient<ExportHelper>();
+
+            services.AddTransient<IBaseQuery, CustomFieldEntityQuery>();
+            services.AddTransient<IBaseQuery, CustomFieldQuery>();
+            services.AddTransient<IBaseMutation, CustomFieldMutation>();
+            services.AddTransient<IBaseQuery, CustomFieldValueQuery>();
+            services.AddTransient<IBaseMutation, CustomFieldValueMutation>();
+            services.AddTransient<IBaseQuery, AdvancedFilterQuery>();
+            services.AddTransient<IBaseMutation, AdvancedFilterMutation>();
+            services.AddTransient<IBaseQuery, SearchQuery>();
+            services.AddTransient<IBaseQuery, ExportPropertyQuery>();
         }
 
         public DependencyType GetDependencyType() => DependencyType.Base;
