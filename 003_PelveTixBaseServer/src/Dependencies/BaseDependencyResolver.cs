@@ -293,7 +293,7 @@ namespace PelveTix.Base.Server.Dependencies
 
             services.AddTransient<SharedLoginHelper>();
             services.AddTransient<IAuthLoginLogoutProcessHandler, AuthLoginLogoutProcessHandler>();
-            // needs AuthPreSignInBehaviour (left out): services.AddTransient<IAuthPreSignInBehaviour, AuthPreSignInBehaviour>();
+            services.AddTransient<IAuthPreSignInBehaviour, AuthPreSignInBehaviour>();
             services.AddTransient<IAuthLoginBehaviour, AuthLoginBehaviour>();
             services.AddTransient<IAuthLogoutBehaviour, AuthLogoutBehaviour>();
 
