@@ -24,7 +24,7 @@ namespace PelveTix.Base.Core.Services
                 throw new CustomValidationException("Add - Validation is invalid", foundErrors);
             }
 
-            var entity = new ExportTemplate(tenantId)
+            var entity = new Data.Entities.ExportTemplate(tenantId)
             {
                 ExportTemplateId = model.ExportTemplateId,
                 Name = model.Name,

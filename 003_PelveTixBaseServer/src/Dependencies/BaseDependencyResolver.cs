@@ -155,7 +155,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<ICustomFieldValueService, CustomFieldValueService>();
             services.AddTransient<ICustomFieldValueHelper, CustomFieldValueHelper>();
 
-            services.AddTransient<IExportTemplateService, ExportTemplateService>();
+            services.AddTransient<IExportTemplateService, PelveTix.Base.Core.Services.ExportTemplate.ExportTemplateService>();
             services.AddTransient<IExportTemplateWebAppService, ExportTemplateWebAppService>();
             services.AddTransient<ExportTemplateDataManager>();
             services.AddTransient<IExportTemplateExcelHandler, ExportTemplateExcelHandler>();
@@ -492,6 +492,13 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IBaseMutation, AdvancedFilterMutation>();
             services.AddTransient<IBaseQuery, SearchQuery>();
             services.AddTransient<IBaseQuery, ExportPropertyQuery>();
+
+            // The export templates' GraphQL fields, on the Add/Update/Delete export template service.
+            services.AddTransient<PelveTix.Base.Core.Services.ExportTemplateService>();
+            services.AddTransient<ExportTemplateAppService>();
+            services.AddTransient<ExportTemplateHandler>();
+            services.AddTransient<IBaseQuery, ExportTemplateQuery>();
+            services.AddTransient<IBaseMutation, ExportTemplateMutation>();
         }
 
         public DependencyType GetDependencyType() => DependencyType.Base;

@@ -1,15 +1,15 @@
 namespace PelveTix.Shared.Core.Models.Export
 {
     /// <summary>
-    /// Only None is defined.
+    /// None and the entity the GraphQL export offers.
     /// </summary>
     public enum ExportEntityType
     {
         None = 0,
 
         /// <summary>
-        /// The entity the GraphQL export enum offers; its switches treat it as the default value.
+        /// The entity the GraphQL export enum offers; templates need an entity above None.
         /// </summary>
-        VPTemplate_GraphQL = None,
+        VPTemplate_GraphQL = 1,
     }
 }
