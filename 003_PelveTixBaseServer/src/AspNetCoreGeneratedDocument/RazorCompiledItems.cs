@@ -1,0 +1,8 @@
+// The compiled admin views in this folder carry no assembly-level RazorCompiledItem line (a compiled view
+// normally does), so the view engine never found them; these lines register each one under its view path.
+// FileActionPanelComponent.cshtml.cs stays out of the build as the second copy of its .cshtml.
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Admin_Views_TenantMigration_Index), @"mvc.1.0.view", @"/Areas/Admin/Views/TenantMigration/Index.cshtml")]
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Admin_Views_Shared_Components_Journal_Default), @"mvc.1.0.view", @"/Areas/Admin/Views/Shared/Components/Journal/Default.cshtml")]
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Admin_Views_Shared_Components_TwoColumnRightSideAdjusting_Default), @"mvc.1.0.view", @"/Areas/Admin/Views/Shared/Components/TwoColumnRightSideAdjusting/Default.cshtml")]
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Admin_Views_Shared_CustomField__CustomFieldListColumnManager), @"mvc.1.0.view", @"/Areas/Admin/Views/Shared/CustomField/_CustomFieldListColumnManager.cshtml")]
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Admin_Views_Shared_CustomField__CustomFieldManager), @"mvc.1.0.view", @"/Areas/Admin/Views/Shared/CustomField/_CustomFieldManager.cshtml")]
