@@ -1,8 +1,11 @@
 using System.Net;
+using System.Security.Claims;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 using PelveTix.Base.Server;
 using Xunit;
 
@@ -34,7 +37,7 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 }
 
 /// <summary>
-/// J01, J02, J04: the program starts, answers its start and sign-in pages, and lets an in-memory
+/// J01, J02, J03, J04: the program starts, answers its start and sign-in pages, fills the admin menu, and lets an in-memory
 /// user (password: the user name) sign in and reach an admin page.
 /// </summary>
 public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
@@ -77,5 +80,17 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         Assert.Equal(HttpStatusCode.Redirect, (await client.GetAsync(choice)).StatusCode);
 
         Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/SystemMenu/Index")).StatusCode);
+    }
+
+    [Fact]
+    public async Task AdminMainMenu_ShowsTheModulesPages_WithoutThoseBehindAPolicyTheUserLacks()
+    {
+        using var scope = program.Services.CreateScope();
+        var menuService = scope.ServiceProvider.GetRequiredService<AdminMenuWebAppService>();
+        var user = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "someone") }, "test"));
+
+        var menu = await menuService.GetMenuAsync("MAIN", user, "TEST_PelveTix_Tenant_TestCompany", "/admin/blazor/");
+
+        Assert.Equal(new[] { "Dashboard", "Persons" }, menu.Select(x => x.Label));
     }
 }
