@@ -5,7 +5,9 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Base.Core.Data;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
+using PelveTix.Shared.Core.Definitions;
 using PelveTix.Base.Server;
 using Xunit;
 
@@ -92,5 +94,14 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         var menu = await menuService.GetMenuAsync("MAIN", user, "TEST_PelveTix_Tenant_TestCompany", "/admin/blazor/");
 
         Assert.Equal(new[] { "Dashboard", "Persons" }, menu.Select(x => x.Label));
+    }
+
+    [Fact]
+    public void FoundationData_AtStart_StoresTheTenantsThatTheConfigStoreWasHanded()
+    {
+        using var scope = program.Services.CreateScope();
+        var storage = scope.ServiceProvider.GetRequiredService<IStorage>();
+
+        Assert.Contains(storage.AllowedTenants, x => x.TenantId == SharedVPTenantConfigDefinition.TenantId);
     }
 }
