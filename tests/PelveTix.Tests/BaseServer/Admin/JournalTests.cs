@@ -1,0 +1,51 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Mvc.Testing;
+using PelveTix.Tests.BaseServer.Start;
+using Xunit;
+
+namespace PelveTix.Tests.BaseServer.Admin;
+
+/// <summary>
+/// J19: a journal entry saved through /Admin/Journal shows on the test room's journal page; an edit
+/// of an entry that is not the user's is refused.
+/// </summary>
+public class JournalTests(StartedProgram program) : IClassFixture<StartedProgram>
+{
+    private async Task<HttpClient> SignedInWithTenantAsync()
+    {
+        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
+        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = Token(page),
+        }));
+        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=TEST_PelveTix_Tenant_TestCompany&tenantName=Test");
+        return client;
+    }
+
+    private static string Token(string page) => Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+
+    [Fact]
+    public async Task AnAddedEntry_ShowsOnTheJournalPage_AndAnotherEntrysEditIsRefused()
+    {
+        var client = await SignedInWithTenantAsync();
+        var page = await client.GetStringAsync("/Admin/TestRoom/Journal");
+        var journalId = Regex.Match(page, "journalId: \"([^\"]+)\"").Groups[1].Value;
+        var content = "Called the customer " + Guid.NewGuid().ToString("N");
+
+        var added = await client.PostAsync("/Admin/Journal/Add", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["journalId"] = journalId, ["markdownContent"] = content, ["__RequestVerificationToken"] = Token(page),
+        }));
+        var edited = await client.PostAsync("/Admin/Journal/Edit", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["journalId"] = journalId, ["journalEntryId"] = "no-such-entry", ["markdownContent"] = "x", ["__RequestVerificationToken"] = Token(page),
+        }));
+
+        Assert.Equal(HttpStatusCode.OK, added.StatusCode);
+        Assert.Contains($"data-markdown=\"{content}\"", await client.GetStringAsync("/Admin/TestRoom/Journal"));
+        Assert.Equal(HttpStatusCode.BadRequest, edited.StatusCode);
+        Assert.Equal("JournalEntry not found or editable", await edited.Content.ReadAsStringAsync());
+    }
+}
