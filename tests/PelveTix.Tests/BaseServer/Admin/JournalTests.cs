@@ -8,7 +8,7 @@ namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
 /// J19: a journal entry saved through /Admin/Journal shows on the test room's journal page; an edit
-/// of an entry that is not the user's is refused.
+/// of an entry the user does not own (here: none by that id) is refused with the service's message.
 /// </summary>
 public class JournalTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
@@ -27,7 +27,7 @@ public class JournalTests(StartedProgram program) : IClassFixture<StartedProgram
     private static string Token(string page) => Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
 
     [Fact]
-    public async Task AnAddedEntry_ShowsOnTheJournalPage_AndAnotherEntrysEditIsRefused()
+    public async Task AnAddedEntry_ShowsOnTheJournalPage_AndAnEditOfAnEntryNotOwnedIsRefused()
     {
         var client = await SignedInWithTenantAsync();
         var page = await client.GetStringAsync("/Admin/TestRoom/Journal");
