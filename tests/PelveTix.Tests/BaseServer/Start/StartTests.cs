@@ -11,6 +11,9 @@ using PelveTix.Shared.Core.Definitions;
 using PelveTix.Base.Server;
 using Xunit;
 
+// The program keeps its settings in static state: test classes that start it must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PelveTix.Tests.BaseServer.Start;
 
 /// <summary>
@@ -34,7 +37,7 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
     {
         base.Dispose(disposing);
         Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-        Directory.Delete(_folder, true);
+        if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
     }
 }
 
