@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Areas_Admin_Views_TenantMigration_Index), @"mvc.1.0.view", @"/Areas/Admin/Views/TenantMigration/Index.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System;

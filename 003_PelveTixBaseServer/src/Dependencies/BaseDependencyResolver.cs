@@ -464,6 +464,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IFileStorageFetchWebAppService, FileStorageFetchWebAppService>();
             services.AddTransient<FileStorageControllerHelper>();
             services.AddScoped<VPDialogService>();
+            Radzen.ServiceCollectionExtensions.AddRadzenComponents(services);
             services.AddScoped<RightSidebarState>();
         }
 
