@@ -1,4 +1,6 @@
+using System.Linq.Expressions;
 using PelveTix.Base.Core.Data;
+using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Base.Core.Definitions.TestData;
 using PelveTix.Shared.Core.Helpers.Validation;
 using PelveTix.Shared.Core.Models;
@@ -20,6 +22,25 @@ namespace PelveTix.Base.Server.AppServices
         }
 
         /// <summary>
+        /// A stored custom field as the GraphQL fields return it.
+        /// </summary>
+        private static readonly Expression<Func<CustomField, GetCustomFieldModel>> ToModel = x => new GetCustomFieldModel
+        {
+            CustomFieldId = x.CustomFieldId,
+            CustomFieldEntityId = x.CustomFieldEntityId,
+            CustomFieldEntityName = x.CustomFieldEntity.Name,
+            DataType = (CustomFieldDataType)(int)x.DataType,
+            FieldType = (CustomFieldType)(int)x.FieldType,
+            Title = x.Title,
+            TabName = x.TabName,
+            FieldNeedToBeAnonymized = x.FieldNeedToBeAnonymized,
+            OptionFieldsJson = x.OptionFieldsJson,
+            OptionValuesJson = x.OptionValuesJson,
+            CreatedUtc = x.CreatedUtc,
+            ModifiedUtc = x.ModifiedUtc
+        };
+
+        /// <summary>
         /// The tenant's custom fields of a custom field entity, oldest or newest first; take 0
         /// means all of them.
         /// </summary>
@@ -35,20 +56,7 @@ namespace PelveTix.Base.Server.AppServices
             }
 
             return customFields
-                .Select(x => new GetCustomFieldModel
-                {
-                    CustomFieldId = x.CustomFieldId,
-                    CustomFieldEntityId = x.CustomFieldEntityId,
-                    DataType = (CustomFieldDataType)(int)x.DataType,
-                    FieldType = (CustomFieldType)(int)x.FieldType,
-                    Title = x.Title,
-                    TabName = x.TabName,
-                    FieldNeedToBeAnonymized = x.FieldNeedToBeAnonymized,
-                    OptionFieldsJson = x.OptionFieldsJson,
-                    OptionValuesJson = x.OptionValuesJson,
-                    CreatedUtc = x.CreatedUtc,
-                    ModifiedUtc = x.ModifiedUtc
-                })
+                .Select(ToModel)
                 .ToList();
         }
 
@@ -59,21 +67,7 @@ namespace PelveTix.Base.Server.AppServices
         {
             return _storage.CustomFields
                 .Where(x => x.TenantId == tenantId && x.CustomFieldId == id && x.DeletedUtc == null)
-                .Select(x => new GetCustomFieldModel
-                {
-                    CustomFieldId = x.CustomFieldId,
-                    CustomFieldEntityId = x.CustomFieldEntityId,
-                    CustomFieldEntityName = x.CustomFieldEntity.Name,
-                    DataType = (CustomFieldDataType)(int)x.DataType,
-                    FieldType = (CustomFieldType)(int)x.FieldType,
-                    Title = x.Title,
-                    TabName = x.TabName,
-                    FieldNeedToBeAnonymized = x.FieldNeedToBeAnonymized,
-                    OptionFieldsJson = x.OptionFieldsJson,
-                    OptionValuesJson = x.OptionValuesJson,
-                    CreatedUtc = x.CreatedUtc,
-                    ModifiedUtc = x.ModifiedUtc
-                })
+                .Select(ToModel)
                 .FirstOrDefault()!;
         }
 

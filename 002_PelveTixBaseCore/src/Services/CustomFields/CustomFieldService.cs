@@ -1,3 +1,4 @@
+using System.Linq.Expressions;
 using PelveTix.Auth.Contract.ConfigEntities;
 using PelveTix.Auth.Contract.Models;
 using PelveTix.Base.Core.Data;
@@ -67,6 +68,28 @@ public class CustomFieldService : ICustomFieldService
     }
 
 
+    /// <summary>
+    /// The model of a stored custom field, as Get and GetCustomFieldsByEntity return it.
+    /// </summary>
+    private static readonly Expression<Func<CustomField, AuthCustomFieldModel>> ToModel = c => new AuthCustomFieldModel()
+    {
+        CustomFieldId = c.CustomFieldId,
+        CustomFieldEntityId = c.CustomFieldEntityId,
+        DataType = c.DataType,
+        FieldType = c.FieldType,
+        Title = c.Title,
+        TabName = c.TabName,
+        FieldNeedToBeAnonymized = c.FieldNeedToBeAnonymized,
+        OptionFieldsJson = c.OptionFieldsJson,
+        OptionValuesJson = c.OptionValuesJson,
+        CustomFieldEntityName = c.CustomFieldEntity.Name,
+        CreatedUtc = c.CreatedUtc,
+        ModifiedUtc = c.ModifiedUtc,
+        Encrypted = c.Encrypted,
+        ReadOnly = c.ReadOnly,
+        AdditionalSettings = CustomFieldHelper.CreateAdditionalSettings(c.AdditionalSettingsJson)
+    };
+
     public AuthCustomFieldModel? Get(string customFieldId, IDbTransactionHandler? dbTransactionHandler = null)
     {
         var storage = BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler);
@@ -74,24 +97,7 @@ public class CustomFieldService : ICustomFieldService
         // and Delete; it returns null when no field matches.
         var data = storage.CustomFields
             .Where(c => c.CustomFieldId == customFieldId)
-            .Select(c => new AuthCustomFieldModel()
-            {
-                CustomFieldId = c.CustomFieldId,
-                CustomFieldEntityId = c.CustomFieldEntityId,
-                DataType = c.DataType,
-                FieldType = c.FieldType,
-                Title = c.Title,
-                TabName = c.TabName,
-                FieldNeedToBeAnonymized = c.FieldNeedToBeAnonymized,
-                OptionFieldsJson = c.OptionFieldsJson,
-                OptionValuesJson = c.OptionValuesJson,
-                CustomFieldEntityName = c.CustomFieldEntity.Name,
-                CreatedUtc = c.CreatedUtc,
-                ModifiedUtc = c.ModifiedUtc,
-                Encrypted = c.Encrypted,
-                ReadOnly = c.ReadOnly,
-                AdditionalSettings = CustomFieldHelper.CreateAdditionalSettings(c.AdditionalSettingsJson)
-            })
+            .Select(ToModel)
             .FirstOrDefault();
 
         return data;
@@ -105,24 +111,7 @@ public class CustomFieldService : ICustomFieldService
     {
         return _storage.CustomFields
             .Where(c => c.CustomFieldEntityId == customFieldEntityId && c.TenantId == tenantId && c.DeletedUtc == null)
-            .Select(c => new AuthCustomFieldModel()
-            {
-                CustomFieldId = c.CustomFieldId,
-                CustomFieldEntityId = c.CustomFieldEntityId,
-                DataType = c.DataType,
-                FieldType = c.FieldType,
-                Title = c.Title,
-                TabName = c.TabName,
-                FieldNeedToBeAnonymized = c.FieldNeedToBeAnonymized,
-                OptionFieldsJson = c.OptionFieldsJson,
-                OptionValuesJson = c.OptionValuesJson,
-                CustomFieldEntityName = c.CustomFieldEntity.Name,
-                CreatedUtc = c.CreatedUtc,
-                ModifiedUtc = c.ModifiedUtc,
-                Encrypted = c.Encrypted,
-                ReadOnly = c.ReadOnly,
-                AdditionalSettings = CustomFieldHelper.CreateAdditionalSettings(c.AdditionalSettingsJson)
-            })
+            .Select(ToModel)
             .ToList();
     }
 
