@@ -49,8 +49,10 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
             startupConfigureServiceParams.Services
                 .AddRouting();
             
+            // The models are written without nullable annotations: a non-nullable reference is not
+            // thereby required.
             var mvcBuilder = startupConfigureServiceParams.Services
-                .AddControllersWithViews();
+                .AddControllersWithViews(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true);
 
             startupConfigureServiceParams.Services
                 .AddRazorPages()
