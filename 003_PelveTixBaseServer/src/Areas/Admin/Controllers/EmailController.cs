@@ -105,6 +105,7 @@ public class EmailController : Controller
             {
                 return RedirectToAction("List");
             }
+            model.Errors = responseToken.Errors;
         }
         else
         {
@@ -115,7 +116,7 @@ public class EmailController : Controller
             }
         }
 
-        return View(model);
+        return View("Add", model);
     }
 
 

@@ -5,6 +5,7 @@ using PelveTix.Base.Core.Definitions.TestData;
 using PelveTix.Base.Server.Areas.Admin.Interfaces;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.CustomField;
+using PelveTix.Shared.Core.Helpers.Validation;
 using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.CustomField;
 using PelveTix.Shared.Core.Services;
@@ -140,29 +141,37 @@ public class CustomFieldWebAppService
 
     public ServerResponse<string> Save(AddCustomFieldModel data, string tenantId)
     {
-        // Works as an upsert keyed on CustomFieldId: no existing field means add, otherwise the
-        // data is mapped onto an update model.
-        var result = _customFieldService.Get(data.CustomFieldId);
-        if (result == null)
+        try
         {
-            return _customFieldService.Add(data, tenantId);
-        }
+            // Works as an upsert keyed on CustomFieldId: no existing field means add, otherwise
+            // the data is mapped onto an update model.
+            var result = _customFieldService.Get(data.CustomFieldId);
+            if (result == null)
+            {
+                return _customFieldService.Add(data, tenantId);
+            }
 
-        return _customFieldService.Update(new UpdateCustomFieldModel()
+            return _customFieldService.Update(new UpdateCustomFieldModel()
+            {
+                CustomFieldId = data.CustomFieldId,
+                Title = data.Title,
+                DataType = data.DataType,
+                FieldType = data.FieldType,
+                CustomFieldEntityId = data.CustomFieldEntityId,
+                TabName = data.TabName,
+                FieldNeedToBeAnonymized = data.FieldNeedToBeAnonymized,
+                OptionFieldsJson = data.OptionFieldsJson,
+                OptionValuesJson = data.OptionValuesJson,
+                Encrypted = data.Encrypted,
+                ReadOnly = data.ReadOnly,
+                AdditionalSettings = data.AdditionalSettings
+            }, tenantId);
+        }
+        catch (CustomValidationException ex)
         {
-            CustomFieldId = data.CustomFieldId,
-            Title = data.Title,
-            DataType = data.DataType,
-            FieldType = data.FieldType,
-            CustomFieldEntityId = data.CustomFieldEntityId,
-            TabName = data.TabName,
-            FieldNeedToBeAnonymized = data.FieldNeedToBeAnonymized,
-            OptionFieldsJson = data.OptionFieldsJson,
-            OptionValuesJson = data.OptionValuesJson,
-            Encrypted = data.Encrypted,
-            ReadOnly = data.ReadOnly,
-            AdditionalSettings = data.AdditionalSettings
-        }, tenantId);
+            // A refused field comes back as its error keys, as the other web app services do.
+            return new ServerResponse<string> { Errors = ex.ErrorKeys };
+        }
     }
 
 
