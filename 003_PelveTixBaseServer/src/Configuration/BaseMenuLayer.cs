@@ -60,7 +60,7 @@ public class BaseMenuLayer : MenuLayerBase
                     .Policy("PelveTix_Base_Policy_Developer");
                 break;
             case "PROFILE":
-                rootNode.AddLink("Choose tenant", urlHelper.Content("~/Admin/AccountLocal/ChooseTenantSignedIn"), icon: "fa-building");
+                rootNode.AddLink("Choose tenant", urlHelper.Content("~/Admin/AccountLocal/ChooseTenantSignedIn?checkTenantSession=false"), icon: "fa-building");
                 rootNode.AddLink("Sign out", urlHelper.Content("~/Admin/AccountLocal/Logout"), icon: "fa-sign-out");
                 break;
         }

@@ -37,7 +37,8 @@ public class BlazorMenuUrlBuilder : IMenuUrlBuilder
     }
 
     /// <summary>
-    /// Paths are returned unchanged, with no base path added.
+    /// An app-relative "~/x" becomes the site path "/x"; other paths are returned unchanged, with
+    /// no base path added.
     /// </summary>
-    public string Content(string path) => path;
+    public string Content(string path) => path.StartsWith("~/") ? path.Substring(1) : path;
 }
