@@ -177,21 +177,22 @@ public class BaseStartup
                     app.UseExceptionHandler(errorPageHelper.GetErrorExceptionPage());
                 }
 
-                // After the rest of the pipeline has run, a response of exactly 404 or 500 runs
-                // the downstream pipeline again with the path rewritten to the error page. Other
-                // status codes pass through. Both checks run in sequence, so a 404 page that
-                // itself ends in 500 is then replaced by the 500 page.
+                // After the rest of the pipeline has run, a response of exactly 404 or 500 that has
+                // not started runs the downstream pipeline again with the path rewritten to the
+                // error page. Other status codes and started responses (an API's own 404 body, an
+                // exception page already sent) pass through. Both checks run in sequence, so a 404
+                // page that itself ends in an unstarted 500 is then replaced by the 500 page.
                 app.Use(async (context, next) =>
                     {
                         await next();
 
-                        if (context.Response.StatusCode == 404)
+                        if (context.Response.StatusCode == 404 && !context.Response.HasStarted)
                         {
                             context.Request.Path = errorPageHelper.GetError404Page();
                             await next();
                         }
 
-                        if (context.Response.StatusCode == 500)
+                        if (context.Response.StatusCode == 500 && !context.Response.HasStarted)
                         {
                             context.Request.Path = errorPageHelper.GetError500Page();
                             await next();
