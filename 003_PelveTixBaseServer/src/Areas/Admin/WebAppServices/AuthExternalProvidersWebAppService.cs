@@ -103,7 +103,7 @@ public class AuthExternalProvidersWebAppService{
 		// Error redirects always carry the start page as their returnUrl, whatever the caller
 		// asked for.
 		var returnUrl = _homePageHelper.GetStartPage();
-		return controllerBase.RedirectToAction(ErrorControllerActionName, ErrorControllerName, new{ returnUrl = returnUrl, errorList = errorList });
+		return controllerBase.RedirectToAction(ErrorControllerActionName, ErrorControllerName, new{ returnUrl = returnUrl, errors = errorList });
 	}
 
 	public IEnumerable<ExternalProvider> GetExternalProviders(){
