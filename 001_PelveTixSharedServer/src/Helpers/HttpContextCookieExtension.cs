@@ -1,4 +1,6 @@
 using System.Security.Claims;
+using System.Security.Cryptography;
+using Microsoft.AspNetCore.DataProtection;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using PelveTix.Shared.Server.Authorization;
@@ -45,21 +47,36 @@ public static class HttpContextCookieExtension
     }
 
     /// <summary>
-    /// Writes a session cookie named with the prefix.
+    /// Writes a session cookie named with the prefix. With protect the value goes through the
+    /// program's data protection, so a visitor can neither read nor forge it.
     /// </summary>
-    public static void AddGeneralCookie(this HttpContext context, string name, string value)
+    public static void AddGeneralCookie(this HttpContext context, string name, string value, bool protect = false)
     {
         var cookiesSettings = GetCookiesSettings(context);
-        context.Response.Cookies.Append(cookiesSettings.Prefix + name, value ?? string.Empty, CreateCookieOptions(cookiesSettings));
+        value ??= string.Empty;
+        context.Response.Cookies.Append(cookiesSettings.Prefix + name, protect ? CreateProtector(context, name).Protect(value) : value, CreateCookieOptions(cookiesSettings));
     }
 
     /// <summary>
     /// With usePrefix the cookie written by AddGeneralCookie is read, else the cookie of the bare
-    /// name.
+    /// name. With protect the value is read back through data protection; one that this program
+    /// did not protect under that name reads as null.
     /// </summary>
-    public static string GetGeneralCookie(this HttpContext context, string name, bool usePrefix = false)
+    public static string GetGeneralCookie(this HttpContext context, string name, bool usePrefix = false, bool protect = false)
     {
-        return context.Request.Cookies[usePrefix ? GetCookiesSettings(context).Prefix + name : name];
+        var value = context.Request.Cookies[usePrefix ? GetCookiesSettings(context).Prefix + name : name];
+        if (!protect || string.IsNullOrEmpty(value))
+        {
+            return value;
+        }
+        try
+        {
+            return CreateProtector(context, name).Unprotect(value);
+        }
+        catch (CryptographicException)
+        {
+            return null;
+        }
     }
 
     public static void DeleteGeneralCookie(this HttpContext context, string name)
@@ -101,6 +118,11 @@ public static class HttpContextCookieExtension
     private static AuthCookieHelper CreateAuthCookieHelper(HttpContext context)
     {
         return AuthCookieHelperFactory.Create(context, GetCookiesSettings(context));
+    }
+
+    private static IDataProtector CreateProtector(HttpContext context, string name)
+    {
+        return context.RequestServices.GetRequiredService<IDataProtectionProvider>().CreateProtector(nameof(HttpContextCookieExtension), name);
     }
 
     private static CookiesSettings GetCookiesSettings(HttpContext context)

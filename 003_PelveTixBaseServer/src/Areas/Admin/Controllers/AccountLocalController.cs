@@ -456,9 +456,9 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
         public IActionResult ImpersonateLoginBack()
         {
             // The cookie holds the user to return to, and sign-in is by name only with no password
-            // check. The cookie is removed only after a successful sign-in, so a failed return can
-            // be retried.
-            var impersonateUserName = this.HttpContext.GetGeneralCookie("ImpersonateUserName", true);
+            // check, so only a value that ImpersonateController protected is read. The cookie is
+            // removed only after a successful sign-in, so a failed return can be retried.
+            var impersonateUserName = this.HttpContext.GetGeneralCookie("ImpersonateUserName", true, protect: true);
             if (!string.IsNullOrEmpty(impersonateUserName))
             {
                 var loginStatus = _authWebAppService.LoginByUserName(impersonateUserName, HttpContext);

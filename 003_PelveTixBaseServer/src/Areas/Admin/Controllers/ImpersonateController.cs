@@ -55,8 +55,8 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
             bool loginResult = _impersonateWebAppService.LoginByUserId(selectedCandidateId, HttpContext);
 
             // The cookie is written whether or not the login succeeded, holding the name of the
-            // administrator who started it.
-            HttpContext.AddGeneralCookie("ImpersonateUserName", currentUserName);
+            // administrator who started it, protected so that no visitor can forge it.
+            HttpContext.AddGeneralCookie("ImpersonateUserName", currentUserName, protect: true);
 
             if(loginResult)
             {
