@@ -207,6 +207,13 @@ public partial class AuthInMemoryUserService
             }
         }
         
+        // The account's tenant claim comes from the registration's tenant; only without one does
+        // AddBaseBehaviourToUser give it the test tenant.
+        if (!string.IsNullOrEmpty(registerUser.TenantId))
+        {
+            addUpdateAuthInMemoryUserModel.Accounts[0].UserClaims.Add(new AddUpdateAuthInMemoryClaimModel { Type = "tid", Value = registerUser.TenantId });
+        }
+
         _authInMemoryAppBaseData.AddBaseBehaviourToUser(addUpdateAuthInMemoryUserModel);
 
         try
