@@ -56,7 +56,14 @@ public class LogStartupConfigureApplication : IStartupConfigureApplication, ICon
         // logger exists, and the buffer is then cleared.
         FlushLoggingFromBaseStartupConfigureServices(logger);
 
-        HeartbeatClient.DefaultClient.Heartbeat("Startup Heartbeat Thread!");
+        try
+        {
+            HeartbeatClient.DefaultClient.Heartbeat("Startup Heartbeat Thread!");
+        }
+        catch (Exception e)
+        {
+            logger.LogError(e, "Failed to send the startup heartbeat!");
+        }
 
         var exampleClassObject = new LogStartupExample { Name = "Base Test Class Json Example" };
         var exampleSerializer = new AuthContractJsonConverter();
