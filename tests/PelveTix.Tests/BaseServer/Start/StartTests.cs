@@ -8,6 +8,10 @@ using Microsoft.Extensions.DependencyInjection;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 using PelveTix.Shared.Core.Definitions;
+using PelveTix.Shared.Server.Configuration;
+using PelveTix.Shared.Server.Helpers;
+using PelveTix.Shared.Server.Services;
+using PelveTix.Shared.Server.Services.Menu;
 using PelveTix.Base.Server;
 using Xunit;
 
@@ -42,12 +46,28 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 }
 
 /// <summary>
-/// J01, J02, J03, J04: the program starts, answers its start and sign-in pages, fills the admin menu, and lets an in-memory
-/// user (password: the user name) sign in and reach an admin page.
+/// J01, J02, J03, J04, J07: the program starts, answers its start and sign-in pages, fills the admin menus with links that
+/// open, lets an in-memory user (password: the user name) sign in and reach an admin page, lets a visitor register into
+/// the default tenant, and leaves an API's own 404 whole.
 /// </summary>
 public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
     private HttpClient Client() => program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+
+    private static string Token(string page) =>
+        Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+
+    /// <summary>
+    /// Posts the sign-in form as it is first opened, without a return address (password: the user name).
+    /// </summary>
+    private static async Task<HttpResponseMessage> SignIn(HttpClient client, string userName)
+    {
+        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
+        return await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["UserName"] = userName, ["Password"] = userName, ["__RequestVerificationToken"] = Token(page),
+        }));
+    }
 
     [Fact]
     public async Task HomePage_GoesToTheAdminStartPage_AndTheSignInPageAnswers()
@@ -61,6 +81,8 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/Home")).StatusCode);
         var signIn = await client.GetStringAsync("/Admin/AccountLocal/Login");
         Assert.Contains("name=\"Password\"", signIn);
+        // Opened without a return address, the page shows no error before a post.
+        Assert.Contains("validation-summary-valid", signIn);
     }
 
     [Fact]
@@ -97,6 +119,71 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         var menu = await menuService.GetMenuAsync("MAIN", user, "TEST_PelveTix_Tenant_TestCompany", "/admin/blazor/");
 
         Assert.Equal(new[] { "Dashboard", "Persons" }, menu.Select(x => x.Label));
+    }
+
+    [Fact]
+    public async Task PublicRegistration_WithOptionalFieldsLeftEmpty_ThenSignInWithoutAReturnAddress_LandsInTheDefaultTenant()
+    {
+        var client = Client();
+        var userName = "registered" + Guid.NewGuid().ToString("N")[..8];
+
+        var form = await client.GetStringAsync("/Admin/AccountLocal/RegisterPublicUser");
+        var registered = await client.PostAsync("/Admin/AccountLocal/RegisterPublicUser", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["UserInfo.DisplayName"] = userName, ["UserInfo.FirstName"] = "Registered", ["Username"] = userName,
+            ["Password"] = userName, ["ConfirmPassword"] = userName, ["__RequestVerificationToken"] = Token(form),
+        }));
+        Assert.EndsWith("/Admin/AccountLocal/Login", registered.Headers.Location!.ToString());
+
+        Assert.EndsWith("/Admin/Home", (await SignIn(client, userName)).Headers.Location!.ToString());
+
+        // With one tenant the choice is made at once and written to the tenant cookie.
+        var chosen = await client.GetAsync((await client.GetAsync("/Admin/Home")).Headers.Location);
+        var appSettings = program.Services.GetRequiredService<AppSettings>();
+        Assert.Contains(chosen.Headers.GetValues("Set-Cookie"), x => x.StartsWith(
+            $"{appSettings.CookiesSettings.Prefix}ActiveTenantId={appSettings.RegisterPublicUserSettings.DefaultUserTenantId};"));
+    }
+
+    [Fact]
+    public async Task AdminMenus_LinkToPagesThatOpen_AndChooseTenantOffersTheUsersTenants()
+    {
+        // Not the super admin: a tenant choice is remembered, and the sign-in test above expects none for it.
+        var client = Client();
+        await SignIn(client, "multipletenantuser");
+        var choices = await client.GetStringAsync((await client.GetAsync("/Admin/Home")).Headers.Location);
+        await client.GetAsync(WebUtility.HtmlDecode(Regex.Match(choices, "href=\"([^\"]*TEST_PelveTix_Tenant_TestCompany[^\"]*)\"").Groups[1].Value));
+
+        using var scope = program.Services.CreateScope();
+        var account = scope.ServiceProvider.GetRequiredService<IAccountWebAppService>().ValidateUserCredentials("multipletenantuser", "multipletenantuser").Item2;
+        var user = scope.ServiceProvider.GetRequiredService<AccountHelperService>().GetClaimPrincipalForUser(account, "multipletenantuser");
+        var menuService = scope.ServiceProvider.GetRequiredService<AdminMenuWebAppService>();
+        var links = new List<MenuItem>();
+        foreach (var menuIdentifier in new[] { "MAIN", "SYSTEM", "DEVELOPER", "PROFILE" })
+        {
+            links.AddRange(await menuService.GetMenuAsync(menuIdentifier, user, "TEST_PelveTix_Tenant_TestCompany", "/admin/blazor/"));
+        }
+
+        foreach (var link in links.Where(x => x.Label != "Sign out"))
+        {
+            var page = await client.GetAsync(link.Href);
+            Assert.True(page.StatusCode == HttpStatusCode.OK, $"{link.Label} ({link.Href}) answers {page.StatusCode}");
+        }
+        var tenantChoice = await client.GetStringAsync(links.Single(x => x.Label == "Choose tenant").Href);
+        Assert.Equal(user.FindAll("tid").Count(), Regex.Matches(tenantChoice, "ChoosedTenantSignedIn\\?tenantId=").Count);
+    }
+
+    [Fact]
+    public async Task ApiNotFound_ComesBackWhole_WhileAnEmptyNotFoundGetsTheErrorPage()
+    {
+        var client = Client();
+
+        var apiNotFound = await client.GetAsync("/api/base/BaseSampleApi/999");
+        Assert.Equal(HttpStatusCode.NotFound, apiNotFound.StatusCode);
+        Assert.Equal("Request is incorrect! Base sample item with id: 999 not found!", await apiNotFound.Content.ReadAsStringAsync());
+
+        var noSuchPage = await client.GetAsync("/api/base/NoSuchApi");
+        Assert.Equal(HttpStatusCode.NotFound, noSuchPage.StatusCode);
+        Assert.Contains("Page not found", await noSuchPage.Content.ReadAsStringAsync());
     }
 
     [Fact]
