@@ -11,9 +11,8 @@ using PelveTix.Shared.Core.Types;
 namespace PelveTix.Base.Core.Data.DataImporters.Foundation;
 
 /// <summary>
-/// Seeds the upload whitelist and the profile-image transformation for the Base module. Each table
-/// is filled only when it is empty, so a rerun adds nothing and never tops up a partly filled
-/// table.
+/// Seeds the upload whitelist and the file transformations for the Base module. The whitelist is
+/// filled only when its table is empty; each transformation is added when none has its name.
 /// </summary>
 public class BaseFoundationFileStorageDataInjector : IFoundationDataInjector, IConfigSortable
 {
@@ -171,27 +170,44 @@ public class BaseFoundationFileStorageDataInjector : IFoundationDataInjector, IC
             #endregion
         }
 
-        // Checked separately from the extensions, so an empty transformation table is refilled
-        // even when the extensions already exist.
-        if (!storage.FileTransformations.Any())
-        {
-            #region FileTransformations
+        #region FileTransformations
 
+        // Each transformation the code names (the profile image, and those that
+        // BaseCustomFieldFileTransformationService maps the Base entities to) is checked by its
+        // name, deleted rows included, so one missing from a filled table is still added. The ids
+        // are taken in this order whether or not a row is added, so they stay stable.
+        foreach (var (name, fileCategoryType, extraRelativePath) in new[]
+                 {
+                     ("UserProfileImage", FileCategoryType.ImageFiles, "userprofileimages"),
+                     ("BaseGeneral", FileCategoryType.Undefined, "basegeneral"),
+                     ("BaseTestValueFiles", FileCategoryType.Undefined, "basetestvaluefiles"),
+                     ("BaseTestCategoryFiles", FileCategoryType.Undefined, "basetestcategoryfiles"),
+                     ("BaseCustomFieldFiles", FileCategoryType.Undefined, "basecustomfieldfiles")
+                 })
+        {
+            var fileTransformationId = GetFileTranformationId();
+            if (storage.FileTransformations.Any(x => x.Name == name))
+            {
+                continue;
+            }
+
+            // The image executor makes these sizes of an image; the save-file executor stores
+            // every other file as it is.
             storage.Add(new FileTransformation()
             {
-                FileTransformationId = GetFileTranformationId(),
-                Name = "UserProfileImage",
-                FileCategoryType = FileCategoryType.ImageFiles,
-                ExtraRelativePath = "userprofileimages",
+                FileTransformationId = fileTransformationId,
+                Name = name,
+                FileCategoryType = fileCategoryType,
+                ExtraRelativePath = extraRelativePath,
                 ImageSizes = "50x50,100x100,200x100,300x300",
                 ImageResizeModeType = ImageResizeModeType.Crop,
                 CreatedUtc = GetUtcDate(),
                 ModifiedUtc = GetUtcDate()
             });
-
-            storage.SaveChanges();
-            #endregion
         }
+
+        storage.SaveChanges();
+        #endregion
     }
 
     /// <summary>
