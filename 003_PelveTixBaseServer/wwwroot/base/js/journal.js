@@ -1,6 +1,7 @@
 // Script of the journal view component (Areas/Admin/Views/Shared/Components/Journal/Default.cshtml):
-// lists, pages, adds, edits and deletes entries through /Admin/Journal. The site ships no SignalR
-// client, so the list is reloaded from the server every 15 seconds instead of on hub messages.
+// lists, pages, adds, edits and deletes entries through /Admin/Journal (embedded: /Admin/Embed/Journal*).
+// The site ships no SignalR client, so the list is reloaded from the server every 15 seconds instead
+// of on hub messages.
 var JournalModule = (function () {
     var pageSize = 20;
     var pollMilliseconds = 15000;
@@ -23,9 +24,14 @@ var JournalModule = (function () {
             return input ? input.value : '';
         }
 
+        // On the embed page the embedded user (tenant, user, token) goes with each request to the
+        // Embed controller's journal actions, which check it in place of a sign-in.
+        var embeddedUser = document.getElementById('journalEmbeddedUser');
+
         function request(method, action, values) {
-            var body = new URLSearchParams(values);
-            var url = '/Admin/Journal/' + action;
+            var body = new URLSearchParams(embeddedUser ? new FormData(embeddedUser) : undefined);
+            Object.keys(values).forEach(function (key) { body.append(key, values[key]); });
+            var url = (embeddedUser ? '/Admin/Embed/Journal' : '/Admin/Journal/') + action;
             var init = { method: method, credentials: 'same-origin' };
             if (method === 'GET') {
                 url += '?' + body.toString();

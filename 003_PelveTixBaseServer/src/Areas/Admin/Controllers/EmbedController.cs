@@ -9,6 +9,10 @@ using PelveTix.Base.Core.Services.FileStorage;
 using PelveTix.Shared.Server.Helpers;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileStorage;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.FileUpload;
+using Microsoft.AspNetCore.SignalR;
+using PelveTix.Base.Core.Services.Journal;
+using PelveTix.Base.Server.Hubs;
+using PelveTix.Shared.Core.Models.Auth;
 
 namespace PelveTix.Base.Server.Areas.Admin.Controllers;
 
@@ -21,13 +25,17 @@ public class EmbedController : Controller
     private readonly FileStorageControllerHelper _fileStorageControllerHelper;
     private readonly AuthEmbeddedUserManager _authEmbeddedUserManager;
     private readonly FileStorageHandler _fileStorageHandler;
+    private readonly IJournalService _journalService;
+    private readonly IHubContext<JournalHub> _journalHubContext;
 
     public EmbedController(IFileStorageWebAppService fileStorageWebAppService,
                            IFileStorageFetchWebAppService fileStorageFetchWebAppService,
                            ILogger<FileStorageController> logger,
                            FileStorageControllerHelper fileStorageControllerHelper,
                            AuthEmbeddedUserManager authEmbeddedUserManager,
-                           FileStorageHandler fileStorageHandler)
+                           FileStorageHandler fileStorageHandler,
+                           IJournalService journalService,
+                           IHubContext<JournalHub> journalHubContext)
     {
         _fileStorageWebAppService = fileStorageWebAppService;
         _fileStorageFetchWebAppService = fileStorageFetchWebAppService;
@@ -35,6 +43,8 @@ public class EmbedController : Controller
         _fileStorageControllerHelper = fileStorageControllerHelper;
         _authEmbeddedUserManager = authEmbeddedUserManager;
         _fileStorageHandler = fileStorageHandler;
+        _journalService = journalService;
+        _journalHubContext = journalHubContext;
     }
 
     public ActionResult Journal(string data)
@@ -51,6 +61,38 @@ public class EmbedController : Controller
         }
 
         return View("~/Areas/Admin/Views/Embed/Journal.cshtml", model);
+    }
+
+
+    // The embedded journal's requests (JournalModule on the Embed/Journal page): the same calls as
+    // JournalController's, as the embedded user in its tenant.
+
+    [HttpGet]
+    public Task<IActionResult> JournalEntries(AuthSharedEmbeddedUserModel embeddedUser, string journalId, int pageSize, DateTime? lastLoadedUtc)
+    {
+        return RunJournalAsync(embeddedUser, null, async (tenantId, userId) =>
+            await _journalService.LoadMoreJournalEntriesAsync(journalId, pageSize, lastLoadedUtc, tenantId, userId));
+    }
+
+    [HttpPost]
+    public Task<IActionResult> JournalAdd(AuthSharedEmbeddedUserModel embeddedUser, string journalId, string markdownContent)
+    {
+        return RunJournalAsync(embeddedUser, journalId, async (tenantId, userId) =>
+            await _journalService.AddJournalEntryAsync(journalId, markdownContent, tenantId, userId));
+    }
+
+    [HttpPost]
+    public Task<IActionResult> JournalEdit(AuthSharedEmbeddedUserModel embeddedUser, string journalId, string journalEntryId, string markdownContent)
+    {
+        return RunJournalAsync(embeddedUser, journalId, async (tenantId, userId) =>
+            await _journalService.EditJournalEntryAsync(journalEntryId, markdownContent, tenantId, userId));
+    }
+
+    [HttpPost]
+    public Task<IActionResult> JournalDelete(AuthSharedEmbeddedUserModel embeddedUser, string journalId, string journalEntryId)
+    {
+        return RunJournalAsync(embeddedUser, journalId, async (tenantId, userId) =>
+            new { isSuccess = await _journalService.DeleteJournalEntryAsync(journalEntryId, tenantId, userId) });
     }
 
 
@@ -420,6 +462,39 @@ public class EmbedController : Controller
         return Json(new { isSuccess = result });
     }
 
+
+
+    /// <summary>
+    /// Runs one journal call for the embedded user once AuthEmbeddedUserManager has validated it
+    /// (403 otherwise), and answers as JournalController.RunAsync does.
+    /// </summary>
+    private async Task<IActionResult> RunJournalAsync(AuthSharedEmbeddedUserModel embeddedUser, string? changedJournalId, Func<string, string, Task<object>> action)
+    {
+        var verifyResult = _authEmbeddedUserManager.Validate(embeddedUser, null);
+        if ( !verifyResult.Success )
+        {
+            this.HttpContext.Response.StatusCode = StatusCodes.Status403Forbidden;
+            return Content("Unauthorized! " + verifyResult.Error);
+        }
+
+        object result;
+        try
+        {
+            result = await action(embeddedUser.TenantId, embeddedUser.UserId);
+        }
+        catch ( Exception exc )
+        {
+            _logger.LogError(exc, "Embedded journal request failed");
+            return BadRequest(exc.Message);
+        }
+
+        if ( changedJournalId != null )
+        {
+            await _journalHubContext.Clients.Group(changedJournalId).SendAsync("JournalChanged", changedJournalId);
+        }
+
+        return Json(result);
+    }
 
 
     private ValidateEmbedResult ValidateEmbedParams(string tenantId, string token)
