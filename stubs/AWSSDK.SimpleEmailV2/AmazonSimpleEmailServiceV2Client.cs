@@ -1,6 +1,6 @@
 // Stands in for Amazon.SimpleEmailV2.AmazonSimpleEmailServiceV2Client of the AWS SDK: sends a raw
-// message through the SES v2 API (POST /v2/email/outbound-emails at email.<region>.amazonaws.com),
-// signed with AWS Signature Version 4 from the access key and secret.
+// message through the SES v2 API (POST /v2/email/outbound-emails at email.<region>.amazonaws.com,
+// or at the config's ServiceURL), signed with AWS Signature Version 4 from the access key and secret.
 using System.Net;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;
@@ -18,6 +18,7 @@ public class AmazonSimpleEmailServiceV2Client : IDisposable
     private readonly string _accessKeyId;
     private readonly string _secretAccessKey;
     private readonly RegionEndpoint _region;
+    private readonly string? _serviceUrl;
     private readonly HttpClient _httpClient = new HttpClient();
 
     public AmazonSimpleEmailServiceV2Client(string awsAccessKeyId, string awsSecretAccessKey, RegionEndpoint region)
@@ -27,12 +28,21 @@ public class AmazonSimpleEmailServiceV2Client : IDisposable
         _region = region;
     }
 
+    public AmazonSimpleEmailServiceV2Client(string awsAccessKeyId, string awsSecretAccessKey, AmazonSimpleEmailServiceV2Config clientConfig)
+        : this(awsAccessKeyId, awsSecretAccessKey, clientConfig.RegionEndpoint)
+    {
+        _serviceUrl = clientConfig.ServiceURL;
+    }
+
     /// <summary>
-    /// A refused request throws with the service's answer.
+    /// A refused request throws with the service's answer. No await resumes on the caller's
+    /// context, so a caller that blocks on the result (the SES dispatcher in a Blazor circuit) does
+    /// not deadlock.
     /// </summary>
     public async Task<SendEmailResponse> SendEmailAsync(SendEmailRequest request, CancellationToken cancellationToken = default)
     {
-        var host = $"email.{_region.SystemName}.amazonaws.com";
+        var endpoint = new Uri(_serviceUrl ?? $"https://email.{_region.SystemName}.amazonaws.com");
+        var host = endpoint.Authority;
         var body = JsonSerializer.Serialize(new
         {
             Content = new { Raw = new { Data = Convert.ToBase64String(request.Content.Raw.Data.ToArray()) } }
@@ -50,7 +60,7 @@ public class AmazonSimpleEmailServiceV2Client : IDisposable
         var signingKey = HmacSha256(HmacSha256(HmacSha256(HmacSha256(Encoding.UTF8.GetBytes("AWS4" + _secretAccessKey), dateStamp), _region.SystemName), ServiceName), "aws4_request");
         var signature = Hex(HmacSha256(signingKey, stringToSign));
 
-        using var httpRequest = new HttpRequestMessage(HttpMethod.Post, $"https://{host}{SendEmailPath}")
+        using var httpRequest = new HttpRequestMessage(HttpMethod.Post, new Uri(endpoint, SendEmailPath))
         {
             Content = new StringContent(body, Encoding.UTF8)
         };
@@ -59,8 +69,8 @@ public class AmazonSimpleEmailServiceV2Client : IDisposable
         httpRequest.Headers.TryAddWithoutValidation("Authorization",
             $"AWS4-HMAC-SHA256 Credential={_accessKeyId}/{credentialScope}, SignedHeaders=content-type;host;x-amz-date, Signature={signature}");
 
-        using var response = await _httpClient.SendAsync(httpRequest, cancellationToken);
-        var responseBody = await response.Content.ReadAsStringAsync(cancellationToken);
+        using var response = await _httpClient.SendAsync(httpRequest, cancellationToken).ConfigureAwait(false);
+        var responseBody = await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
         if (!response.IsSuccessStatusCode)
         {
             throw new HttpRequestException($"SES refused the email ({(int)response.StatusCode}): {responseBody}", null, response.StatusCode);
@@ -82,4 +92,13 @@ public class AmazonSimpleEmailServiceV2Client : IDisposable
     private static byte[] HmacSha256(byte[] key, string data) => HMACSHA256.HashData(key, Encoding.UTF8.GetBytes(data));
 
     private static string Hex(byte[] bytes) => Convert.ToHexString(bytes).ToLowerInvariant();
+}
+
+/// <summary>
+/// The client's settings: the region, and the service's address when it is not the region's own.
+/// </summary>
+public class AmazonSimpleEmailServiceV2Config
+{
+    public RegionEndpoint RegionEndpoint { get; set; }
+    public string? ServiceURL { get; set; }
 }

@@ -40,9 +40,12 @@ namespace PelveTix.Base.Server.Code.EmailDispatchers
         private void Send(EmailModel email, EmailSettings mailSettings)
         {
             // A new client is built on every send from the settings given, so settings passed per
-            // call override the injected ones, region and credentials included.
+            // call override the injected ones, region and credentials included. A Host, when set,
+            // is the SES endpoint's address (a stand-in on this machine); otherwise the region's.
             RegionEndpoint regionEndpoint = AWSHelper.GetByRegion(mailSettings.RegionName);
-            AmazonSimpleEmailServiceV2Client simpleEmailV2Client = new AmazonSimpleEmailServiceV2Client(mailSettings.CredentialsUsername, mailSettings.CredentialsPassword, regionEndpoint);
+            AmazonSimpleEmailServiceV2Client simpleEmailV2Client = string.IsNullOrEmpty(mailSettings.Host)
+                ? new AmazonSimpleEmailServiceV2Client(mailSettings.CredentialsUsername, mailSettings.CredentialsPassword, regionEndpoint)
+                : new AmazonSimpleEmailServiceV2Client(mailSettings.CredentialsUsername, mailSettings.CredentialsPassword, new AmazonSimpleEmailServiceV2Config { RegionEndpoint = regionEndpoint, ServiceURL = mailSettings.Host });
 
             var builder = new BodyBuilder { HtmlBody = email.Body };
             if (email.Attachments is not null && email.Attachments.Any())

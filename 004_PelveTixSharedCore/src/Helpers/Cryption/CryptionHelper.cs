@@ -32,8 +32,8 @@ namespace PelveTix.Shared.Core.Helpers.Cryption
 
         /// <summary>
         /// Never throws. Empty input maps to EmptyCodeOrText, and any exception, including one from
-        /// building the handler, maps to DecryptFailed with the exception attached. The second
-        /// parameter holds the encrypted text.
+        /// building the handler, maps to DecryptFailed; every failure has its exception attached,
+        /// whose message callers show. The second parameter holds the encrypted text.
         /// </summary>
         public static AuthCryptionDecryptResult TryDecrypt(string? code, string? plainText)
         {
@@ -47,7 +47,7 @@ namespace PelveTix.Shared.Core.Helpers.Cryption
                 }
                 else
                 {
-                    return new AuthCryptionDecryptResult(AuthCryptionDecryptResultType.EmptyCodeOrText);
+                    return new AuthCryptionDecryptResult(AuthCryptionDecryptResultType.EmptyCodeOrText) { Exception = new ArgumentException("Code or encrypted text is empty!") };
                 }
             }
             catch (Exception ex)
