@@ -1,0 +1,142 @@
+using System.Net;
+using System.Security.Claims;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Base.Core.Definitions.TestData;
+using PelveTix.Shared.Core.Definitions;
+using PelveTix.Shared.Core.Helpers;
+using PelveTix.Shared.Core.Helpers.Cryption;
+using PelveTix.Shared.Core.Models.CustomField;
+using PelveTix.Shared.Core.Services;
+using PelveTix.Shared.Server.Authorization;
+using PelveTix.Tests.BaseServer.Start;
+using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.PixelFormats;
+using Xunit;
+
+namespace PelveTix.Tests.BaseServer.Admin;
+
+/// <summary>
+/// J17, J19, J20, J22: the test room's file and custom field pages in a test tenant, the embedded
+/// journal without a sign-in, and revealing an encrypted value.
+/// </summary>
+public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<StartedProgram>
+{
+    private const string Tenant = "TEST_PelveTix_Tenant_TestCompany";
+
+    private async Task<HttpClient> SignedInWithTenantAsync()
+    {
+        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
+        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = Token(page),
+        }));
+        await client.GetAsync($"/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId={Tenant}&tenantName=Test");
+        return client;
+    }
+
+    private static string Token(string page) => Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+
+    private static string Hidden(string page, string name) => Regex.Match(page, $"name=\"{Regex.Escape(name)}\" value=\"([^\"]*)\"").Groups[1].Value;
+
+    [Fact]
+    public async Task TheTestRoomPagesOpen_AndAFileUploadedForAnEntityIsListedInItsAttachmentPanel()
+    {
+        var client = await SignedInWithTenantAsync();
+        foreach (var page in new[] { "CustomFields", "CustomFieldsShow", "FileAttachmentComponent", "ShowFileAttachment", "FileDropZone" })
+        {
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/TestRoom/" + page)).StatusCode);
+        }
+
+        var dropZone = await client.GetStringAsync("/Admin/TestRoom/FileDropZone");
+        var (entityId, transformationId) = (Hidden(dropZone, "EntityId"), Hidden(dropZone, "FileTransformationId"));
+        var fileName = $"photo-{Guid.NewGuid():N}.png";
+        using var png = new MemoryStream();
+        using (var image = new Image<Rgba32>(40, 30)) image.SaveAsPng(png);
+        using var upload = new MultipartFormDataContent
+        {
+            { new StringContent(Tenant), "TenantId" }, { new StringContent(entityId), "EntityId" },
+            { new StringContent(transformationId), "FileTransformationId" }, { new StringContent("Public"), "FileStorageType" },
+            { new ByteArrayContent(png.ToArray()), "file", fileName },
+        };
+
+        var uploaded = await client.PostAsync("/Admin/FileStorage/SaveDropZoneFiles", upload);
+        var panel = await client.GetStringAsync("/Admin/FileStorage/FileAttachmentInvoke?entityId=" + entityId +
+            "&customFieldEntityId=" + SharedAppConfigDefinition.CustomFieldEntityTestCategoryDefinition.CustomFieldEntityDefinitionId);
+        await client.PostAsync("/Admin/FileStorage/DeleteFilesByEntityId", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["entityId"] = entityId, ["fileTransformationId"] = transformationId,
+        }));
+
+        Assert.Equal(HttpStatusCode.OK, uploaded.StatusCode);
+        Assert.Contains($">{fileName}</a>", panel);
+    }
+
+    [Fact]
+    public async Task ACustomFieldValueSavedThroughTheTestRoomForm_ShowsOnCustomFieldValuesShow()
+    {
+        var entityId = TestCustomFieldDefinitions.GetTestCustomFieldEntityId(Tenant);
+        using (var scope = program.Services.CreateScope())
+        {
+            var fieldId = scope.ServiceProvider.GetRequiredService<ICustomFieldService>().Add(new AddCustomFieldModel
+            {
+                CustomFieldEntityId = TestCustomFieldDefinitions.CustomFieldEntityId_TestCustomFieldEntity, Title = "Note", TabName = "Main",
+            }, Tenant).Data;
+            scope.ServiceProvider.GetRequiredService<ICustomFieldValueService>().AddValuesForEntity(
+                [new AddCustomFieldValueModel { CustomFieldId = fieldId, StringValue = "first" }], entityId, Tenant);
+        }
+        var client = await SignedInWithTenantAsync();
+        var form = await client.GetStringAsync("/Admin/TestRoom/CustomFields");
+        var values = Regex.Matches(form, "name=\"([^\"]+)\" value=\"([^\"]*)\"")
+            .ToDictionary(x => x.Groups[1].Value, x => WebUtility.HtmlDecode(x.Groups[2].Value));
+        values["CustomFieldWithValues[0].StringValue"] = "saved from the form";
+        values["__RequestVerificationToken"] = Token(form);
+
+        var saved = await client.PostAsync("/Admin/TestRoom/SaveEditCustomFields", new FormUrlEncodedContent(values));
+
+        Assert.Equal(HttpStatusCode.Redirect, saved.StatusCode);
+        Assert.Contains("StringValue: saved from the form", await client.GetStringAsync("/Admin/TestRoom/CustomFieldValuesShow?entityId=" + entityId));
+    }
+
+    [Fact]
+    public async Task TheEmbeddedJournal_AddsAnEntryForTheModelsUser_WithoutASignIn()
+    {
+        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        var user = new Dictionary<string, string>
+        {
+            ["TenantId"] = Tenant, ["UserId"] = SharedAuthTestDataHelper.UserId_SuperAdmin,
+            ["Token"] = JWTHelper.CreateUserJWT([new Claim("userid", SharedAuthTestDataHelper.UserId_SuperAdmin), new Claim("tid", Tenant)], 5),
+        };
+        var data = JsonSerializer.Serialize(new Dictionary<string, string>(user) { ["EntityId"] = "order-" + Guid.NewGuid().ToString("N"), ["Type"] = "Order" });
+        var page = await client.GetStringAsync("/Admin/Embed/Journal?data=" + Uri.EscapeDataString(data));
+        var journalId = Regex.Match(page, "journalId: \"([^\"]+)\"").Groups[1].Value;
+
+        var added = await client.PostAsync("/Admin/Embed/JournalAdd", new FormUrlEncodedContent(new Dictionary<string, string>(user)
+        {
+            ["journalId"] = journalId, ["markdownContent"] = "Called the customer",
+        }));
+
+        Assert.Equal(HttpStatusCode.OK, added.StatusCode);
+        Assert.Equal("Base Super Admin", JsonDocument.Parse(await added.Content.ReadAsStringAsync()).RootElement.GetProperty("createdByPersonDisplayName").GetString());
+        Assert.Contains("data-markdown=\"Called the customer\"", await client.GetStringAsync("/Admin/Embed/Journal?data=" + Uri.EscapeDataString(data)));
+    }
+
+    [Fact]
+    public async Task RevealingAnEncryptedValue_WithAnEmptyCodeIsRefused()
+    {
+        var client = await SignedInWithTenantAsync();
+
+        var refused = await client.PostAsync("/Admin/Encryption/GetValue", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["value"] = CryptionHelper.Encrypt("CODE1", "secret")!, ["code"] = "",
+        }));
+
+        Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
+        var answer = JsonDocument.Parse(await refused.Content.ReadAsStringAsync()).RootElement;
+        Assert.Equal(JsonValueKind.Null, answer.GetProperty("data").ValueKind);
+        Assert.NotEmpty(answer.GetProperty("errors").EnumerateArray());
+    }
+}
