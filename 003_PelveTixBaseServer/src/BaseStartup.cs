@@ -207,6 +207,8 @@ public class BaseStartup
 
         startupConfigureApplicationHandler.AddApplicationClass<ApiStartupConfigureApplication>();
         startupConfigureApplicationHandler.AddApplicationClass<DatainjectorStartupConfigureApplication>();
+        // The search and advanced filter indexes are created once, after the database is up.
+        startupConfigureApplicationHandler.AddApplicationRange(new IStartupConfigureApplication[] { new SearchFilterStartupConfigureApplication { SortOrder = 2.15 } });
 
         startupConfigureApplicationHandler.AddApplicationDelegate("FileStorageDirectoryBrowsingDelegateStartupConfigureApplication", 2.2,
             () =>

@@ -30,7 +30,7 @@ public class SqliteDatabaseResolver : IDatabaseResolver
     /// <summary>
     /// The same registrations as the SQL Server resolver; the compatibility level has no meaning
     /// for SQLite. The database file's folder is created when missing. Transactions start
-    /// deferred (DeferredTransactionInterceptor).
+    /// deferred (DeferredTransactionInterceptor). Virtual navigations load lazily, as on SQL Server.
     /// </summary>
     public void Register(IServiceCollection services, string connectionString, int compatibilityLevel)
     {
@@ -41,10 +41,10 @@ public class SqliteDatabaseResolver : IDatabaseResolver
             Directory.CreateDirectory(directory);
         }
 
-        services.AddDbContext<DatabaseManager>(options => options.UseSqlite(connectionString).AddInterceptors(new DeferredTransactionInterceptor()), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
+        services.AddDbContext<DatabaseManager>(options => options.UseLazyLoadingProxies(proxies => proxies.IgnoreNonVirtualNavigations()).UseSqlite(connectionString).AddInterceptors(new DeferredTransactionInterceptor()), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
 
         var optionsBuilder = new DbContextOptionsBuilder<DatabaseManager>();
-        optionsBuilder.UseSqlite(connectionString).AddInterceptors(new DeferredTransactionInterceptor());
+        optionsBuilder.UseLazyLoadingProxies(proxies => proxies.IgnoreNonVirtualNavigations()).UseSqlite(connectionString).AddInterceptors(new DeferredTransactionInterceptor());
         services.AddSingleton(optionsBuilder.Options);
 
         services.AddTransient<IStorage, DatabaseManager>();

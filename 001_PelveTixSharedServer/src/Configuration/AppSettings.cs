@@ -51,6 +51,7 @@ public class AppSettings
         CorsSettings = new CorsSettings();
         SessionSettings = new SessionSettings();
         PasswordResetSettings = new PasswordResetSettings();
+        LuceneIndexRebuildSettings = new LuceneIndexRebuildSettings();
     }
 
     /// <summary>
@@ -131,5 +132,6 @@ public class AppSettings
     public CorsSettings CorsSettings { get; set; }
     public SessionSettings SessionSettings { get; set; }
     public PasswordResetSettings PasswordResetSettings { get; set; }
+    public LuceneIndexRebuildSettings LuceneIndexRebuildSettings { get; set; }
 
 }

@@ -49,15 +49,17 @@ public class BaseDatabaseResolver : IDatabaseResolver
         // The scoped context options carry the migrations assembly but no compatibility level.
         // EF Core 9 and later make Migrate throw while the model differs from the last migration's;
         // ignoring that warning keeps Migrate applying the pending migrations, as it did before.
+        // Both options load the entities' virtual navigations lazily when first read (the few
+        // navigations that are not virtual are left as they are).
         services.AddDbContext<DatabaseManager>(options =>
-        options.UseSqlServer(connectionString, sql => sql.MigrationsAssembly(migrationsAssembly))
+        options.UseLazyLoadingProxies(proxies => proxies.IgnoreNonVirtualNavigations()).UseSqlServer(connectionString, sql => sql.MigrationsAssembly(migrationsAssembly))
             .ConfigureWarnings(w => w.Ignore(RelationalEventId.PendingModelChangesWarning)), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
 
         // These options carry the compatibility level but no migrations assembly. Because they are
         // registered after AddDbContext, a single resolve of DbContextOptions<DatabaseManager>
         // returns this singleton.
         var optionsBuilder = new DbContextOptionsBuilder<DatabaseManager>();
-        optionsBuilder.UseSqlServer(connectionString, db =>
+        optionsBuilder.UseLazyLoadingProxies(proxies => proxies.IgnoreNonVirtualNavigations()).UseSqlServer(connectionString, db =>
         {
             db.UseCompatibilityLevel(dbCompatibilityLevel);
         });

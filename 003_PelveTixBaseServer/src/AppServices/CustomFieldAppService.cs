@@ -41,13 +41,13 @@ namespace PelveTix.Base.Server.AppServices
         };
 
         /// <summary>
-        /// The tenant's custom fields of a custom field entity, oldest or newest first; take 0
-        /// means all of them.
+        /// The tenant's custom fields of a custom field entity (of every entity when none is
+        /// given), oldest or newest first; take 0 means all of them.
         /// </summary>
         public IEnumerable<GetCustomFieldModel> GetAll(int skip, int take, SortType sort, string customFieldEntityId, string tenantId)
         {
             var customFields = _storage.CustomFields
-                .Where(x => x.TenantId == tenantId && x.CustomFieldEntityId == customFieldEntityId && x.DeletedUtc == null);
+                .Where(x => x.TenantId == tenantId && (string.IsNullOrEmpty(customFieldEntityId) || x.CustomFieldEntityId == customFieldEntityId) && x.DeletedUtc == null);
             customFields = sort == SortType.Descending ? customFields.OrderByDescending(x => x.CreatedUtc) : customFields.OrderBy(x => x.CreatedUtc);
             customFields = customFields.Skip(skip);
             if (take > 0)

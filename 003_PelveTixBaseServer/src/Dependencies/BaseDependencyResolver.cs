@@ -161,6 +161,7 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IExportTemplateExcelHandler, ExportTemplateExcelHandler>();
             services.AddTransient<IExportTemplateEntityServiceResolver, ExportTemplateEntityServiceResolver>();
             services.AddTransient<IExportTemplateHelper, ExportTemplateHelper>();
+            services.AddTransient<IExportTemplateEntityService, TestEntityExportTemplateEntityService>();
 
             services.AddTransient<EmailQueueService>();
             services.AddTransient<IEmailQueueService, EmailQueueService>();
@@ -422,6 +423,11 @@ namespace PelveTix.Base.Server.Dependencies
             services.AddTransient<IAdvancedFilterService, AdvancedFilterService>();
             services.AddTransient<AdvancedFilterWebAppService>();
             services.AddTransient<SearchWebAppService>();
+            // The index writers, and the updaters that move the update queues into the indexes.
+            services.AddTransient<ISearchConfiguration, SearchConfiguration>();
+            services.AddTransient<IAdvancedFilterConfiguration, AdvancedFilterConfiguration>();
+            services.AddTransient<SearchIndexUpdater>();
+            services.AddTransient<AdvancedFilterIndexUpdater>();
         }
 
         /// <summary>

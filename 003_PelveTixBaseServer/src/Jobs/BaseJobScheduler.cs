@@ -90,6 +90,12 @@ namespace PelveTix.Base.Server.Jobs
                 jobManager.AddRecurringJob<NewsDownloadJob>(
                     appSettings.NewsSettings.CronSchedulingExpression);
             }
+
+            if (appSettings.LuceneIndexRebuildSettings.TaskEnabled)
+            {
+                jobManager.AddRecurringJob<LuceneIndexRebuildJob>(
+                    appSettings.LuceneIndexRebuildSettings.CronSchedulingExpression);
+            }
         }
 
         /// <summary>
@@ -150,6 +156,11 @@ namespace PelveTix.Base.Server.Jobs
             if (!appSettings.NewsSettings.TaskEnabled)
             {
                 jobManager.RemoveRecurringJobFromSchedule<NewsDownloadJob>();
+            }
+
+            if (!appSettings.LuceneIndexRebuildSettings.TaskEnabled)
+            {
+                jobManager.RemoveRecurringJobFromSchedule<LuceneIndexRebuildJob>();
             }
         }
 

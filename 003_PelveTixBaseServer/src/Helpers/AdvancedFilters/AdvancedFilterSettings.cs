@@ -10,14 +10,14 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
     public static class AdvancedFilterSettingsManager
     {
         /// <summary>
-        /// The folder is joined under the web root with a backslash; for example "wwwroot" and
-        /// "filters" become "wwwroot\filters".
+        /// The folder is joined under the web root; for example "wwwroot" and "filters" become
+        /// "wwwroot/filters". Without a web root the folder is taken as it is.
         /// </summary>
         public static AdvancedFilterSettings Create(string advancedFilterIndexFolder, string webRootPath)
         {
             AdvancedFilterSettings advancedFilterSettings = new AdvancedFilterSettings()
             {
-                AdvancedFilterIndexFolder = webRootPath + "\\" + advancedFilterIndexFolder
+                AdvancedFilterIndexFolder = Path.Combine(webRootPath ?? string.Empty, advancedFilterIndexFolder)
             };
 
             Validate(advancedFilterSettings);

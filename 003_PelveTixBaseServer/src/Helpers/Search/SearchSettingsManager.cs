@@ -6,11 +6,11 @@ namespace PelveTix.Base.Server.Helpers.Search
     {
         public static SearchSettings Create(string searchIndexFolder, string webRootPath)
         {
-            // Example: webRootPath "C:\site" and folder "idx" give "C:\site\idx"; the backslash
-            // separator is fixed.
+            // Example: webRootPath "/site" and folder "idx" give "/site/idx"; without a web root the
+            // folder is taken as it is (relative to the working folder).
             var settings = new SearchSettings()
             {
-                SearchIndexFolder = $"{webRootPath}\\{searchIndexFolder}"
+                SearchIndexFolder = Path.Combine(webRootPath ?? string.Empty, searchIndexFolder)
             };
 
             Validate(settings);
@@ -20,8 +20,8 @@ namespace PelveTix.Base.Server.Helpers.Search
         
         private static void Validate(SearchSettings settings)
         {
-            // A null folder argument still yields a non-empty path, so this check only fails when
-            // the combined string is empty.
+            // Fails when neither a web root nor a folder is given (a null folder already throws in
+            // Path.Combine).
             if (string.IsNullOrEmpty(settings.SearchIndexFolder))
             {
                 throw new ArgumentNullException("SearchIndexFolder is null or empty!");

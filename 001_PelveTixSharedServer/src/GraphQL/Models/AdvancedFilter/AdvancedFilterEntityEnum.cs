@@ -12,10 +12,10 @@ namespace PelveTix.Shared.Server.GraphQL.Models.AdvancedFilter
     {
       Name = "AdvancedFilterEntityEnum";
       Description = "Advanced filter entity enum";
-      AddValue(LuceneEntityType.Unknown.ToString(), LuceneEntityType.Unknown.ToString(), LuceneEntityType.Unknown.ToString());
+      AddValue(LuceneEntityType.Unknown.ToString(), LuceneEntityType.Unknown.ToString(), LuceneEntityType.Unknown);
       foreach(IAdvancedFilterDataService service in advancedFilterDataServices)
       {
-        AddValue(service.EntityType.ToString(), service.EntityType.ToString(), (int)service.EntityType);
+        AddValue(service.EntityType.ToString(), service.EntityType.ToString(), service.EntityType);
       }
     }
   }

@@ -8,9 +8,7 @@ namespace PelveTix.Shared.Server.GraphQL.Models.CustomField
         {
             Name = "CustomFieldUpdateInput";
             Field<NonNullGraphType<StringGraphType>>(name: "customFieldId");
-            // This takes "entity" where the add input takes "customFieldEntityId", so clients must
-            // use different names for the two.
-            Field<NonNullGraphType<StringGraphType>>(name: "entity");
+            Field<NonNullGraphType<StringGraphType>>(name: "customFieldEntityId");
             Field<NonNullGraphType<CustomFieldDataTypeEnum>>(name: "dataType");
             Field<NonNullGraphType<CustomFieldTypeEnum>>(name: "fieldType");
             Field<NonNullGraphType<StringGraphType>>(name: "title");

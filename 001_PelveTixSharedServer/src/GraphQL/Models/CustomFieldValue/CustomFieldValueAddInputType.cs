@@ -12,6 +12,7 @@ namespace PelveTix.Shared.Server.GraphQL.Models.CustomFieldValue
             // optional.
             Field<NonNullGraphType<StringGraphType>>(name: "customFieldValueId");
             Field<NonNullGraphType<StringGraphType>>(name: "customFieldId");
+            Field<NonNullGraphType<StringGraphType>>(name: "entityId");
             Field<NonNullGraphType<CustomFieldDataTypeEnum>>(name: "dataType");
             Field<StringGraphType>(name: "stringValue");
             Field<DecimalGraphType>(name: "decimalValue");

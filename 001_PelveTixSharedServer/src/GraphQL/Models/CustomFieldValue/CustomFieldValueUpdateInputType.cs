@@ -15,6 +15,7 @@ namespace PelveTix.Shared.Server.GraphQL.Models.CustomFieldValue
       Name = "CustomFieldValueUpdateInput";
       Field<NonNullGraphType<StringGraphType>>("customFieldValueId");
       Field<NonNullGraphType<StringGraphType>>("customFieldId");
+      Field<NonNullGraphType<StringGraphType>>("entityId");
       Field<NonNullGraphType<CustomFieldDataTypeEnum>>("dataType");
       Field<StringGraphType>("stringValue");
       Field<DecimalGraphType>("decimalValue");
