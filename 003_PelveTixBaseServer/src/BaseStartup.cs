@@ -258,7 +258,8 @@ public class BaseStartup
             }
         );
 
-        startupConfigureApplicationHandler.AddApplicationDelegate("LocalizationCultureDelegateStartupConfigureApplication", 2.4,
+        // Before routing (1.5), so the requests that the endpoints answer (pages, the Blazor hub) get the culture.
+        startupConfigureApplicationHandler.AddApplicationDelegate("LocalizationCultureDelegateStartupConfigureApplication", 1.45,
             () =>
             {
                 // IOptions.Value returns one cached instance, so renaming the cookie here also

@@ -11,14 +11,14 @@ public static class TranslationHelper
 {
     /// <summary>
     /// The culture's own language entry wins, then its neutral language ("sv-SE" falls back to
-    /// "sv"). A missing key or language, or a null text, gives "[key]"; JSON that cannot be read
-    /// gives "[error]".
+    /// "sv"). With no translation (an empty area, a missing key or language, or a null text) the key
+    /// itself is given; JSON that cannot be read gives "[error]".
     /// </summary>
     public static string GetTranslation(string translationJson, string key, string cultureName)
     {
         try
         {
-            if (JsonNode.Parse(translationJson) is JsonObject root && root[key] is JsonObject languages)
+            if (!string.IsNullOrWhiteSpace(translationJson) && JsonNode.Parse(translationJson) is JsonObject root && root[key] is JsonObject languages)
             {
                 var culture = cultureName ?? string.Empty;
                 var text = (languages[culture] ?? languages[culture.Split('-')[0]])?.GetValue<string>();
@@ -28,7 +28,7 @@ public static class TranslationHelper
                 }
             }
 
-            return $"[{key}]";
+            return key;
         }
         catch (Exception ex) when (ex is JsonException or ArgumentException or InvalidOperationException or FormatException)
         {

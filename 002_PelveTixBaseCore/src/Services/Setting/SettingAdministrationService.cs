@@ -84,9 +84,9 @@ public class SettingAdministrationService
     /// </summary>
     public static string DisplayJson(string json, SharedSettingDataType type)
     {
-        // Non-string types are shown exactly as stored. String values are stored as JSON string
-        // literals, so the stored "\"abc\"" is shown as abc.
-        if (type != SharedSettingDataType.String)
+        // Non-string types are shown exactly as stored. String and translation values are stored
+        // as JSON string literals, so the stored "\"abc\"" is shown as abc.
+        if (type is not (SharedSettingDataType.String or SharedSettingDataType.Translation))
             return json;
 
         try
@@ -230,9 +230,9 @@ public class SettingAdministrationService
             }
 
             object? value;
-            // String definitions take the editor text as the value itself. After serialisation,
-            // abc is stored as "abc".
-            if (definition.DataType == SharedSettingDataType.String)
+            // String and translation definitions take the editor text as the value itself. After
+            // serialisation, abc is stored as "abc".
+            if (definition.DataType is SharedSettingDataType.String or SharedSettingDataType.Translation)
                 value = edit.Json;
             else
             {

@@ -94,6 +94,7 @@ namespace PelveTix.Base.Core.Services.Setting
 
                             CategoryName = settingContextDefinition.CategoryName,
                             SubCategoryName = settingContextDefinition.SubCategoryName,
+                            DataType = settingContextDefinition.DataType,
                         }, cancellationToken);
                     }
                 }

@@ -69,6 +69,7 @@ namespace PelveTix.Base.Core.Services.Setting
                 SettingName = model.SettingName,
                 Description = model.Description,
                 AssemblyQualifiedName = type.AssemblyQualifiedName,
+                DataType = model.DataType,
                 ExampleJsonData = model.ExampleData == null ? null : SharedInstanceHelper.SerializeObject(model.ExampleData),
                 CategoryName = model.CategoryName,
                 SubCategoryName = model.SubCategoryName,

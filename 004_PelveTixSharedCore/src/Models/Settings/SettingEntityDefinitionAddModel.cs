@@ -1,3 +1,5 @@
+using PelveTix.Shared.Core.Definitions;
+
 namespace PelveTix.Shared.Core.Models.Settings;
 
 /// <summary>
@@ -13,4 +15,5 @@ public class SettingEntityDefinitionAddModel : ISettingDefinitionValidationModel
     public string? CategoryName { get; set; }
     public string? ModuleName { get; set; }
     public string? SubCategoryName { get; set; }
+    public SharedSettingDataType DataType { get; set; }
 }

@@ -52,9 +52,9 @@ public class PublicRegistrationAgreementService
         string Text(string key)
         {
             var value = TranslationHelper.GetTranslation(json, key, culture);
-            // A placeholder result of the form "[key]" or "[error]" counts as missing text, so the
-            // document then fails validation instead of showing the placeholder.
-            return value == $"[{key}]" || value == "[error]" ? "" : value ?? "";
+            // A result that is the key itself (no translation) or "[error]" counts as missing text, so
+            // the document then fails validation instead of showing the placeholder.
+            return value == key || value == "[error]" ? "" : value ?? "";
         }
 
         var document = new UserAgreementEvidence

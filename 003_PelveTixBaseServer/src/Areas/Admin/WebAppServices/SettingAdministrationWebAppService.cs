@@ -147,9 +147,10 @@ public class SettingAdministrationWebAppService
                 item.EntityId = x.EntityId;
                 item.EntityId2 = x.EntityId2;
                 item.IsDefault = x.IsDefault;
-                // JSON settings already hold their text, so it is passed through. Other types are
-                // serialized for display. A JSON value whose data is not a string becomes null.
-                item.Json = entry.DataType == SharedSettingDataType.Json
+                // JSON and translation settings already hold their text, so it is passed through.
+                // Other types are serialized for display. A JSON value whose data is not a string
+                // becomes null.
+                item.Json = entry.DataType is SharedSettingDataType.Json or SharedSettingDataType.Translation
                     ? x.Data as string
                     : SharedInstanceHelper.SerializeObject(x.Data);
                 return item;
@@ -192,7 +193,7 @@ public class SettingAdministrationWebAppService
             .GetServerAssemblys()
             .Select(x => x.GetName().Name ?? string.Empty)
             .Where(x => x.StartsWith("PelveTix.", StringComparison.Ordinal) && x.EndsWith(".Server", StringComparison.Ordinal))
-            .Select(x => x[7..^7])
+            .Select(x => x[9..^7])
             .Distinct()
             .Select(x => x)
             .OrderBy(x => x)
@@ -247,7 +248,7 @@ public class SettingAdministrationWebAppService
         // Details load first, so an unknown name fails with "no longer exists" before anything is
         // written.
         var details = await DetailsAsync(user, name);
-        if (!delete && details.Definition.DataType == SharedSettingDataType.Json)
+        if (!delete && details.Definition.DataType == SharedSettingDataType.Translation)
         {
             TranslationJsonMerger.Merge([edit.Json]);
         }

@@ -32,9 +32,9 @@ internal static class BasePersonViewModelTranslation
             key,
             CultureInfo.CurrentUICulture.Name);
 
-        // The helper reports a miss as "[key]" or "[error]". Both map to null so the next area is
-        // tried.
-        return translation == $"[{key}]" || translation == "[error]"
+        // The helper reports a miss as the key itself, unreadable JSON as "[error]". Both map to
+        // null so the next area is tried.
+        return translation == key || translation == "[error]"
             ? null
             : translation;
     }
