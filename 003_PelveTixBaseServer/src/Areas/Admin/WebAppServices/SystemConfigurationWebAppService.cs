@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Definitions;
@@ -18,6 +19,8 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices;
 /// <summary>
 /// Admin operations for allowed tenants, sign-in sync custom fields, merged settings and bundle
 /// locations. Add and edit report errors as a list of error keys, and an empty list means success.
+/// The editors' reads are untracked: a page keeps this service and its context while saves go
+/// through other contexts, so a tracked read would return the values first loaded.
 /// </summary>
 public class SystemConfigurationWebAppService
 {
@@ -181,7 +184,7 @@ public class SystemConfigurationWebAppService
 
     public AddOrEditAllowedTenantViewModel GetAllowedTenantViewModel(string tenantId)
     {
-        var allowedTenant = _storage.AllowedTenants.FirstOrDefault(x => x.TenantId == tenantId);
+        var allowedTenant = _storage.AllowedTenants.AsNoTracking().FirstOrDefault(x => x.TenantId == tenantId);
 
         if (allowedTenant != null)
         {
@@ -262,7 +265,7 @@ public class SystemConfigurationWebAppService
     /// </summary>
     public Task<AddAuthSyncCustomFieldViewModel?> GetAuthSyncCustomFieldViewModelAsync(string customFieldId)
     {
-        var customField = _storage.AuthSyncCustomFields.FirstOrDefault(x => x.CustomFieldId == customFieldId);
+        var customField = _storage.AuthSyncCustomFields.AsNoTracking().FirstOrDefault(x => x.CustomFieldId == customFieldId);
 
         return Task.FromResult(customField == null
             ? null

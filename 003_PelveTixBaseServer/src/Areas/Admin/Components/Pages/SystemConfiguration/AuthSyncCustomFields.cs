@@ -364,9 +364,10 @@ namespace PelveTix.Base.Server.Areas.Admin.Components.Pages.SystemConfiguration
                     return;
                 }
 
-                // The local list is trimmed instead of reloaded, which saves a round trip. The row
+                // A new list without the row replaces the local one instead of a reload, which saves
+                // a round trip. The grid sees new Data only when the list instance changes; the row
                 // count and the grid both read from this list.
-                _customFields.Remove(customField);
+                _customFields = _customFields.Where(x => x != customField).ToList();
                 _successMessage = $"'{customField.CustomFieldId}' has been deleted.";
             }
             catch (Exception ex)

@@ -1,0 +1,40 @@
+using Bunit;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using PelveTix.Base.Core.Services;
+using PelveTix.Base.Core.Services.AllowedTenants;
+using PelveTix.Base.Server.Areas.Admin.Components.Pages.SystemConfiguration;
+using PelveTix.Base.Server.Areas.Admin.Models.ViewModels;
+using PelveTix.Base.Server.Areas.Admin.WebAppServices;
+using PelveTix.Base.Server.Components.VP.Dialogs;
+using PelveTix.Tests.BaseServer.Admin;
+using Xunit;
+
+namespace PelveTix.Tests.Components;
+
+/// <summary>
+/// J13: the auth-sync custom fields page; its dialogs answer "yes" at once.
+/// </summary>
+public class AuthSyncCustomFieldsPageTests
+{
+    [Fact]
+    public async Task ADeletedRowLeavesTheGrid()
+    {
+        using var db = new AdminDb();
+        SystemConfigurationWebAppService Service() => new(db.NewContext(), new AllowedTenantService(db.Factory(), NullLogger<AllowedTenantService>.Instance),
+            new AuthSyncCustomFieldService(db.NewContext()), null!, null!, [], null!);
+        await Service().AddAuthSyncCustomFieldAsync(new AddAuthSyncCustomFieldViewModel { CustomFieldId = "Phone", Description = "Work phone" });
+        await Service().AddAuthSyncCustomFieldAsync(new AddAuthSyncCustomFieldViewModel { CustomFieldId = "Mail", Description = "Mail" });
+        using var context = new BunitContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        var dialogs = new VPDialogService();
+        dialogs.OnOpen += r => { r.Reference.Close(true); return Task.CompletedTask; };
+        context.Services.AddSingleton(dialogs);
+        context.Services.AddTransient(_ => Service());
+        Radzen.ServiceCollectionExtensions.AddRadzenComponents(context.Services);
+        var cut = context.Render<AuthSyncCustomFields>();
+        cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll("span.auth-sync-custom-field-id").Count));
+        cut.FindAll("button").First(b => b.GetAttribute("title") == "Delete").Click();
+        cut.WaitForAssertion(() => Assert.Single(cut.FindAll("span.auth-sync-custom-field-id")));
+    }
+}
