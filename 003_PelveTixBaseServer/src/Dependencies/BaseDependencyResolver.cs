@@ -361,6 +361,14 @@ namespace PelveTix.Base.Server.Dependencies
             // Adds to the ITenantMigrationEntityService set; in Simple mode the set also contains
             // the user migration service registered earlier.
             services.AddTransient<ITenantMigrationEntityService, CustomFieldTenantMigrationService>();
+            // Persons migrate beside the custom fields, and BasePersonService is the anonymizing
+            // job's service. The demo and test data jobs take their params and the container's
+            // demo/test data set-ups from here.
+            services.AddTransient<ITenantMigrationEntityService, PelveTix.Base.Core.Services.BasePerson.BasePersonTenantMigrationService>();
+            services.AddTransient<IAnonymizingService, BasePersonService>();
+            services.AddTransient<PelveTix.Base.Server.Jobs.DemoTestData.DemoTestGeneralJobParams>();
+            services.AddTransient<PelveTix.Base.Core.Data.DataImporters.Demo.IDemoTestDataSetupCollection>(serviceProvider =>
+                new PelveTix.Base.Core.Data.DataImporters.Demo.DemoTestDataSetupCollection(serviceProvider.GetRequiredService<ConfigurationItemsContainer>().DemoTestDataSetups));
             services.AddTransient<ICustomFieldValueTenantMigrationService, CustomFieldValueTenantMigrationService>();
             services.AddTransient<TenantMigrationPersistanceService>();
 

@@ -59,9 +59,9 @@ public class TenantMigrationPersistanceService
 
     public ServerResponse DeleteData(string id)
     {
-        // Id.ToString() is compared to the given text, so the id must use the default lowercase
-        // Guid format.
-        TenantMigrationSaveData entity = _storage.TenantMigrationSaveData.FirstOrDefault(x => x.Id.ToString() == id);
+        // The given text is read as a Guid and compared as one, so any case or format of the id
+        // finds the snapshot; text that is no Guid finds none.
+        TenantMigrationSaveData entity = Guid.TryParse(id, out var guid) ? _storage.TenantMigrationSaveData.FirstOrDefault(x => x.Id == guid) : null;
         if (entity == null)
         {
             return ServerResponse.WithError("Entity could not be found, or it might have been deleted");

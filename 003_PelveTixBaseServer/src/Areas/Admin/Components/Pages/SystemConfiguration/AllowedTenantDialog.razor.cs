@@ -13,7 +13,8 @@ public partial class AllowedTenantDialog : ComponentBase
     [Parameter] public bool IsEdit { get; set; }
     [Parameter] public AddOrEditAllowedTenantViewModel Model { get; set; } = new();
 
-    private readonly DemoTestStatusType[] _demoTestStatuses = Enum.GetValues<DemoTestStatusType>();
+    // Names that share a value (Demo, DemoEnvironmentJob, Active) are listed once.
+    private readonly DemoTestStatusType[] _demoTestStatuses = Enum.GetValues<DemoTestStatusType>().Distinct().ToArray();
     private List<string> _errors = [];
     private bool _isSaving;
 
