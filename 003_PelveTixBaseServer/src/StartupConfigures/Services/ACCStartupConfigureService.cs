@@ -18,10 +18,12 @@ using PelveTix.Auth.Contract.Definitions;
 using PelveTix.Auth.Contract.Files;
 using PelveTix.Auth.Contract.Services;
 using PelveTix.Auth.Contract.SharedInterfaces;
+using PelveTix.Base.Core.Services.AuthInMemory;
 using PelveTix.Base.Server.Areas.Admin.Code.Services;
 using PelveTix.Base.Server.Code.ApiClients.CommandMessages;
 using PelveTix.Base.Server.Code.ApiClients.ReportSystemInfo;
 using PelveTix.Base.Server.Code.Syncing.Auth;
+using PelveTix.Shared.Core.Models.Auth.InMemory;
 using PelveTix.Shared.Core.SharedImplementations.AuthContract;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.SharedImplementations.AuthClient;
@@ -176,16 +178,11 @@ public class ACCStartupConfigureService : IStartupConfigureService, IConfigSorta
         }
         else
         {
-            // In Local mode one in-memory instance is shared for the app's lifetime, seeded with
-            // the test tenant, so tenant changes persist across requests.
-            var inMemoryClientAuthService = new InMemoryClientAuthService();
-            inMemoryClientAuthService.Tenants.Add(new InMemoryTenantModel
-            {
-                TenantId = TenantDefinitions.GetTestTenant().TenantId,
-                TenantName = TenantDefinitions.GetTestTenant().Name
-            });
-
-            startupConfigureServiceParams.Services.AddSingleton<IClientAuthService>(inMemoryClientAuthService);
+            // In Local mode one in-memory instance is shared for the app's lifetime, built from the
+            // in-memory auth data (its tenants, users and the application), so tenant changes
+            // persist across requests.
+            startupConfigureServiceParams.Services.AddSingleton<IClientAuthService>(serviceProvider => AuthInMemoryClientAuthServiceFactory.Create(
+                serviceProvider.GetRequiredService<IAuthInMemoryAppBaseData>(), startupConfigureServiceParams.SelectedAuthApplication));
             startupConfigureServiceParams.Services.AddTransient<RestClientAuthService>();
         }
     }
