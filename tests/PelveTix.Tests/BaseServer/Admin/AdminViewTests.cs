@@ -18,19 +18,6 @@ namespace PelveTix.Tests.BaseServer.Admin;
 /// </summary>
 public class AdminViewTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
-    private async Task<HttpClient> SignedInWithTenantAsync()
-    {
-        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
-        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
-        var token = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-        {
-            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = token,
-        }));
-        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=TEST_PelveTix_Tenant_TestCompany&tenantName=Test");
-        return client;
-    }
-
     /// <summary>
     /// /Admin/{controller}/{action} of each public action without parameters that answers GET, as
     /// MVC names it (ActionName, or the method name without its Async suffix).
@@ -51,7 +38,7 @@ public class AdminViewTests(StartedProgram program) : IClassFixture<StartedProgr
         foreach (var path in AdminGetActionsWithoutArguments())
         {
             // A fresh sign-in each: some of these actions sign the user out.
-            var response = await (await SignedInWithTenantAsync()).GetAsync(path);
+            var response = await (await program.SignedInWithTenantAsync()).GetAsync(path);
             var body = await response.Content.ReadAsStringAsync();
             if (response.StatusCode == HttpStatusCode.InternalServerError && Regex.IsMatch(body, "The view '[^']*' was not found"))
             {
@@ -78,7 +65,7 @@ public class AdminViewTests(StartedProgram program) : IClassFixture<StartedProgr
     [Fact]
     public async Task TheNewForms_ShowTheMistakeTheyRefuse()
     {
-        var client = await SignedInWithTenantAsync();
+        var client = await program.SignedInWithTenantAsync();
 
         Assert.Contains("Description is required", await PostFormAsync(client, "/Admin/SystemConfiguration/AddAllowedTenant",
             new() { ["TenantId"] = "ZZ_PelveTix_Tenant_Zeta", ["Description"] = "" }));

@@ -20,14 +20,7 @@ public class ExportTemplateAndGraphQLTests(StartedProgram program) : IClassFixtu
 
     private async Task<HttpClient> SignedInWithTenantAsync()
     {
-        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
-        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
-        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-        {
-            ["UserName"] = "vpadmin", ["Password"] = "vpadmin",
-            ["__RequestVerificationToken"] = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value,
-        }));
-        await client.GetAsync($"/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId={Tenant}&tenantName=Test");
+        var client = await program.SignedInWithTenantAsync();
         client.DefaultRequestHeaders.Add("TenantId", Tenant);
         return client;
     }

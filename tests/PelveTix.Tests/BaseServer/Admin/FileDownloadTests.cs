@@ -17,19 +17,6 @@ namespace PelveTix.Tests.BaseServer.Admin;
 /// </summary>
 public class FileDownloadTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
-    private async Task<HttpClient> SignedInWithTenantAsync()
-    {
-        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
-        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
-        var token = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-        {
-            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = token,
-        }));
-        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=TEST_PelveTix_Tenant_TestCompany&tenantName=Test");
-        return client;
-    }
-
     /// <summary>
     /// The program's file storage folder outlives the test, so each run stores under a new name
     /// and removes its files.
@@ -49,7 +36,7 @@ public class FileDownloadTests(StartedProgram program) : IClassFixture<StartedPr
     [Fact]
     public async Task TextIsShownInline_JsonIsOfferedAsADownload_EachUnderItsName()
     {
-        var client = await SignedInWithTenantAsync();
+        var client = await program.SignedInWithTenantAsync();
 
         var run = Guid.NewGuid().ToString("N");
 

@@ -16,9 +16,6 @@ public class ImpersonationTests(StartedProgram program) : IClassFixture<StartedP
 {
     private HttpClient Client() => program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
 
-    private static string Token(string page) =>
-        Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-
     [Fact]
     public async Task ReturningFromImpersonation_SignsTheAdministratorBackIn_ButAForgedCookieSignsNobodyIn()
     {
@@ -40,7 +37,7 @@ public class ImpersonationTests(StartedProgram program) : IClassFixture<StartedP
         var signInPage = await admin.GetStringAsync("/Admin/AccountLocal/Login");
         await admin.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
         {
-            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = Token(signInPage),
+            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = StartedProgram.Token(signInPage),
         }));
         Assert.Contains("<span>vpadmin</span>", await HomeInTheTestTenant());
 
@@ -48,7 +45,7 @@ public class ImpersonationTests(StartedProgram program) : IClassFixture<StartedP
         var candidateId = Regex.Match(candidates, "<option value=\"([^\"]+)\">Base NoAccess User").Groups[1].Value;
         await admin.PostAsync("/Admin/Impersonate/LogIn", new FormUrlEncodedContent(new Dictionary<string, string>
         {
-            ["candidateSelect"] = candidateId, ["__RequestVerificationToken"] = Token(candidates),
+            ["candidateSelect"] = candidateId, ["__RequestVerificationToken"] = StartedProgram.Token(candidates),
         }));
         Assert.Contains("<span>noaccessuser</span>", await HomeInTheTestTenant());
 

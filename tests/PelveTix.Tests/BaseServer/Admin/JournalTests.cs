@@ -12,35 +12,21 @@ namespace PelveTix.Tests.BaseServer.Admin;
 /// </summary>
 public class JournalTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
-    private async Task<HttpClient> SignedInWithTenantAsync()
-    {
-        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
-        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
-        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-        {
-            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = Token(page),
-        }));
-        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=TEST_PelveTix_Tenant_TestCompany&tenantName=Test");
-        return client;
-    }
-
-    private static string Token(string page) => Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-
     [Fact]
     public async Task AnAddedEntry_ShowsOnTheJournalPage_AndAnEditOfAnEntryNotOwnedIsRefused()
     {
-        var client = await SignedInWithTenantAsync();
+        var client = await program.SignedInWithTenantAsync();
         var page = await client.GetStringAsync("/Admin/TestRoom/Journal");
         var journalId = Regex.Match(page, "journalId: \"([^\"]+)\"").Groups[1].Value;
         var content = "Called the customer " + Guid.NewGuid().ToString("N");
 
         var added = await client.PostAsync("/Admin/Journal/Add", new FormUrlEncodedContent(new Dictionary<string, string>
         {
-            ["journalId"] = journalId, ["markdownContent"] = content, ["__RequestVerificationToken"] = Token(page),
+            ["journalId"] = journalId, ["markdownContent"] = content, ["__RequestVerificationToken"] = StartedProgram.Token(page),
         }));
         var edited = await client.PostAsync("/Admin/Journal/Edit", new FormUrlEncodedContent(new Dictionary<string, string>
         {
-            ["journalId"] = journalId, ["journalEntryId"] = "no-such-entry", ["markdownContent"] = "x", ["__RequestVerificationToken"] = Token(page),
+            ["journalId"] = journalId, ["journalEntryId"] = "no-such-entry", ["markdownContent"] = "x", ["__RequestVerificationToken"] = StartedProgram.Token(page),
         }));
 
         Assert.Equal(HttpStatusCode.OK, added.StatusCode);

@@ -26,26 +26,12 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
 {
     private const string Tenant = "TEST_PelveTix_Tenant_TestCompany";
 
-    private async Task<HttpClient> SignedInWithTenantAsync()
-    {
-        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
-        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
-        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-        {
-            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = Token(page),
-        }));
-        await client.GetAsync($"/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId={Tenant}&tenantName=Test");
-        return client;
-    }
-
-    private static string Token(string page) => Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-
     private static string Hidden(string page, string name) => Regex.Match(page, $"name=\"{Regex.Escape(name)}\" value=\"([^\"]*)\"").Groups[1].Value;
 
     [Fact]
     public async Task TheTestRoomPagesOpen_AndAFileUploadedForAnEntityIsListedInItsAttachmentPanel()
     {
-        var client = await SignedInWithTenantAsync();
+        var client = await program.SignedInWithTenantAsync();
         foreach (var page in new[] { "CustomFields", "CustomFieldsShow", "FileAttachmentComponent", "ShowFileAttachment", "FileDropZone" })
         {
             Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/TestRoom/" + page)).StatusCode);
@@ -88,12 +74,12 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
             scope.ServiceProvider.GetRequiredService<ICustomFieldValueService>().AddValuesForEntity(
                 [new AddCustomFieldValueModel { CustomFieldId = fieldId, StringValue = "first" }], entityId, Tenant);
         }
-        var client = await SignedInWithTenantAsync();
+        var client = await program.SignedInWithTenantAsync();
         var form = await client.GetStringAsync("/Admin/TestRoom/CustomFields");
         var values = Regex.Matches(form, "name=\"([^\"]+)\" value=\"([^\"]*)\"")
             .ToDictionary(x => x.Groups[1].Value, x => WebUtility.HtmlDecode(x.Groups[2].Value));
         values["CustomFieldWithValues[0].StringValue"] = "saved from the form";
-        values["__RequestVerificationToken"] = Token(form);
+        values["__RequestVerificationToken"] = StartedProgram.Token(form);
 
         var saved = await client.PostAsync("/Admin/TestRoom/SaveEditCustomFields", new FormUrlEncodedContent(values));
 
@@ -127,7 +113,7 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
     [Fact]
     public async Task RevealingAnEncryptedValue_WithAnEmptyCodeIsRefused()
     {
-        var client = await SignedInWithTenantAsync();
+        var client = await program.SignedInWithTenantAsync();
 
         var refused = await client.PostAsync("/Admin/Encryption/GetValue", new FormUrlEncodedContent(new Dictionary<string, string>
         {

@@ -37,6 +37,27 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
         }));
     }
 
+    /// <summary>
+    /// The anti-forgery token of a form page.
+    /// </summary>
+    public static string Token(string page) =>
+        Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+
+    /// <summary>
+    /// A client, following no redirect, signed in as vpadmin with the test tenant chosen.
+    /// </summary>
+    public async Task<HttpClient> SignedInWithTenantAsync()
+    {
+        var client = CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
+        await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["UserName"] = "vpadmin", ["Password"] = "vpadmin", ["__RequestVerificationToken"] = Token(page),
+        }));
+        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=TEST_PelveTix_Tenant_TestCompany&tenantName=Test");
+        return client;
+    }
+
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);
@@ -54,9 +75,6 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
     private HttpClient Client() => program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
 
-    private static string Token(string page) =>
-        Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-
     /// <summary>
     /// Posts the sign-in form as it is first opened, without a return address (password: the user name).
     /// </summary>
@@ -65,7 +83,7 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         var page = await client.GetStringAsync("/Admin/AccountLocal/Login");
         return await client.PostAsync("/Admin/AccountLocal/Login", new FormUrlEncodedContent(new Dictionary<string, string>
         {
-            ["UserName"] = userName, ["Password"] = userName, ["__RequestVerificationToken"] = Token(page),
+            ["UserName"] = userName, ["Password"] = userName, ["__RequestVerificationToken"] = StartedProgram.Token(page),
         }));
     }
 
@@ -131,7 +149,7 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         var registered = await client.PostAsync("/Admin/AccountLocal/RegisterPublicUser", new FormUrlEncodedContent(new Dictionary<string, string>
         {
             ["UserInfo.DisplayName"] = userName, ["UserInfo.FirstName"] = "Registered", ["Username"] = userName,
-            ["Password"] = userName, ["ConfirmPassword"] = userName, ["__RequestVerificationToken"] = Token(form),
+            ["Password"] = userName, ["ConfirmPassword"] = userName, ["__RequestVerificationToken"] = StartedProgram.Token(form),
         }));
         Assert.EndsWith("/Admin/AccountLocal/Login", registered.Headers.Location!.ToString());
 
