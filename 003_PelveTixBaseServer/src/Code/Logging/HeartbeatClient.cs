@@ -9,8 +9,6 @@ namespace PelveTix.Base.Server.Code.Logging;
 /// </summary>
 public class HeartbeatClient : IHeartbeatClient
 {
-    private static readonly Lazy<HeartbeatClient> _defaultClient = new(() => new HeartbeatClient(AppSettingsHelper.GetAppSettings().MonitorSettings));
-
     private readonly MonitorSettings _monitorSettings;
     private readonly IRestService _restService;
 
@@ -23,9 +21,9 @@ public class HeartbeatClient : IHeartbeatClient
     }
 
     /// <summary>
-    /// The client of the program's own monitor settings.
+    /// A client of the program's monitor settings as they are now.
     /// </summary>
-    public static HeartbeatClient DefaultClient => _defaultClient.Value;
+    public static HeartbeatClient DefaultClient => new(AppSettingsHelper.GetAppSettings().MonitorSettings);
 
     public void Heartbeat()
     {

@@ -1,12 +1,16 @@
 using System.Net;
 using System.Security.Claims;
+using System.Text.Json;
 using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
+using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Definitions;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
@@ -28,13 +32,25 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 {
     private readonly string _folder = Directory.CreateTempSubdirectory("pelvetix-start-").FullName;
 
+    /// <summary>
+    /// Changes the settings read from the files before this start; after it, the next start reads the files again.
+    /// </summary>
+    public Action<AppSettings>? ChangeSettings { get; init; }
+
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
         builder.UseEnvironment("Development");
-        builder.ConfigureAppConfiguration((_, config) => config.AddInMemoryCollection(new Dictionary<string, string?>
+        builder.ConfigureAppConfiguration((_, config) =>
         {
-            ["ConnectionStrings:DefaultConnection"] = $"Data Source={Path.Combine(_folder, "base.db")}",
-        }));
+            config.AddInMemoryCollection(new Dictionary<string, string?>
+            {
+                ["ConnectionStrings:DefaultConnection"] = $"Data Source={Path.Combine(_folder, "base.db")}",
+            });
+            if (ChangeSettings == null) return;
+            var settings = SettingsHelper.GetConfigurationSection(SettingsHelper.AppSettingsKey).Get<AppSettings>()!;
+            ChangeSettings(settings);
+            AppSettingsHelper.ApplyAppSettings(settings);
+        });
     }
 
     /// <summary>
@@ -61,6 +77,7 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);
+        if (ChangeSettings != null) AppSettingsHelper.Clear();
         Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
         if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
     }
@@ -69,7 +86,8 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 /// <summary>
 /// J01, J02, J03, J04, J07: the program starts, answers its start and sign-in pages, fills the admin menus with links that
 /// open, lets an in-memory user (password: the user name) sign in and reach an admin page, lets a visitor register into
-/// the default tenant, and leaves an API's own 404 whole.
+/// the default tenant, and leaves an API's own 404 whole. J45, J46, J48: it keeps its keys in the configured folder, sends
+/// its start heartbeat to the monitor, and documents the API actions alone.
 /// </summary>
 public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
 {
@@ -211,5 +229,65 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         var storage = scope.ServiceProvider.GetRequiredService<IStorage>();
 
         Assert.Contains(storage.AllowedTenants, x => x.TenantId == SharedVPTenantConfigDefinition.TenantId);
+    }
+
+    [Fact]
+    public async Task BaseApiDocument_ListsTheApiActions_AndNoAdminPageOrForm()
+    {
+        using var document = JsonDocument.Parse(await Client().GetStringAsync("/swagger/base/swagger.json"));
+        var paths = document.RootElement.GetProperty("paths").EnumerateObject().Select(x => x.Name).ToList();
+
+        // The API controllers' own routes: /api/base/... and the e-mail and command message APIs under /api.
+        Assert.Contains("/api/base/BaseSampleApi", paths);
+        Assert.Contains("/api/SendEmailDirectly", paths);
+        Assert.All(paths, x => Assert.StartsWith("/api/", x));
+    }
+
+    [Fact]
+    public async Task Start_SendsItsHeartbeatToTheMonitor_AndStartsWhenNoMonitorListens()
+    {
+        var heartbeats = new List<string>();
+        var builder = WebApplication.CreateSlimBuilder();
+        builder.WebHost.UseUrls("http://127.0.0.1:0");
+        await using var monitor = builder.Build();
+        monitor.MapPut("/monitoring/heartbeatMessage", async (HttpContext http) => heartbeats.Add(await new StreamReader(http.Request.Body).ReadToEndAsync()));
+        await monitor.StartAsync();
+        var url = monitor.Urls.First();
+        Action<AppSettings> pointAtMonitor = x =>
+        {
+            x.MonitorSettings.EndpointUrl = url;
+            x.MonitorSettings.TimeoutInSeconds = 5;
+        };
+
+        using (var started = new StartedProgram { ChangeSettings = pointAtMonitor })
+        {
+            _ = started.Services;
+        }
+        Assert.Contains(heartbeats, x => x.Contains("Startup Heartbeat Thread!"));
+
+        await monitor.StopAsync();
+        using var withoutMonitor = new StartedProgram { ChangeSettings = pointAtMonitor };
+        var home = await withoutMonitor.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false }).GetAsync("/");
+        Assert.Equal(HttpStatusCode.Redirect, home.StatusCode);
+    }
+
+    [Fact]
+    public async Task DataProtectionKeys_AreWrittenToTheConfiguredFolder()
+    {
+        var keys = Directory.CreateTempSubdirectory("pelvetix-keys-").FullName;
+        try
+        {
+            using (var started = new StartedProgram { ChangeSettings = x => x.DataProtectionSettings.FileSystemDirectoryPath = keys })
+            {
+                // The sign-in form's anti-forgery token is the first thing protected.
+                await started.CreateClient().GetStringAsync("/Admin/AccountLocal/Login");
+            }
+
+            Assert.Single(Directory.GetFiles(keys, "key-*.xml"));
+        }
+        finally
+        {
+            Directory.Delete(keys, true);
+        }
     }
 }

@@ -37,6 +37,7 @@ public class HomeController : Controller
     /// and the user goes back to the page the buttons were on.
     /// </summary>
     [HttpPost("/Admin/SetLanguage")]
+    [ApiExplorerSettings(IgnoreApi = true)]
     public IActionResult SetLanguage(string culture, string returnUrl, [FromServices] AppSettings appSettings)
     {
         Response.Cookies.Append(
