@@ -136,7 +136,7 @@ namespace PelveTix.Shared.Server.Helpers
             // A tenant flag, when set, decides alone. For example, a tenant true with settings
             // false passes. Only a null tenant flag defers to
             // DemoDataInjectionSettings.InjectAtStartup.
-            if (_allowedTenantInfo.DemoTestInfo.InjectAtStartup != null)
+            if (_allowedTenantInfo?.DemoTestInfo.InjectAtStartup != null)
             {
                 if (_allowedTenantInfo.DemoTestInfo.InjectAtStartup == false)
                 {
