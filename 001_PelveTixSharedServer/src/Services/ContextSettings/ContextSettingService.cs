@@ -248,9 +248,9 @@ public class ContextSettingService : IContextSettingService
                 // First test out if the new one has the exact same JSON version. If so then we don't need to
                 // overwrite the old one.
                 bool removeOldSettingValue = true;
-                // JSON comparison ignores case, so a value that differs only in letter casing is
-                // treated as unchanged and not stored.
-                if(0 == String.Compare(oldSettingValue.GetJsonData(), settingContextValue.GetJsonData(), true))
+                // JSON comparison is exact, so a value that differs only in letter casing is
+                // treated as changed and stored.
+                if(String.Equals(oldSettingValue.GetJsonData(), settingContextValue.GetJsonData(), StringComparison.Ordinal))
                 {
                     removeOldSettingValue = false;
                 }
