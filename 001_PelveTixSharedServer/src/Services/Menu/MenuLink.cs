@@ -20,7 +20,7 @@ namespace PelveTix.Shared.Server.Services.Menu
             _target = target;
         }
 
-        public override Task<MenuItem> Export(IMenuPermissionChecker permissionChecker, IMenuExportPlugin menuExportPlugin, string currentPath, ClaimsPrincipal claimsPrincipal)
+        public override async Task<MenuItem> Export(IMenuPermissionChecker permissionChecker, IMenuExportPlugin menuExportPlugin, string currentPath, ClaimsPrincipal claimsPrincipal)
         {
             var menuLink = new MenuItem
             {
@@ -33,8 +33,8 @@ namespace PelveTix.Shared.Server.Services.Menu
             };
             // The plugin runs after the item is built, so it may overwrite any of the copied
             // fields.
-            menuExportPlugin.OnMenuLinkItemExport(Handle, menuLink, claimsPrincipal);
-            return Task.FromResult(menuLink);
+            await menuExportPlugin.OnMenuLinkItemExport(Handle, menuLink, claimsPrincipal);
+            return menuLink;
         }
     }
 }
