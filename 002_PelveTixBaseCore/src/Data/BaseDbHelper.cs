@@ -43,9 +43,8 @@ public class BaseDbHelper
     }
     
     /// <summary>
-    /// Returns only tenants with IsActive = 1. Any failure while reading is swallowed and yields
-    /// the rows read so far, possibly an empty list, so callers cannot tell "no tenants" from
-    /// "query failed".
+    /// Returns only tenants with IsActive = 1. Any failure while reading closes the connection and
+    /// is rethrown, so callers can tell "no tenants" from "query failed".
     /// </summary>
     public static async Task<IEnumerable<TenantDbModel>> GetActiveTenantIds(SqlConnection connection)
     {
@@ -70,6 +69,7 @@ public class BaseDbHelper
         catch
         {
             connection.Close();
+            throw;
         }
         return tenants;
     }
@@ -96,7 +96,7 @@ public class BaseDbHelper
                 {
                     var tenants = new List<TenantDbModel>();
                     // Blocks on the async query because a lock body cannot await. A failed query
-                    // still caches a list, perhaps empty, for the process lifetime.
+                    // throws and leaves the cache null, so a later call queries again.
                     var result = GetActiveTenantIds(CreateConnection(connectionString)).GetAwaiter().GetResult();
                     tenants.AddRange(result);
                     // Assigned only after the list is complete, so readers outside the lock never
