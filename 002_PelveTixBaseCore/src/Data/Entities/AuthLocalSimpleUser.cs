@@ -65,7 +65,7 @@ public class AuthLocalSimpleUser : ChangeEntity
     [NotMapped]
     public IEnumerable<AuthClaimModel>? AdditionalClaims
     {
-        get => JsonConvert.DeserializeObject<IEnumerable<AuthClaimModel>>(AdditionalClaimsJson!);
+        get => AdditionalClaimsJson == null ? null : JsonConvert.DeserializeObject<IEnumerable<AuthClaimModel>>(AdditionalClaimsJson);
         set => AdditionalClaimsJson = JsonConvert.SerializeObject(value);
     }
 
