@@ -43,7 +43,7 @@ VALUES (@id, @userId, @value, @lastActivity, @expires)";
         cmd.Parameters.AddWithValue("@value", serialized);
         cmd.Parameters.AddWithValue("@lastActivity", DateTimeOffset.UtcNow);
         // ExpiresUtc may be null; a session with no expiry then leaves the column without a value.
-        cmd.Parameters.AddWithValue("@expires", ticket.Properties.ExpiresUtc);
+        cmd.Parameters.AddWithValue("@expires", (object?)ticket.Properties.ExpiresUtc ?? DBNull.Value);
 
         await cmd.ExecuteNonQueryAsync();
 
@@ -98,7 +98,7 @@ WHERE Id = @id";
         cmd.Parameters.AddWithValue("@id", guid);
         cmd.Parameters.AddWithValue("@value", serialized);
         cmd.Parameters.AddWithValue("@lastActivity", DateTimeOffset.UtcNow);
-        cmd.Parameters.AddWithValue("@expires", ticket.Properties.ExpiresUtc);
+        cmd.Parameters.AddWithValue("@expires", (object?)ticket.Properties.ExpiresUtc ?? DBNull.Value);
 
         await cmd.ExecuteNonQueryAsync();
     }
