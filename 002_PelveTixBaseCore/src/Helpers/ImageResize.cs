@@ -73,9 +73,9 @@ public class ImageResizeHelper
             }
 
             // Load runs after DetectFormat, which reads from the current position. This relies on
-            // DetectFormat leaving the stream at a position Load can decode from. The image is not
-            // disposed here, unlike in ResizeImageStream.
-            var image = SixLabors.ImageSharp.Image.Load(stream);
+            // DetectFormat leaving the stream at a position Load can decode from. The image is
+            // disposed at the end of the try block, as in ResizeImageStream.
+            using var image = SixLabors.ImageSharp.Image.Load(stream);
             var outStream = new MemoryStream();
             image.Save(outStream, imageFormat);
             // The output stream is left positioned at its end, so a reader has to seek to 0 before
