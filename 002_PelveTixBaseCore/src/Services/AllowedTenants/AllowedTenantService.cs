@@ -102,6 +102,13 @@ public class AllowedTenantService : IAllowedTenantService
       if (model.OldTenantId != model.TenantId)
       {
         // First throws if the old id is absent, unlike the FirstOrDefault path below.
+        var newTenantId = CapitalizeFirstLetter(model.TenantId.Trim());
+        if (db.AllowedTenants.Any(x => x.TenantId == newTenantId))
+        {
+          var errmsg = "Tenant with id already added: " + newTenantId;
+          _logger.LogWarning(errmsg);
+          return new ServiceStatus(new List<string> { errmsg });
+        }
         var toDelete = db.AllowedTenants.First(x => x.TenantId == model.OldTenantId);
         db.Delete(toDelete);
         var newModel = new AddAllowedTenantModel();
