@@ -35,6 +35,11 @@ public class AuthInMemoryRegisterUserAppendProvider : IRegisterUserAppendProvide
 
     public RegisterUserModel Modify(RegisterUserModel registerUser, bool isPublicRegistration)
     {
+        if (isPublicRegistration)
+        {
+            return registerUser;
+        }
+
         if (registerUser.Roles is null)
         {
             registerUser.Roles = new List<AuthRoleModel>();
