@@ -122,7 +122,7 @@ public partial class AuthInMemoryUserService
         {
             foreach (var inMemoryUserAccount in inMemoryUser.Accounts)
             {
-                if (inMemoryUserAccount.UserName.Equals(registerUser.UserName))
+                if (inMemoryUserAccount.UserName.Equals(registerUser.UserName, StringComparison.OrdinalIgnoreCase))
                 {
                     returnModel.Errors.Add($"UserName exist!");
                 }
