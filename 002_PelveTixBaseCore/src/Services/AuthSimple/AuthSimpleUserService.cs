@@ -99,12 +99,12 @@ namespace PelveTix.Base.Core.Services.AuthSimple
         {
             if (username == null) { username = string.Empty; }
 
-            // Same case-insensitive lookup as GetUserCredentials. An inactive user is still found
-            // and checked here, since GetAllUsers filters only on DeletedUtc.
+            // Same case-insensitive lookup as GetUserCredentials. An inactive user is still found,
+            // since GetAllUsers filters only on DeletedUtc, but fails the check here.
             var user = GetAllUsers().FirstOrDefault(x => x.UserNames.Contains(username.ToLower()));
             if (user != null)
             {
-                var isValidPassword = SharedHashHelper.ValidateHash(password, user.HashedPassword);
+                var isValidPassword = user.IsActive && SharedHashHelper.ValidateHash(password, user.HashedPassword);
 
                 var userModel = ConvertToAuthSharedUserModel(user);
 
@@ -346,6 +346,7 @@ namespace PelveTix.Base.Core.Services.AuthSimple
         public async Task<ServiceStatus> UpdateUserAsync(UpdateAuthSimpleUserModel updateAuthSimpleUserModel, CancellationToken cancellationToken = default)
         {
             // Hashed password
+            var keepStoredHash = string.IsNullOrEmpty(updateAuthSimpleUserModel.Password) && string.IsNullOrEmpty(updateAuthSimpleUserModel.HashedPassword);
             updateAuthSimpleUserModel.HashedPassword = SetHashedPassword(updateAuthSimpleUserModel.Password, updateAuthSimpleUserModel.HashedPassword);
 
             // Validate User
@@ -379,9 +380,9 @@ namespace PelveTix.Base.Core.Services.AuthSimple
             if (authLocalSimpleUser != null)
             {
                 authLocalSimpleUser.UserName = updateAuthSimpleUserModel.UserName.ToLower();
-                // The hash is always overwritten. An update with no password and no hash therefore
-                // replaces the stored hash with a random one.
-                authLocalSimpleUser.HashedPassword = updateAuthSimpleUserModel.HashedPassword;
+                // The hash is overwritten only when a password or hash was supplied; otherwise the
+                // stored hash is kept.
+                if (!keepStoredHash) { authLocalSimpleUser.HashedPassword = updateAuthSimpleUserModel.HashedPassword; }
                 authLocalSimpleUser.DisplayName = GetDisplayName(updateAuthSimpleUserModel.FirstName, updateAuthSimpleUserModel.LastName);
                 authLocalSimpleUser.FirstName = updateAuthSimpleUserModel.FirstName;
                 authLocalSimpleUser.LastName = updateAuthSimpleUserModel.LastName;
