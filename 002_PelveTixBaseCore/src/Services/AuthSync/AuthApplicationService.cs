@@ -117,7 +117,7 @@ namespace PelveTix.Base.Core.Services.AuthSync
 
                 if (string.IsNullOrEmpty(appId))
                 {
-                    throw new Exception($"AuthRole not found when fixing relation! (Did not find: {authRole.ApplicationId} - {authRole.RoleId})");
+                    continue;
                 }
 
                 if (string.IsNullOrEmpty(authRole.ApplicationId))
@@ -173,6 +173,7 @@ namespace PelveTix.Base.Core.Services.AuthSync
                     // Do not soft delete roles that are no longer present in incoming application data. Just leave them.
                     dbRole.Name = role.Name;
                     dbRole.ModifiedUtc = dateTimeProvider.Now();
+                    dbRole.DeletedUtc = null;
                 }
             }
 
