@@ -46,9 +46,9 @@ namespace PelveTix.Base.Core.Services.AuthSync
                 throw new ArgumentNullException(nameof(application));
             }
 
-            // This wraps the item in a one-element list, so the full sync runs with it. Every
-            // other application not named here is soft-deleted.
-            var result = AddOrUpdate(new List<ApplicationAddUpdateSaveParams>() { application });
+            // This wraps the item in a one-element list, so the full sync runs with it. Other
+            // applications not named here are left as they are.
+            var result = AddOrUpdate(new List<ApplicationAddUpdateSaveParams>() { application }, keepUnlistedApplications: true);
             // A null result is returned if the sync does not yield exactly one model. With one
             // input and no exception, it yields exactly one.
             if (result != null && result.Count() == 1)
@@ -112,7 +112,7 @@ namespace PelveTix.Base.Core.Services.AuthSync
             return false;
         }
 
-        public IEnumerable<ApplicationSyncModel> AddOrUpdate(List<ApplicationAddUpdateSaveParams> applications, IStorage storage = null)
+        public IEnumerable<ApplicationSyncModel> AddOrUpdate(List<ApplicationAddUpdateSaveParams> applications, IStorage storage = null, bool keepUnlistedApplications = false)
         {
             if (applications == null)
             {
@@ -136,11 +136,11 @@ namespace PelveTix.Base.Core.Services.AuthSync
             var deleteList = db
                 .AuthApplications
                 .Where(x => x.DeletedUtc == null).ToList()
-                .Where(x => !applications.Any(y => y.TenantId == x.TenantId && y.ApplicationId == x.ApplicationId)).ToList();
-            // Any active application whose (TenantId, ApplicationId) pair is missing from the
-            // incoming list is soft-deleted. This runs over every tenant, so a partial list
-            // soft-deletes the applications of the tenants it leaves out, and an empty list
-            // soft-deletes all of them.
+                .Where(x => !keepUnlistedApplications && !applications.Any(y => y.TenantId == x.TenantId && y.ApplicationId == x.ApplicationId)).ToList();
+            // Unless keepUnlistedApplications is set, any active application whose (TenantId,
+            // ApplicationId) pair is missing from the incoming list is soft-deleted. This runs over
+            // every tenant, so a partial list soft-deletes the applications of the tenants it
+            // leaves out, and an empty list soft-deletes all of them.
             foreach (var dbportalanwdung in deleteList)
             {
                 dbportalanwdung.DeletedUtc = _dateTimeProvider.Now();
@@ -328,8 +328,8 @@ namespace PelveTix.Base.Core.Services.AuthSync
             foreach (var role in roles)
             {
                 // The role lookup is by RoleId only, across all applications and tenants. An
-                // existing role keeps its current application link and only has its Name and
-                // ModifiedUtc updated.
+                // existing role keeps its current application link, has its Name and ModifiedUtc
+                // updated and is restored if soft-deleted.
                 var roleDb = db.AuthRoles.FirstOrDefault(x => x.RoleId == role.RoleId);
                 if (roleDb == null)
                 {
@@ -349,6 +349,7 @@ namespace PelveTix.Base.Core.Services.AuthSync
                     // update
                     roleDb.Name = role.Name;
                     roleDb.ModifiedUtc = dateTimeProvider.Now();
+                    roleDb.DeletedUtc = null;
                 }
             }
             if (storage == null)
