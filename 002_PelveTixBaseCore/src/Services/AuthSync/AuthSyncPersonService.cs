@@ -100,12 +100,13 @@ public class AuthSyncPersonService
                         SyncDateUtc = modifiedAuthUser.ModifiedUtc
                     }, tenantId, cancellationToken);
 
-                    // A rejected add is only left out of the count and is not retried. The next
-                    // run can pick it up again only if no newer change for this tenant was stored.
+                    // A rejected add is left out of the count and ends this tenant's run, so no
+                    // newer change is stored and the next run picks it up again.
                     if (serverResponse is {IsValid: true})
                     {
                         addedPersons++;
                     }
+                    else break;
                 }
                 else
                 {
@@ -134,6 +135,7 @@ public class AuthSyncPersonService
                         {
                             updatedPersons++;
                         }
+                        else break;
                     }
                     else // If the user is deleted, mark the person as deleted in sync sources
                     {
