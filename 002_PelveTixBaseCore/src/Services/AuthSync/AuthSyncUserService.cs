@@ -106,6 +106,13 @@ namespace PelveTix.Base.Core.Services.AuthSync
         private static void HandleCustomFieldValues(AuthSharedAddUpdateUserModel model, IStorage storage,
             ILogger<AuthSyncUserService> logger, AuthCustomFieldValueService authCustomFieldValueService)
         {
+            // A null CustomFieldValues is treated as empty, which deletes all of the user's
+            // custom field values.
+            if (model.CustomFieldValues == null)
+            {
+                model.CustomFieldValues = [];
+            }
+
             // Values are matched to the user only by EntityId, without the entity type, so any
             // stored value whose EntityId equals this user id takes part in the diff.
             var existingCustomFieldValues = storage.AuthCustomFieldValues.Where(x => x.EntityId == model.UserId)
