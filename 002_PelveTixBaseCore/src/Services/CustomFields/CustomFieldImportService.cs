@@ -98,12 +98,12 @@ public class CustomFieldImportService : PelveTix.Shared.Core.Services.ICustomFie
         {
 
             // Matching is by value id alone within the tenant, and the id list is not extended
-            // inside the loop, so duplicate ids in the input are each passed to AddAsync.
+            // inside the loop, so duplicate ids in the input are each passed to Add.
             if (!existingCustomFieldValueIds.Any(x => x == customFieldValue.CustomFieldValueId))
             {
-                // The returned task is not awaited, so failures from AddAsync do not reach this
-                // method and the loop does not wait for each add.
-                _customFieldValueService.AddAsync(customFieldValue, tenantId);
+                // Add blocks until the value is stored, so its failures reach this method and
+                // each add completes before the next one starts.
+                _customFieldValueService.Add(customFieldValue, tenantId);
             }
         }
     }
