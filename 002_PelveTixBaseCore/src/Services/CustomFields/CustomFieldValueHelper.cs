@@ -178,6 +178,7 @@ public class CustomFieldValueHelper : ICustomFieldValueHelper
                     BoolValue = value.BoolValue,
                     CustomFieldValueId = Guid.NewGuid().ToString(),
                     DecimalValue = value.DecimalValue,
+                    Encrypted = value.Encrypted
                 };
                 
                 await storage.AddAsync(entry, cancellationToken);
