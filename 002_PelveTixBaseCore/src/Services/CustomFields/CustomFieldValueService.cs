@@ -51,8 +51,8 @@ namespace PelveTix.Base.Core.Services.CustomFields
                 throw new CustomValidationException("Add - Validation is invalid", valid);
             }
 
-            // TimeSpanValue and Encrypted from the model are not copied, and StringValue is stored
-            // as given, so callers must encrypt it beforehand for encrypted fields.
+            // StringValue is stored as given, so callers must encrypt it beforehand for
+            // encrypted fields.
             var value = new CustomFieldValue(tenantId)
             {
                 CustomFieldValueId = model.CustomFieldValueId,
@@ -63,7 +63,9 @@ namespace PelveTix.Base.Core.Services.CustomFields
                 EntityId = model.EntityId,
                 IntValue = model.IntValue,
                 DataType = model.DataType,
-                StringValue = model.StringValue
+                StringValue = model.StringValue,
+                TimeSpanValue = model.TimeSpanValue == null ? null : TimeSpan.Parse(model.TimeSpanValue),
+                Encrypted = model.Encrypted
             };
             
             // With a transaction handler the entity is tracked on the transaction's storage, and
