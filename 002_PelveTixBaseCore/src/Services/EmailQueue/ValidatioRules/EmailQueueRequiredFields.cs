@@ -46,15 +46,32 @@ using PelveTix.Base.Core.Definitions;
          {
              foundErrors.Add(ErrorKeys.EmailQueueMessageRequired);
          }
-         // Copy addresses are optional: only a non-empty value is checked, and the whole string
-         // goes to one address check.
-         if (!string.IsNullOrEmpty(_data.CopiesToEmailAddresses) && !EmailValidator.IsValidEmail(_data.CopiesToEmailAddresses))
+         // Copy addresses are optional: only a non-empty value is checked, and each
+         // semicolon-separated address goes to its own address check.
+         if (!string.IsNullOrEmpty(_data.CopiesToEmailAddresses) && !AreValidEmails(_data.CopiesToEmailAddresses))
          {
              foundErrors.Add(ErrorKeys.EmailQueueCopiesAddressNotValid);
          }
-         if (!string.IsNullOrEmpty(_data.BlindCopiesToEmailAddresses) && !EmailValidator.IsValidEmail(_data.BlindCopiesToEmailAddresses))
+         if (!string.IsNullOrEmpty(_data.BlindCopiesToEmailAddresses) && !AreValidEmails(_data.BlindCopiesToEmailAddresses))
          {
              foundErrors.Add(ErrorKeys.EmailQueueBlindCopiesAddressNotValid);
          }
+     }
+
+     private static bool AreValidEmails(string addresses)
+     {
+         var parts = addresses.Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+         if (parts.Length == 0)
+         {
+             return false;
+         }
+         foreach (var part in parts)
+         {
+             if (!EmailValidator.IsValidEmail(part))
+             {
+                 return false;
+             }
+         }
+         return true;
      }
  }
