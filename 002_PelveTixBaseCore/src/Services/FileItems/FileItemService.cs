@@ -111,7 +111,7 @@ namespace PelveTix.Base.Core.Services.FileItems
         /// </summary>
         public async Task<ServiceStatus> DeleteAsync(string fileItemId)
         {
-            var dbModel = _storage.FileItems.FirstOrDefault(x => x.FileItemId == fileItemId && x.DeletedUtc == null);
+            var dbModel = _storage.FileItems.Include(x => x.FileMetaItems).FirstOrDefault(x => x.FileItemId == fileItemId && x.DeletedUtc == null);
 
             if (dbModel != null)
             {
