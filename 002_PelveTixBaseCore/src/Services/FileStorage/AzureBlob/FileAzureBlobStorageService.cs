@@ -126,7 +126,8 @@ namespace PelveTix.Base.Core.Services.FileStorage.AzureBlob
         {
             var blobList = new BlobListResult();
             directoryPath = FixValidPath(directoryPath);
-            directoryPath = FixValidFolderPath(directoryPath);
+            if (directoryPath.Length > 0)
+                directoryPath = FixValidFolderPath(directoryPath);
             await GetBlobListForPrefixRecursive(blobList, _container, directoryPath, 0, maxLevel);
 
             return blobList;
