@@ -193,6 +193,11 @@ public class FileStorageHandler
         {
             // Encrypt file stream
             fileStorageParam.Content = EncryptFileToStream(fileStorageParam.FileName, fileStorageParam.Content);
+            if (fileStorageParam.Content == null)
+            {
+                fileSaveResult.Errors.Add("Error when encrypting file! Path: " + fileSaveResult.FileUrl);
+                return fileSaveResult;
+            }
         }
 
         // Save file
