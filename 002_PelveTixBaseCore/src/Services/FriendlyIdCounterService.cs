@@ -19,6 +19,8 @@ namespace PelveTix.Base.Core.Services
         }
 
         private static readonly object LockObject = new object();
+
+        private static readonly SemaphoreSlim AsyncLock = new SemaphoreSlim(1, 1);
         private static readonly LockProvider<string> LockProvider = new LockProvider<string>();
 
         public long Next(string tenantId, string counterId, IDbTransactionHandler dbTransactionHandler = null)
@@ -31,6 +33,9 @@ namespace PelveTix.Base.Core.Services
 
         public async Task<long> NextAsync(string tenantId, string counterId, IDbTransactionHandler dbTransactionHandler = null, CancellationToken cancellationToken = default(CancellationToken))
         {
+            await AsyncLock.WaitAsync(cancellationToken);
+            try
+            {
             var storage = BaseDbTransactionStorageFactory.GetStorage(_storage, dbTransactionHandler);
 
             FriendlyIdCounter counter = await storage.FriendlyIdCounters
@@ -55,6 +60,11 @@ namespace PelveTix.Base.Core.Services
             }
 
             return count;
+            }
+            finally
+            {
+                AsyncLock.Release();
+            }
         }
 
         public string NextWithFormatString(string tenantId, string counterId, string formatString, IDbTransactionHandler dbTransactionHandler = null)
