@@ -141,8 +141,8 @@ namespace PelveTix.Base.Core.Services.FieldKey
             }
             catch (Exception e)
             {
-                await dbBaseContextTransaction?.RollbackAsync();
-                await dbPIMContextTransaction?.RollbackAsync();
+                try { if (dbBaseContextTransaction != null) await dbBaseContextTransaction.RollbackAsync(); } catch (Exception) { }
+                try { if (dbPIMContextTransaction != null) await dbPIMContextTransaction.RollbackAsync(); } catch (Exception) { }
                 throw;
             }
 
@@ -285,8 +285,8 @@ _storage, cancellationToken
             }
             catch (Exception e)
             {
-                await dbBaseContextTransaction?.RollbackAsync();
-                await dbPIMContextTransaction?.RollbackAsync();
+                try { if (dbBaseContextTransaction != null) await dbBaseContextTransaction.RollbackAsync(); } catch (Exception) { }
+                try { if (dbPIMContextTransaction != null) await dbPIMContextTransaction.RollbackAsync(); } catch (Exception) { }
                 throw;
             }
 

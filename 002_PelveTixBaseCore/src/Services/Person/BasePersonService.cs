@@ -186,8 +186,8 @@ namespace PelveTix.Base.Core.Services.Person
             {
                 // Only transactions that were actually started are rolled back. The bare throw
                 // keeps the original stack trace.
-                if (dbBaseContextTransaction != null) await dbBaseContextTransaction.RollbackAsync();
-                if (dbPIMContextTransaction != null) await dbPIMContextTransaction.RollbackAsync();
+                try { if (dbBaseContextTransaction != null) await dbBaseContextTransaction.RollbackAsync(); } catch (Exception) { }
+                try { if (dbPIMContextTransaction != null) await dbPIMContextTransaction.RollbackAsync(); } catch (Exception) { }
 
                 // Keep throwing the exception up
                 throw;
@@ -387,8 +387,8 @@ namespace PelveTix.Base.Core.Services.Person
             }
             catch (Exception)
             {
-                if (dbBaseContextTransaction != null) await dbBaseContextTransaction.RollbackAsync();
-                if (dbPIMContextTransaction != null) await dbPIMContextTransaction.RollbackAsync();
+                try { if (dbBaseContextTransaction != null) await dbBaseContextTransaction.RollbackAsync(); } catch (Exception) { }
+                try { if (dbPIMContextTransaction != null) await dbPIMContextTransaction.RollbackAsync(); } catch (Exception) { }
 
                 // Keep throwing the exception up
                 throw;
