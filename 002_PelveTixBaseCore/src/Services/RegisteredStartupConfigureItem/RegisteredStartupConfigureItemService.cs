@@ -27,9 +27,9 @@ public class RegisteredStartupConfigureItemService : IRegisteredStartupConfigure
     {
         var result = new RegisteredStartupConfigureItemSaveResult();
 
-        // Only live rows are loaded, so a previously soft-deleted item with the same id is never
-        // matched and gets added again rather than revived.
-        var allStartupConfigureItems = _storage.RegisteredStartupConfigureItems.Where(x => x.DeletedUtc == null).ToList();
+        // Soft-deleted rows are loaded too, so a previously deleted item with the same id is
+        // matched and revived rather than added again.
+        var allStartupConfigureItems = _storage.RegisteredStartupConfigureItems.ToList();
 
         var savedConfigureItemIds = new List<string>();
         var processedIds = new List<string>();
@@ -139,7 +139,7 @@ public class RegisteredStartupConfigureItemService : IRegisteredStartupConfigure
         // Mark all items that has not been saved as deleted
         foreach (var startupConfigureItem in allStartupConfigureItems)
         {
-            if (!savedConfigureItemIds.Any(x => x.Equals(startupConfigureItem.RegisteredStartupConfigureItemId)))
+            if (startupConfigureItem.DeletedUtc == null && !savedConfigureItemIds.Any(x => x.Equals(startupConfigureItem.RegisteredStartupConfigureItemId)))
             {
                 startupConfigureItem.DeletedUtc = _dateTimeProvider.Now();
                 modified = true;
