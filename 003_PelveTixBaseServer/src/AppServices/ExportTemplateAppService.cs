@@ -48,9 +48,9 @@ public class ExportTemplateAppService
 
     public GetExportTemplateDataModel GetExportTemplateData(ExportEntityType entity, List<string> propertyIds, List<string> entityIds, string userId, string tenantId)
     {
-        // Rows are matched by property id alone. ToDictionary throws if any id occurs in more than
-        // one matched row.
-        var exportTemplateProperties = _storage.ExportTemplateProperties.Where(x => propertyIds.Contains(x.PropertyId)).Select(x => x).ToDictionary(property => property.PropertyId, property => property.SortOrder);
+        // Rows are matched by property id alone. When an id occurs in more than one matched row,
+        // the first row's sort order is kept.
+        var exportTemplateProperties = _storage.ExportTemplateProperties.Where(x => propertyIds.Contains(x.PropertyId)).Select(x => x).AsEnumerable().GroupBy(property => property.PropertyId).ToDictionary(group => group.Key, group => group.First().SortOrder);
         return null;
     }
 
