@@ -85,8 +85,8 @@ public partial class ApiBasicAuthTenantClientEdit
 
 		try
 		{
-			// The tenant is read again at submit time rather than reusing the one captured at
-			// load.
+			// The record is saved under the tenant captured at load, so a tenant switch after the
+			// page loaded cannot move it to another tenant.
 			if (!CurrentTenantContext.IsInitialized ||
 				string.IsNullOrWhiteSpace(CurrentTenantContext.TenantId))
 			{
@@ -94,7 +94,7 @@ public partial class ApiBasicAuthTenantClientEdit
 				return;
 			}
 
-			var tenantId = CurrentTenantContext.TenantId;
+			var tenantId = _activeTenantId!;
 
 			var errors = await ApiBasicAuthTenantClientWebAppService.EditAsync(
 				_model,
