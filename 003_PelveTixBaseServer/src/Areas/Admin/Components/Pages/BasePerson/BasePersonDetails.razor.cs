@@ -177,8 +177,8 @@ namespace PelveTix.Base.Server.Areas.Admin.Components.Pages.BasePerson
             {
                 builder.OpenComponent<BasePersonProfile>(34);
                 builder.AddComponentParameter(35, "Person", _model);
-                builder.AddComponentParameter(36, "TranslationAreaJson", "TranslationAreaJson");
-                builder.AddComponentParameter(37, "SharedTranslationAreaJson", "SharedTranslationAreaJson");
+                builder.AddComponentParameter(36, "TranslationAreaJson", TranslationAreaJson);
+                builder.AddComponentParameter(37, "SharedTranslationAreaJson", SharedTranslationAreaJson);
                 builder.CloseComponent();
             }
 
