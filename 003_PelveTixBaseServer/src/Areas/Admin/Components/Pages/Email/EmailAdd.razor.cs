@@ -113,6 +113,13 @@ public class EmailAdd : PelveTixAdminPageBase
     {
         // Replaces any earlier selection instead of adding to it. GetMultipleFiles throws when
         // more than 50 files are chosen.
+        if (args.FileCount > 50)
+        {
+            _selectedFiles = [];
+            _model.Errors.Add("Select no more than 50 files.");
+            return;
+        }
+
         _selectedFiles = args.GetMultipleFiles(50).ToList();
     }
 
