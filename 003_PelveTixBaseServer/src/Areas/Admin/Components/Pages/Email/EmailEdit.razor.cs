@@ -96,7 +96,14 @@ namespace PelveTix.Base.Server.Areas.Admin.Components.Pages.Email
             }
 
             // Each selection replaces the earlier one instead of adding to it. Choosing more than
-            // 50 files makes GetMultipleFiles throw.
+            // 50 files clears the selection and shows an error instead.
+            if (args.FileCount > 50)
+            {
+                _selectedFiles = [];
+                _model!.Errors.Add("Select no more than 50 files.");
+                return;
+            }
+
             _selectedFiles = args.GetMultipleFiles(50).ToList();
         }
 
