@@ -141,6 +141,13 @@ public class EmailPlay : PelveTixAdminPageBase
 
         // Asking for more than ten files makes GetMultipleFiles throw instead of truncating the
         // list. A new pick replaces the earlier selection rather than adding to it.
+        if (args.FileCount > 10)
+        {
+            _selectedFiles = [];
+            _model!.Errors.Add("Select no more than 10 files.");
+            return;
+        }
+
         _selectedFiles = args.GetMultipleFiles(maximumFileCount: 10).ToList();
     }
 
