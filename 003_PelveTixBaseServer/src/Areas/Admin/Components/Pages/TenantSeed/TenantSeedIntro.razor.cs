@@ -72,7 +72,7 @@ public class TenantSeedIntro : PelveTixAdminPageBase
                 return;
             }
         }
-        catch (Exception ex)
+        catch (Exception ex) when (ex is not NavigationException)
         {
             // Clears the list so that `InjectSeed` rejects any id left over from an earlier
             // successful load.
