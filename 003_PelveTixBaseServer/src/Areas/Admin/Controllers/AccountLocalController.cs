@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Security.Claims;
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
@@ -70,7 +71,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
                 {
                     if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                     {
-                        alUserName = WindowsIdentity.GetCurrent().Name;
+                        alUserName = HttpContext.AuthenticateAsync(AccountBaseOptions.WindowsAuthenticationSchemeName).GetAwaiter().GetResult().Principal?.Identity?.Name;
                     }
                     else
                     {
