@@ -7,6 +7,7 @@ using PelveTix.Shared.Server.Authorization;
 namespace PelveTix.Base.Server.Areas.Admin.Controllers
 {
     [Area("Admin")]
+    [Microsoft.AspNetCore.Authorization.Authorize]
     public class AdvancedFilterController : Controller
     {
         private readonly AdvancedFilterWebAppService _advancedFilterWebAppService;
@@ -28,6 +29,13 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
         [HttpPost]
         public ActionResult Search(string search, int entityId, string tenantId, string parentIds)
         {
+            var cookieHelper = AuthCookieHelperFactory.Create(HttpContext, _appSettings.CookiesSettings);
+            string activeTenantId = cookieHelper.ActiveTenantIdCookie;
+            if (string.IsNullOrEmpty(activeTenantId))
+            {
+                return Unauthorized();
+            }
+            tenantId = activeTenantId;
             var list = _advancedFilterWebAppService.Search(search, entityId, tenantId, parentIds);
             return Json(list);
         }

@@ -27,6 +27,13 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
         [HttpPost]
         public ActionResult Search(string search, string tenantId)
         {
+            var cookieHelper = AuthCookieHelperFactory.Create(HttpContext, _appSettings.CookiesSettings);
+            string activeTenantId = cookieHelper.ActiveTenantIdCookie;
+            if (string.IsNullOrEmpty(activeTenantId))
+            {
+                return Unauthorized();
+            }
+            tenantId = activeTenantId;
             var list = _searchWebAppService.Search(search, tenantId);
             return Json(list);
         }
