@@ -33,6 +33,8 @@ public class AuthSyncController : Controller
         return View(model);
     }
 
+    [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult SyncDeleteAll()
     {
         var tenantId = HttpContext.GetActiveTenantIdCookie();
@@ -40,6 +42,8 @@ public class AuthSyncController : Controller
         var model = _authSyncWebAppService.GetSyncTablesViewModel(tenantId);
         return View("Manage", model);
     }
+    [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult DeletePersons()
     {
         var tenantId = HttpContext.GetActiveTenantIdCookie();
