@@ -110,6 +110,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
             public bool ExportAllEntities { get; set; }
         }
 
+        [Authorize(Policy = "PelveTix_Base_Policy_Developer")]
         [HttpPost]
         public ActionResult ExportAsExcelByTemplate([FromBody] ExportAsExcelModel model)
         {
@@ -123,6 +124,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
         }
 
 
+        [Authorize(Policy = "PelveTix_Base_Policy_Developer")]
         [HttpPost]
         public ActionResult ExportAsExcel([FromBody] ExportAsExcelModel model)
         {
