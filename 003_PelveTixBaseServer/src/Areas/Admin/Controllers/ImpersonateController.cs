@@ -45,6 +45,8 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult LogIn(string candidateSelect)
         {
             string selectedCandidateId = candidateSelect;
