@@ -6,6 +6,7 @@ using PelveTix.Shared.Server.Authorization;
 namespace PelveTix.Base.Server.Areas.Admin.Controllers
 {
     [Area("Admin")]
+    [Microsoft.AspNetCore.Authorization.Authorize]
     public class SearchController : Controller
     {
         private readonly SearchWebAppService _searchWebAppService;
