@@ -418,10 +418,15 @@ public class CustomFieldDynamicPropertiesWebAppService
                                     currentValue = Regex.Replace(currentValue, @"[^0-9\.\-]", "");
                                 }
 
-                                // Integer input keeps only digits and minus, so "12.7" becomes
-                                // "127", not 12 or 13.
+                                // Integer input with a decimal point or comma, e.g. "12.7" or
+                                // "12,7", is rejected; otherwise only digits and minus are kept.
                                 if (customFieldSetting.Type == typeof(int) || customFieldSetting.Type == typeof(long))
                                 {
+                                    if (currentValue.Contains('.') || currentValue.Contains(','))
+                                    {
+                                        result.ErrorMessage = "Whole number expected for " + customFieldSetting.DisplayName + ".";
+                                        return result;
+                                    }
                                     currentValue = Regex.Replace(currentValue, @"[^0-9\-]", "");
                                 }
 
