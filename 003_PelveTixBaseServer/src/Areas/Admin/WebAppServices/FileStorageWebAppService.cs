@@ -309,7 +309,7 @@ namespace PelveTix.Base.Server.Areas.Admin.WebAppServices
                         else
                         {
                             //Save file, file transformation, archive file and file item
-                            if (model.EntityFilesCleanupBeforeAdd == true)
+                            if (model.EntityFilesCleanupBeforeAdd == true && counter == 0)
                             {
                                 IEnumerable<FileItemGetModel> oldFileItems = this._fileItemService.GetByEntityId(model.TenantId, model.EntityId, model.FileTransformationId);
                                 if (oldFileItems != null)
