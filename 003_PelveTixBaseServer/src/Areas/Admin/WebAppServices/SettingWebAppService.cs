@@ -99,14 +99,14 @@ public class SettingWebAppService : ISettingWebAppService
                     }
                     else if (contextSettingValue.SettingDataTypeId == "SDT_USER")
                     {
-                        if (contextSettingValue.EntityId == userId || contextSettingValue.EntityId2 == userId)
+                        if (listItem.EntityId == userId || listItem.EntityId2 == userId)
                         {
                             listItem.IsContextSelected = true;
                         }
                     }
                     else if (contextSettingValue.SettingDataTypeId == "SDT_TENANT")
                     {
-                        if (contextSettingValue.EntityId == tenantId || contextSettingValue.EntityId2 == tenantId)
+                        if (listItem.EntityId == tenantId || listItem.EntityId2 == tenantId)
                         {
                             listItem.IsContextSelected = true;
                         }
