@@ -124,9 +124,9 @@ Write(Model);
 #line hidden
 #nullable disable
             // This call runs while the script is parsed, so both columns must already be in the
-            // DOM above this fragment. Assigning window.onload and window.onresize replaces any
-            // handler set earlier. With two instances on one page, only the last one's handlers
-            // remain.
+            // DOM above this fragment. The load and resize handlers are added with
+            // addEventListener, so handlers set earlier, and those of other instances on the
+            // same page, remain.
             WriteLiteral("adjustRightDivHeight('#");
 #nullable restore
 #line 41 "/Areas/Admin/Views/Shared/Components/TwoColumnRightSideAdjusting/Default.cshtml"
@@ -137,7 +137,7 @@ Write(Model);
 #nullable disable
             // Measures again after images and styles have loaded, because they can change the left
             // column's final height.
-            WriteLiteral("-container');\r\n\r\n    window.onload = function() {\r\n        ");
+            WriteLiteral("-container');\r\n\r\n    window.addEventListener('load', function() {\r\n        ");
 #nullable restore
 #line 44 "/Areas/Admin/Views/Shared/Components/TwoColumnRightSideAdjusting/Default.cshtml"
    Write(Model);
@@ -153,7 +153,7 @@ Write(Model);
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("-container');\r\n    };\r\n\r\n    // Recalculate height when the window is resized\r\n    window.onresize = function() {\r\n        ");
+            WriteLiteral("-container');\r\n    });\r\n\r\n    // Recalculate height when the window is resized\r\n    window.addEventListener('resize', function() {\r\n        ");
 #nullable restore
 #line 48 "/Areas/Admin/Views/Shared/Components/TwoColumnRightSideAdjusting/Default.cshtml"
    Write(Model);
@@ -169,7 +169,7 @@ Write(Model);
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("-container');\r\n    };\r\n\r\n</script>");
+            WriteLiteral("-container');\r\n    });\r\n\r\n</script>");
         }
         #pragma warning restore 1998
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
