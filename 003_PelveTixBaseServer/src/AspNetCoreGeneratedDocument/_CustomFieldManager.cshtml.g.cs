@@ -217,8 +217,8 @@ namespace AspNetCoreGeneratedDocument
 #line hidden
 #nullable disable
                 WriteLiteral(@".split('/');
-            if (categories.Length === 0) {
-                tab = $('#page-tabs > li > a').href().toLowerCase().replace('#', '');
+            if (!categories[0]) {
+                tab = $('#page-tabs > li > a').attr('href').toLowerCase().replace('#', '');
                 tabName = $('#page-tabs > li > a').html();
             }
             else {
@@ -574,7 +574,7 @@ namespace AspNetCoreGeneratedDocument
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral(@" + '].DateTimeValue""').val($(this).val());
+                WriteLiteral(@" + '].BoolValue""').val($(this).val());
                             });
                         ");
 #nullable restore
