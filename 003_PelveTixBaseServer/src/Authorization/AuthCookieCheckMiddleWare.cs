@@ -24,6 +24,7 @@ namespace PelveTix.Base.Server.Authorization {
 							&& !path.Contains("/ChoosedTenantSignedIn")
 							&& !path.Contains("/AccessDenied")
 							&& !path.Contains("/TenantNotActive")
+							&& !path.Contains("/Logout")
 							&& !path.EndsWith(".js")
 							&& !path.EndsWith(".css")
 							&& !path.EndsWith(".js.map")
@@ -34,6 +35,7 @@ namespace PelveTix.Base.Server.Authorization {
 							) {
 							string returnUrl = path;
 							context.Response.Redirect("/Admin/AccountLocal/ChooseTenantSignedIn?ReturnUrl=" + returnUrl);
+							return Task.CompletedTask;
 						}
 					}
 				}
