@@ -31,7 +31,7 @@ namespace PelveTix.Base.Server.Authorization
 
             var authHeader = context.Request.Headers["Authorization"];
 
-            if (context.Request.Headers["Sec-WebSocket-Protocol"].ToString() == "graphql-ws")
+            if (context.WebSockets.IsWebSocketRequest && context.Request.Headers["Sec-WebSocket-Protocol"].ToString() == "graphql-ws")
                 return next.Invoke(context);
 
             if (_authSettings.AuthModeType == AuthModeType.NoProtection)
