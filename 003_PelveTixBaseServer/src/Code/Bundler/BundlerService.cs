@@ -322,7 +322,12 @@ namespace PelveTix.Base.Server.Code.Bundler
         /// </summary>
         public HtmlString TryGetCachedHtml(string filterKey)
         {
-            bool valueFound = CachedHtmlTags.TryGetValue(filterKey, out var outputHtml);
+            bool valueFound;
+            HtmlString outputHtml;
+            lock (CacheLock)
+            {
+                valueFound = CachedHtmlTags.TryGetValue(filterKey, out outputHtml);
+            }
 
             if(!valueFound)
             {
