@@ -71,7 +71,8 @@ namespace PelveTix.Base.Server.Code.EmailDispatchers
                 foreach (var email in emails)
                 {
                     var emailAddress = email.Trim();
-                    emailList.Add(emailAddress);
+                    if (emailAddress.Length > 0)
+                        emailList.Add(emailAddress);
                 }
             }
 
