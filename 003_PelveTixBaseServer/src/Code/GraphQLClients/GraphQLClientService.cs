@@ -11,15 +11,15 @@ namespace PelveTix.Base.Server.Code.GraphQLClients
     public class GraphQLClientService
     {
         /// <summary>
-        /// Static, so every instance shares one cached token and its timing. Starts at MinValue,
+        /// Per instance, so each instance keeps its own cached token and its timing. Starts at MinValue,
         /// which NeedToGetNewAccessToken treats as "no token yet".
         /// </summary>
-        private static DateTime _accessTokenIssuerDate = DateTime.MinValue;
+        private DateTime _accessTokenIssuerDate = DateTime.MinValue;
         /// <summary>
         /// Lifetime in seconds reported by the token endpoint; zero means no usable token is
         /// cached.
         /// </summary>
-        private static long _latestAccessTokenExpireInSec = 0;
+        private long _latestAccessTokenExpireInSec = 0;
 
         private readonly AuthApiTokenSettings _authApiTokenSettings;
         private readonly ILogger _logger;
@@ -85,17 +85,17 @@ namespace PelveTix.Base.Server.Code.GraphQLClients
                 }
                 else
                 {
-                    // Reuses the shared static token while it is still within its lifetime.
+                    // Reuses this instance's cached token while it is still within its lifetime.
                     accessToken = _latestAccessToken;
                 }
             }
             return accessToken;
         }
         /// <summary>
-        /// Shared across instances; a token fetched with one instance's settings is reused by the
-        /// others until it expires.
+        /// Per instance; a token fetched with this instance's settings is reused by this instance
+        /// until it expires.
         /// </summary>
-        private static string _latestAccessToken;
+        private string _latestAccessToken;
         public AccessTokenResult GetAccessToken()
         {
             AccessTokenResult accessTokenResult = new AccessTokenResult();
@@ -226,22 +226,23 @@ namespace PelveTix.Base.Server.Code.GraphQLClients
         }
         public async Task<string> GetQueryResultAsync(string query, object variables = null)
         {
-            var graphQlClient = CreateClient();
-
-            var request = new GraphQLRequest
+            using (var graphQlClient = CreateClient())
             {
-                Query = query,
-                Variables = variables
-            };
+                var request = new GraphQLRequest
+                {
+                    Query = query,
+                    Variables = variables
+                };
 
-            // Returns the Data part of the response as JSON text, or null when there is no
-            // response or no data.
-            var reponse = await graphQlClient.PostAsync(request);
-            if (reponse != null && reponse.Data != null)
-            {
-                return reponse.Data.ToString();
+                // Returns the Data part of the response as JSON text, or null when there is no
+                // response or no data.
+                var reponse = await graphQlClient.PostAsync(request);
+                if (reponse != null && reponse.Data != null)
+                {
+                    return reponse.Data.ToString();
+                }
+                return null;
             }
-            return null;
         }
         public T GetQueryResult<T>(string query, object variables = null)
         {
