@@ -40,7 +40,7 @@ namespace PelveTix.Base.Server.Code.Logging {
         }
 
         /// <summary>
-        /// A fresh HttpClient is built for every message and never disposed.
+        /// A fresh HttpClient is built for every message; the caller disposes it after the send.
         /// </summary>
         private HttpClient Create() {
             // Basic credentials are "user:password" in ASCII, then Base64-encoded into the
@@ -60,7 +60,7 @@ namespace PelveTix.Base.Server.Code.Logging {
         }
 
         private async Task<RestResult> SendLogMessageAsync(LogMessage logMessage) {
-            HttpClient client = Create();
+            using (HttpClient client = Create()) {
 
             var content = GetHttpContentAsJson(logMessage);
 
@@ -74,10 +74,11 @@ namespace PelveTix.Base.Server.Code.Logging {
             var jsonResponse = await response.Content.ReadAsStringAsync();
 
             return new RestResult { IsSuccess = response.IsSuccessStatusCode, ErrorMessage = jsonResponse };
+            }
         }
 
         private async Task<RestResult> SendHeartbeatAsync(HeartbeatMessage heartbeatMessage) {
-            HttpClient client = Create();
+            using (HttpClient client = Create()) {
 
             var content = GetHttpContentAsJson(heartbeatMessage);
 
@@ -88,6 +89,7 @@ namespace PelveTix.Base.Server.Code.Logging {
             var jsonResponse = await response.Content.ReadAsStringAsync();
 
             return new RestResult { IsSuccess = response.IsSuccessStatusCode, ErrorMessage = jsonResponse };
+            }
         }
 
         private HttpContent GetHttpContentAsJson(object value) {
