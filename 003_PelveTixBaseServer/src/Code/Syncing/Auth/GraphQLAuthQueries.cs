@@ -1,6 +1,7 @@
 using Microsoft.EntityFrameworkCore.Internal;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 // ReSharper disable once CheckNamespace
 namespace PelveTix.Base.Server.Code.Syncing.Auth
@@ -61,9 +62,9 @@ namespace PelveTix.Base.Server.Code.Syncing.Auth
             // not escaped. An empty list gives [""], a single empty string, not [].
             string customFieldIdsStr = "\"" + customFieldIds.Join("\", \"") + "\"";
             var tenantIdsStr = GetTenantIdsGraphQlParameterString(tenantIds);
-            // The date is formatted with the current culture's default DateTime format, so the
-            // text the service receives depends on the server culture.
-            var query = string.Format(queryTemplate, tenantIdsStr, customFieldIdsStr, fromModifiedUtc, take, skip);
+            // The date is formatted with the invariant culture's default DateTime format, so the
+            // text the service receives does not depend on the server culture.
+            var query = string.Format(CultureInfo.InvariantCulture, queryTemplate, tenantIdsStr, customFieldIdsStr, fromModifiedUtc, take, skip);
             return query;
         }
 
@@ -81,7 +82,7 @@ namespace PelveTix.Base.Server.Code.Syncing.Auth
                     }}
                 }}";
             var tenantIdsStr = GetTenantIdsGraphQlParameterString(tenantIds);
-            var query = string.Format(queryTemplate, tenantIdsStr, fromModifiedUtc, take, skip);
+            var query = string.Format(CultureInfo.InvariantCulture, queryTemplate, tenantIdsStr, fromModifiedUtc, take, skip);
             return query;
         }
 
@@ -106,7 +107,7 @@ namespace PelveTix.Base.Server.Code.Syncing.Auth
                 }}";
             var customFieldIdsStr = "\"" + customFieldIds.Join("\", \"") + "\"";
             var tenantIdsStr = GetTenantIdsGraphQlParameterString(tenantIds);
-            var query = string.Format(queryTemplate, tenantIdsStr, customFieldIdsStr, fromModifiedUtc, take, skip);
+            var query = string.Format(CultureInfo.InvariantCulture, queryTemplate, tenantIdsStr, customFieldIdsStr, fromModifiedUtc, take, skip);
             return query;
         }
 
