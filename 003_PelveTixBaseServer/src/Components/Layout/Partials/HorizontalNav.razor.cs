@@ -27,7 +27,7 @@ public class HorizontalNav : ComponentBase
         "                                    <div class=\"menu-arrow\"></div></a>\r\n" +
         "                                <div aria-labelledby=\"topnav-submenu-dashboards\" class=\"dropdown-menu\"><a class=\"dropdown-item\" href=\"/blazor/dashboard/ecommerce\"><span data-lang=\"dashboard-ecommerce\">Ecommerce</span></a>\r\n" +
         "                                    <a class=\"dropdown-item\" href=\"/blazor/dashboard/analytics\"><span data-lang=\"dashboard-analytics\">Analytics</span></a>\r\n" +
-        "                                    <a class=\"dropdown-item\" href=\"/blazor/dashboard-projects.html\"><span data-lang=\"dashboard-projects\">Projects</span></a></div></div>\r\n" +
+        "                                    <a class=\"dropdown-item\" href=\"/blazor/dashboard/projects\"><span data-lang=\"dashboard-projects\">Projects</span></a></div></div>\r\n" +
         "                            <a class=\"dropdown-item\" href=\"/blazor/landing\"><span data-lang=\"landing\">Landing</span></a></div></li>\r\n" +
         "                    <li class=\"nav-item dropdown\"><a aria-expanded=\"false\" aria-haspopup=\"true\" class=\"nav-link dropdown-toggle drop-arrow-none\" data-bs-toggle=\"dropdown\" href=\"#\" id=\"topnav-apps\" role=\"button\"><span class=\"menu-icon\"><i class=\"ti ti-apps fs-xl\"></i></span>\r\n" +
         "                            <span class=\"menu-text\" data-lang=\"apps\">Apps</span>\r\n" +
