@@ -242,18 +242,18 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Apps.Forum
 
                             <ul class="pagination pagination-rounded pagination-boxed justify-content-center">
                                 <li class="page-item">
-                                    <a class="page-link" href="/javascript: void(0);" aria-label="Previous">
+                                    <a class="page-link" href="javascript: void(0);" aria-label="Previous">
                                         <i class="ti ti-chevron-left align-middle fs-lg"></i>
                                     </a>
                                 </li>
-                                <li class="page-item"><a class="page-link" href="/javascript: void(0);">1</a></li>
-                                <li class="page-item active"><a class="page-link" href="/javascript: void(0);">2</a>
+                                <li class="page-item"><a class="page-link" href="javascript: void(0);">1</a></li>
+                                <li class="page-item active"><a class="page-link" href="javascript: void(0);">2</a>
                                 </li>
-                                <li class="page-item"><a class="page-link" href="/javascript: void(0);">3</a></li>
-                                <li class="page-item"><a class="page-link" href="/javascript: void(0);">4</a></li>
-                                <li class="page-item"><a class="page-link" href="/javascript: void(0);">5</a></li>
+                                <li class="page-item"><a class="page-link" href="javascript: void(0);">3</a></li>
+                                <li class="page-item"><a class="page-link" href="javascript: void(0);">4</a></li>
+                                <li class="page-item"><a class="page-link" href="javascript: void(0);">5</a></li>
                                 <li class="page-item">
-                                    <a class="page-link" href="/javascript: void(0);" aria-label="Next">
+                                    <a class="page-link" href="javascript: void(0);" aria-label="Next">
                                         <i class="ti ti-chevron-right align-middle fs-lg"></i>
                                     </a>
                                 </li>
