@@ -192,13 +192,13 @@ namespace PelveTix.Base.Server.Components.Pages.Templates.Apps
             "                                    <button class=\"btn btn-outline-secondary w-50\" data-bs-toggle=\"tooltip\" title=\"View more information\">\r\n" +
             "                                        Learn More\r\n" +
             "                                        <i class=\"ti ti-arrow-right ms-1\"></i></button></div></div></div></div>\r\n" +
-            "                    <div class=\"col-12 mb-3\"><nav><ul class=\"pagination pagination-boxed pagination-rounded justify-content-center\"><li class=\"page-item\"><a aria-label=\"Previous\" class=\"page-link\" href=\"/javascript: void(0);\"><i class=\"ti ti-chevron-left align-middle fs-lg\"></i></a></li>\r\n" +
-            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"/javascript: void(0);\">1</a></li>\r\n" +
-            "                                <li class=\"page-item active\"><a class=\"page-link\" href=\"/javascript: void(0);\">2</a></li>\r\n" +
-            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"/javascript: void(0);\">3</a></li>\r\n" +
-            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"/javascript: void(0);\">4</a></li>\r\n" +
-            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"/javascript: void(0);\">5</a></li>\r\n" +
-            "                                <li class=\"page-item\"><a aria-label=\"Next\" class=\"page-link\" href=\"/javascript: void(0);\"><i class=\"ti ti-chevron-right align-middle fs-lg\"></i></a></li></ul></nav></div></div></div>";
+            "                    <div class=\"col-12 mb-3\"><nav><ul class=\"pagination pagination-boxed pagination-rounded justify-content-center\"><li class=\"page-item\"><a aria-label=\"Previous\" class=\"page-link\" href=\"javascript: void(0);\"><i class=\"ti ti-chevron-left align-middle fs-lg\"></i></a></li>\r\n" +
+            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"javascript: void(0);\">1</a></li>\r\n" +
+            "                                <li class=\"page-item active\"><a class=\"page-link\" href=\"javascript: void(0);\">2</a></li>\r\n" +
+            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"javascript: void(0);\">3</a></li>\r\n" +
+            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"javascript: void(0);\">4</a></li>\r\n" +
+            "                                <li class=\"page-item\"><a class=\"page-link\" href=\"javascript: void(0);\">5</a></li>\r\n" +
+            "                                <li class=\"page-item\"><a aria-label=\"Next\" class=\"page-link\" href=\"javascript: void(0);\"><i class=\"ti ti-chevron-right align-middle fs-lg\"></i></a></li></ul></nav></div></div></div>";
 
         /// <summary>
         /// The framework sets this before any lifecycle method runs. It is only used after render,
