@@ -11,14 +11,14 @@ public partial class Widgets : ComponentBase
 
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
-        // Runs once per component instance, so later re-renders never add the listener again or
+        // Runs once per component instance, so later re-renders never scroll the chat again or
         // re-invoke the theme scripts.
         if (firstRender)
         {
             // Scrolls #chat-container to its bottom, so it must match the chat card's id in the
             // markup; both the SimpleBar instance and its content wrapper are tried.
             await JsRuntime.InvokeVoidAsync("eval", @"
-                document.addEventListener('DOMContentLoaded', function () {
+                (function () {
                     const container = document.querySelector('#chat-container');
                     if (container && container.SimpleBar) {
                         container.SimpleBar.getScrollElement().scrollTop = container.SimpleBar.getScrollElement().scrollHeight;
@@ -28,7 +28,7 @@ public partial class Widgets : ComponentBase
                             scrollElement.scrollTop = scrollElement.scrollHeight;
                         }
                     }
-                });
+                })();
             ");
 
             // These must exist as global functions in the page; otherwise the call throws a
