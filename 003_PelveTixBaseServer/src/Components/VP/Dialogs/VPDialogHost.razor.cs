@@ -35,6 +35,7 @@ public class VPDialogHost : ComponentBase, IDisposable
     /// </summary>
     private async Task Open(VPDialogRequest request)
     {
+        _currentDialog?.Reference.Cancel();
         _currentDialog = request;
         // Форсируем перерисовку — без этого Host не подхватит изменение приватного поля
         await InvokeAsync(StateHasChanged);
@@ -42,6 +43,9 @@ public class VPDialogHost : ComponentBase, IDisposable
         // Because this handler awaits the result, the service's await on OnOpen also lasts until
         // the dialog closes.
         await request.Reference.Result;
+
+        if (!ReferenceEquals(_currentDialog, request))
+            return;
 
         _currentDialog = null;
         await InvokeAsync(StateHasChanged);
