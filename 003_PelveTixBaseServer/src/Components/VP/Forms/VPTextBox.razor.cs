@@ -149,7 +149,7 @@ public class VPTextBox : ComponentBase
         builder.AddComponentParameter(8, "type", Type);
         builder.AddComponentParameter(9, nameof(InputText.Value), Value);
         builder.AddComponentParameter(10, nameof(InputText.ValueChanged), EventCallback.Factory.Create(this, ValueChanged));
-        builder.AddComponentParameter(11, nameof(InputText.ValueExpression), ValueExpression);
+        builder.AddComponentParameter(11, nameof(InputText.ValueExpression), ValueExpression ?? (() => Value!));
         // The extra attributes are added last. Because of the filtering, they never repeat id,
         // name, placeholder, style, class or type.
         builder.AddMultipleAttributes(12, InputAttributes);
