@@ -221,6 +221,8 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
                     catch (Exception ex)
                     {
                         _logger.LogError(ex, ex.Message);
+                        AddToLuceneQueue(item, LuceneCrudType.Update, type);
+                        return false;
                     }
                     finally
                     {
@@ -230,8 +232,8 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
                         index.Dispose();
                     }
 
-                    // Verified even after a write error, so a failed update is queued rather than
-                    // lost.
+                    // A write error is queued in the catch above; a completed write is verified
+                    // here, so a failed update is queued rather than lost.
                     return DocumentExists(item, LuceneCrudType.Update, type);
                 }
                 catch (Exception ex)
