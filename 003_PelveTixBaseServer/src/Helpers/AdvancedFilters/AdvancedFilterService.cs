@@ -230,7 +230,8 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
             var luceneQuery = queryParser.Parse(query);
             Console.WriteLine(luceneQuery.ToString());
 
-            var searcher = new IndexSearcher(FSDirectory.Open(new System.IO.DirectoryInfo(_advancedFilterSettings.AdvancedFilterIndexFolder)));
+            using var directory = FSDirectory.Open(new System.IO.DirectoryInfo(_advancedFilterSettings.AdvancedFilterIndexFolder));
+            using var searcher = new IndexSearcher(directory);
             var result = searcher.Search(luceneQuery, 1000000);
             var length = result.ScoreDocs.Length;
 
@@ -592,7 +593,7 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
                     }
                     else if (customField.DataType == Shared.Core.Types.CustomFieldDataType.Integer)
                     {
-                        var optionValues = JsonConvert.DeserializeObject<List<int>>(customField.OptionFieldsJson);
+                        var optionValues = JsonConvert.DeserializeObject<List<string>>(customField.OptionFieldsJson);
                         var options = String.Join(", ", optionValues);
                         structuredContent.Description = "Filter with any of these values: " + options + ".";
                     }
@@ -607,7 +608,7 @@ namespace PelveTix.Base.Server.Helpers.AdvancedFilters
                     }
                     else if (customField.DataType == Shared.Core.Types.CustomFieldDataType.Integer)
                     {
-                        var optionValues = JsonConvert.DeserializeObject<List<int>>(customField.OptionFieldsJson);
+                        var optionValues = JsonConvert.DeserializeObject<List<string>>(customField.OptionFieldsJson);
                         var options = String.Join(", ", optionValues);
                         structuredContent.Description = "Filter with any of these values: " + options + ". Use '|' to apply alternatives";
                     }
