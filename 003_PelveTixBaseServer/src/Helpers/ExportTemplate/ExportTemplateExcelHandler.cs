@@ -126,8 +126,7 @@ namespace PelveTix.Base.Server.Helpers.ExportTemplate
                 // 4 reaches two past 'Z', which gives "AB1" (Y, Z, AA, AB).
                 if (NextChar > 'Z')
                 {
-                    int restOfChar = NextChar - 'Z';
-                    return "A" + (char)('A' + restOfChar - 1) + height;
+                    return XLHelper.GetColumnLetterFromNumber(NextChar - 'A' + 1) + height;
                 }
                 else
                 {
@@ -136,11 +135,9 @@ namespace PelveTix.Base.Server.Helpers.ExportTemplate
             }
             else
             {
-                char secondChar = startColumn[1];
+                int endNumber = XLHelper.GetColumnNumberFromLetter(startColumn.Substring(0, 2)) + width - 1;
 
-                char ToChar = (char)(secondChar + width - 1);
-
-                string result = "A" + ToChar + height;
+                string result = XLHelper.GetColumnLetterFromNumber(endNumber) + height;
 
                 return result;
             }
@@ -149,15 +146,15 @@ namespace PelveTix.Base.Server.Helpers.ExportTemplate
         public string GetNextColumn(string column, string height, int steps = 1)
         {
             // The text is read as one letter plus a one-character row number, so "C1" with steps 2
-            // gives "E1". From 'Z' it always returns "AA", whatever steps is. Any other length
-            // moves the second letter, so "AB1" with steps 1 gives "AC1".
+            // gives "E1". Past 'Z' it carries into the two-letter columns. Any other length
+            // moves the two-letter column, so "AB1" with steps 1 gives "AC1".
             if (column.Length == 2)
             {
                 char FirstChar = column[0];
 
-                if (FirstChar == 'Z')
+                if (FirstChar + steps > 'Z')
                 {
-                    return "AA" + height;
+                    return XLHelper.GetColumnLetterFromNumber(FirstChar - 'A' + 1 + steps) + height;
                 }
 
                 // Calculate how many positions to move forward
@@ -167,11 +164,9 @@ namespace PelveTix.Base.Server.Helpers.ExportTemplate
             }
             else
             {
-                char SecondChar = column[1];
+                int nextNumber = XLHelper.GetColumnNumberFromLetter(column.Substring(0, 2)) + steps;
 
-                char NextChar = (char)(SecondChar + steps);
-
-                string result = "A" + NextChar + height;
+                string result = XLHelper.GetColumnLetterFromNumber(nextNumber) + height;
 
                 return result;
             }
