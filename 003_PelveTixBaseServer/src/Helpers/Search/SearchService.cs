@@ -42,6 +42,9 @@ namespace PelveTix.Base.Server.Helpers.Search
             {
                 var analyzer = new StandardAnalyzer(Version.LUCENE_30);
                 var index = FSDirectory.Open(new System.IO.DirectoryInfo(_searchSettings.SearchIndexFolder));
+                IndexSearcher searcher = null;
+                try
+                {
                 var parser = new MultiFieldQueryParser(Version.LUCENE_30, new string[] {"SearchContent"}, analyzer);
                 parser.AllowLeadingWildcard = true;
                 var escapedTenantId = QueryParser.Escape(tenantId ?? string.Empty);
@@ -55,7 +58,7 @@ namespace PelveTix.Base.Server.Helpers.Search
                     : !string.IsNullOrEmpty(text)
                         ? $"+(SearchContent:*{escapedText}*)  +(TenantId:{escapedTenantId})"
                         : $"+(TenantId:{escapedTenantId})");
-                var searcher = new IndexSearcher(index, true);
+                searcher = new IndexSearcher(index, true);
                 TopDocs hits = searcher.Search(query, limit);
                 int resultsCount = hits.ScoreDocs.Length;
                 Console.WriteLine("Found {0} results", resultsCount);
@@ -79,6 +82,13 @@ namespace PelveTix.Base.Server.Helpers.Search
                 // Sorted by score, highest first; Distinct compares SearchResult instances, so it
                 // drops only entries equal under that type's equality.
                 return list.OrderByDescending(x => x.Score).Distinct().ToList();
+                }
+                finally
+                {
+                    if (searcher != null) searcher.Dispose();
+                    index.Dispose();
+                    analyzer.Dispose();
+                }
             }
         }
         
