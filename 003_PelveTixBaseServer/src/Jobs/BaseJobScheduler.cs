@@ -100,8 +100,8 @@ namespace PelveTix.Base.Server.Jobs
 
         /// <summary>
         /// Global jobs are removed only when their TaskEnabled is false. Per-tenant restore jobs
-        /// are removed when the helper reports RunJob true, which is the same condition under which
-        /// ScheduleJobs adds them.
+        /// are removed when the helper reports RunJob false, the opposite of the condition under
+        /// which ScheduleJobs adds them.
         /// </summary>
         public void RemoveDisabledJobsFromSchedule(AppSettings appSettings, IJobManager jobManager, IAllowedTenantService allowedTenantService, IEnvironmentHandler environmentHandler)
         {
@@ -131,7 +131,7 @@ namespace PelveTix.Base.Server.Jobs
 
                     // Delayed setup jobs and manual startup jobs are not removed here, only the
                     // recurring restore job.
-                    if (demoTestRestoreRunStatus.RunJob)
+                    if (!demoTestRestoreRunStatus.RunJob)
                     {
                         RemoveDemoTestRestoreTenantJob(jobManager, allowedTenant.DemoTestInfo.Status, allowedTenant.TenantId);
                     }
