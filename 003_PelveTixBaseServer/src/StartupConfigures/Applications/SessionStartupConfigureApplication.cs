@@ -15,7 +15,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Applications
         {
             // These SessionOptions replace the options set in
             // SessionStartupConfigureService.ConfigureService rather than merging with them. Only
-            // the cookie name is set here.
+            // the cookie name, path and HttpOnly flag are set here.
             startupConfigureApplicationParams.ApplicationBuilder.UseSession(
                 new SessionOptions
                     {
@@ -23,7 +23,11 @@ namespace PelveTix.Base.Server.StartupConfigures.Applications
                                      {
                                          Name =
                                              startupConfigureApplicationParams.AppSettings.SessionSettings
-                                             .CookieName
+                                             .CookieName,
+                                         Path = "/",
+                                         HttpOnly =
+                                             startupConfigureApplicationParams.AppSettings.SessionSettings
+                                             .CookieHttpOnly
                                      }
                     });
         }
