@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Components.Server;
 using Microsoft.Extensions.DependencyInjection;
 using PelveTix.Auth.Contract.Definitions;
+using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Server.StartupConfigures;
 using System.Reflection;
 
@@ -34,7 +35,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
                     .AddRazorComponents()
                     .AddInteractiveServerComponents(options =>
                     {
-                        options.DetailedErrors = true;
+                        options.DetailedErrors = startupConfigureServiceParams.EnvironmentMode == EnvironmentMode.Development;
                     });
         }
     }
