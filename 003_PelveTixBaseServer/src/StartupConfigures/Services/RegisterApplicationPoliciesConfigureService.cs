@@ -93,6 +93,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
         {
             if (!string.IsNullOrEmpty(requiredClaim.ClaimType))
             {
+                bool valueAdded = false;
                 if (requiredClaim.AllowedValues != null && requiredClaim.AllowedValues.Any())
                 {
                     List<string> claimValues = requiredClaim.AllowedValues.Where(s => !string.IsNullOrEmpty(s)).ToList();
@@ -101,6 +102,7 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
                         // One requirement where any single listed value satisfies it, e.g. allowed
                         // values ["a","b"] pass a user holding either claim value.
                         builder = builder.RequireClaim(requiredClaim.ClaimType, claimValues);
+                        valueAdded = true;
                     }
                 }
 
@@ -113,8 +115,15 @@ namespace PelveTix.Base.Server.StartupConfigures.Services
                             // One requirement per value, so every required value must be present;
                             // e.g. required ["a","b"] needs both claim values.
                             builder = builder.RequireClaim(requiredClaim.ClaimType, requiredValue);
+                            valueAdded = true;
                         }
                     }
+                }
+
+                if (!valueAdded)
+                {
+                    // No usable values, so only the claim's presence is required.
+                    builder = builder.RequireClaim(requiredClaim.ClaimType);
                 }
             }
         }
