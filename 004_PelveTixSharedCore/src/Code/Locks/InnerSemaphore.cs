@@ -43,15 +43,31 @@ namespace PelveTix.Shared.Core.Code.Locks
         public void Wait(CancellationToken token)
         {
             Interlocked.Increment(ref _waiters);
-            _semaphore.Wait(token);
+            try
+            {
+                _semaphore.Wait(token);
+            }
+            catch
+            {
+                Interlocked.Decrement(ref _waiters);
+                throw;
+            }
         }
         public bool Wait(int millisecondsTimeout, CancellationToken token)
         {
             Interlocked.Increment(ref _waiters);
-            if (!_semaphore.Wait(millisecondsTimeout, token))
+            try
+            {
+                if (!_semaphore.Wait(millisecondsTimeout, token))
+                {
+                    Interlocked.Decrement(ref _waiters);
+                    return false;
+                }
+            }
+            catch
             {
                 Interlocked.Decrement(ref _waiters);
-                return false;
+                throw;
             }
             return true;
         }
@@ -73,15 +89,31 @@ namespace PelveTix.Shared.Core.Code.Locks
         public async Task WaitAsync(CancellationToken token)
         {
             Interlocked.Increment(ref _waiters);
-            await _semaphore.WaitAsync(token);
+            try
+            {
+                await _semaphore.WaitAsync(token);
+            }
+            catch
+            {
+                Interlocked.Decrement(ref _waiters);
+                throw;
+            }
         }
         public async Task<bool> WaitAsync(int millisecondsTimeout, CancellationToken token)
         {
             Interlocked.Increment(ref _waiters);
-            if (!await _semaphore.WaitAsync(millisecondsTimeout, token))
+            try
+            {
+                if (!await _semaphore.WaitAsync(millisecondsTimeout, token))
+                {
+                    Interlocked.Decrement(ref _waiters);
+                    return false;
+                }
+            }
+            catch
             {
                 Interlocked.Decrement(ref _waiters);
-                return false;
+                throw;
             }
             return true;
         }
