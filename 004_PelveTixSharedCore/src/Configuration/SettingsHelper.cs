@@ -57,8 +57,8 @@ namespace PelveTix.Shared.Core.Configuration
 
             section = GetConfigurationRoot().GetSection(key);
 
-            // Dictionary.Add throws on a key that is already present, so each key can be added
-            // only once between clears.
+            // A key that is already present is replaced, so concurrent misses for one key
+            // do not throw.
             AddCachedSection(key, section);
 
             return section;
@@ -87,7 +87,7 @@ namespace PelveTix.Shared.Core.Configuration
         public static IConfigurationRoot GetConfigurationRoot()
         {
             var builder = new ConfigurationBuilder();
-            AddJsonFiles(builder);
+            AddJsonFiles(builder, reloadOnChange: false);
 
             var config = builder.Build();
             return config;
@@ -105,7 +105,7 @@ namespace PelveTix.Shared.Core.Configuration
         {
             lock (CacheLock)
             {
-                CachedSections.Add(key, section);
+                CachedSections[key] = section;
             }
         }
         /// <summary>
@@ -449,7 +449,7 @@ namespace PelveTix.Shared.Core.Configuration
 
         private static IEnumerable<string> GetDirectoryList(string rootDirectory)
         {
-            var configsDirectory = "\\configs";
+            var configsDirectory = Path.DirectorySeparatorChar + "configs";
 
             var directoryList = new List<string> { };
 
@@ -500,41 +500,41 @@ namespace PelveTix.Shared.Core.Configuration
         /// secrets win over everything. Because optional is false, a file deleted after Init makes
         /// Build throw.
         /// </summary>
-        public static void AddJsonFiles(IConfigurationBuilder config)
+        public static void AddJsonFiles(IConfigurationBuilder config, bool reloadOnChange = true)
         {
             if (!string.IsNullOrEmpty(_rootAppSettingsFileNameSuccessPath))
             {
-                config.AddJsonFile(_rootAppSettingsFileNameSuccessPath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_rootAppSettingsFileNameSuccessPath, optional: false, reloadOnChange: reloadOnChange);
             }
             
             if (!string.IsNullOrEmpty(_moduleAppSettingsFileNameSuccessPath))
             { 
-                config.AddJsonFile(_moduleAppSettingsFileNameSuccessPath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_moduleAppSettingsFileNameSuccessPath, optional: false, reloadOnChange: reloadOnChange);
             }
 
             if (!string.IsNullOrEmpty(_environmentModeAppSettingsFileNamePath))
             {
-                config.AddJsonFile(_environmentModeAppSettingsFileNamePath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_environmentModeAppSettingsFileNamePath, optional: false, reloadOnChange: reloadOnChange);
             }
 
             if (!string.IsNullOrEmpty(_environmentNameAppSettingsFileNamePath))
             {
-                config.AddJsonFile(_environmentNameAppSettingsFileNamePath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_environmentNameAppSettingsFileNamePath, optional: false, reloadOnChange: reloadOnChange);
             }
 
             if (!string.IsNullOrEmpty(_codeRepoInfoAppSettingsFileNamePath))
             {
-                config.AddJsonFile(_codeRepoInfoAppSettingsFileNamePath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_codeRepoInfoAppSettingsFileNamePath, optional: false, reloadOnChange: reloadOnChange);
             }
 
             if (!string.IsNullOrEmpty(_secretAppSettingsFileNamePath))
             {
-                config.AddJsonFile(_secretAppSettingsFileNamePath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_secretAppSettingsFileNamePath, optional: false, reloadOnChange: reloadOnChange);
             }
 
             if (!string.IsNullOrEmpty(_userSecretAppSettingsFileNamePath))
             {
-                config.AddJsonFile(_userSecretAppSettingsFileNamePath, optional: false, reloadOnChange: true);
+                config.AddJsonFile(_userSecretAppSettingsFileNamePath, optional: false, reloadOnChange: reloadOnChange);
             }
         }
 
