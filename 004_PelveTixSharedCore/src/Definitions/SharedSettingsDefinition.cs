@@ -165,6 +165,7 @@ public class SharedSettingsDefinition
             Theme.MenuSmallLogoTypePath,
             Theme.MenuSystemName,
             Theme.MenuEnableProfilePhoto,
+            Theme.MenuProfilePhotoPath,
             Theme.MenuBackgroundColor,
             Theme.MenuBackgroundImagePath,
             Feature.FileStorageAttachmentComponentSettings,
