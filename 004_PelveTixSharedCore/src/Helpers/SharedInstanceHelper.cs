@@ -24,7 +24,8 @@ public class SharedInstanceHelper
       object instance = null;
       if (value == null)
       {
-        instance = Activator.CreateInstance(typeOfEntity);
+        if (typeOfEntity != typeof(string))
+          instance = Activator.CreateInstance(typeOfEntity);
       }
       else if (typeOfEntity == typeof(string) || typeOfEntity.IsValueType)
       {
