@@ -38,7 +38,10 @@ public class EmailModel
             foreach (var item in list)
             {
                 var trimmedEmailAddress = item.Trim();
-                results.Add(trimmedEmailAddress);
+                if (!string.IsNullOrEmpty(trimmedEmailAddress))
+                {
+                    results.Add(trimmedEmailAddress);
+                }
             }
         }
 
