@@ -49,8 +49,12 @@ namespace PelveTix.Shared.Core.Services
             var propertyValue = func();
             var propertyInfo = model.GetType().GetProperty(propertyName);
             // Convert.ChangeType handles cases like int to long, but throws for a null value on a
-            // value-type property or for types that are not IConvertible.
-            propertyInfo.SetValue(model, Convert.ChangeType(propertyValue, propertyInfo.PropertyType), null);
+            // non-nullable value-type property or for types that are not IConvertible.
+            var underlyingType = Nullable.GetUnderlyingType(propertyInfo.PropertyType);
+            var convertedValue = underlyingType != null && propertyValue == null
+                ? null
+                : Convert.ChangeType(propertyValue, underlyingType ?? propertyInfo.PropertyType);
+            propertyInfo.SetValue(model, convertedValue, null);
         }
     }
 }
