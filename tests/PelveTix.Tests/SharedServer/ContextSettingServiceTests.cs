@@ -44,6 +44,8 @@ public class ContextSettingServiceTests
 
         Assert.True(Service.AppendOrUpdateSettingValue(name, new SettingDataTypeDefinition.SettingTenantDataType(), "tenant2", "t1").StatusOk);
         Assert.Equal("tenant2", Service.GetSettingStringValue(name, Request(null, "t1")));
+        Assert.True(Service.AppendOrUpdateSettingValue(name, new SettingDataTypeDefinition.SettingTenantDataType(), "Tenant2", "t1").StatusOk);
+        Assert.Equal("Tenant2", Service.GetSettingStringValue(name, Request(null, "t1")));
         Assert.False(Service.AppendOrUpdateSettingValue(name, new SettingDataTypeDefinition.SettingTenantDataType(), 5, "t1").StatusOk);
         Assert.False(Service.AppendOrUpdateSettingValue(name, new SettingDataTypeDefinition.SettingTenantDataType(), "x", null).StatusOk);
     }
