@@ -25,6 +25,14 @@ public class AuthSimpleUserServiceTests
         Assert.True((await service.UpdateUserAsync(edit)).StatusOk);
         Assert.Equal("Augusta", Assert.Single(service.GetAllActiveUsers(BaseCoreDb.TenantId)).FirstName);
 
+        // A profile update without a password keeps the stored one; a deactivated user cannot sign in.
+        (edit.Password, edit.HashedPassword) = (null, null);
+        Assert.True((await service.UpdateUserAsync(edit)).StatusOk);
+        Assert.True(service.ValidateUserCredentials("ada", "Secret12").Item1.StatusOk);
+        (edit.Password, edit.HashedPassword, edit.IsActive) = ("Secret12", null, false);
+        Assert.True((await service.UpdateUserAsync(edit)).StatusOk);
+        Assert.False(service.ValidateUserCredentials("ada", "Secret12").Item1.StatusOk);
+
         Assert.Contains("FirstName must defined!", (await service.AddUserAsync(User(""))).FriendlyErrorMessages);
 
         Assert.True(await service.DeleteUserAsync("USER_1"));
