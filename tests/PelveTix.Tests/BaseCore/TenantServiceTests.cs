@@ -23,6 +23,12 @@ public class TenantServiceTests
         var tenant = Assert.Single(service.GetAll());
         Assert.Equal(("Test company AS", false), (tenant.Description, tenant.IsActive));
 
+        // Renaming to an id that already exists is refused and keeps both tenants.
+        Assert.True(service.Add(new AddAllowedTenantModel { TenantId = "DEMO_PelveTix_Tenant_Demo", Description = "Demo" }).StatusOk);
+        Assert.False(service.Edit(new EditAllowedTenantModel { TenantId = "DEMO_PelveTix_Tenant_Demo", OldTenantId = BaseCoreDb.TenantId, Description = "Test company AS" }).StatusOk);
+        Assert.Equal(2, service.GetAll().Count);
+        Assert.True(service.Delete("DEMO_PelveTix_Tenant_Demo"));
+
         var noDescription = service.Add(new AddAllowedTenantModel { TenantId = "DEMO_PelveTix_Tenant_Demo", Description = "" });
         Assert.Contains(ErrorKeys.AllowedTenantDescriptionRequired, noDescription.FriendlyErrorMessages);
 
