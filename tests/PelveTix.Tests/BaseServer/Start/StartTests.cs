@@ -171,6 +171,11 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         }));
         Assert.EndsWith("/Admin/AccountLocal/Login", registered.Headers.Location!.ToString());
 
+        // A self-registered user is not made a system admin.
+        using var scope = program.Services.CreateScope();
+        var account = scope.ServiceProvider.GetRequiredService<IAccountWebAppService>().ValidateUserCredentials(userName, userName).Item2;
+        Assert.DoesNotContain(account.Claims, x => x.Type == "role" && x.Value == SharedAppConfigDefinition.RoleSystemAdmin.Name);
+
         Assert.EndsWith("/Admin/Home", (await SignIn(client, userName)).Headers.Location!.ToString());
 
         // With one tenant the choice is made at once and written to the tenant cookie.
