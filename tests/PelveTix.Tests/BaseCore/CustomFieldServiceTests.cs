@@ -68,4 +68,16 @@ public class CustomFieldServiceTests
         Assert.Equal(("blue", "42", "True", "01:30:00"), (asText[CustomFieldDataType.String], asText[CustomFieldDataType.Int], asText[CustomFieldDataType.Bool], asText[CustomFieldDataType.Time]));
         Assert.Equal(date, DateTime.Parse(asText[CustomFieldDataType.DateTime]!));
     }
+
+    [Fact]
+    public async Task AddedValue_KeepsItsTimeSpan()
+    {
+        using var db = new BaseCoreDb();
+        var fieldId = FieldsOfPersonEntity(db).Add(new AddCustomFieldModel { CustomFieldEntityId = Entity, Title = "Start", DataType = CustomFieldDataType.Time }, BaseCoreDb.TenantId).Data;
+
+        await new CustomFieldValueService(db.NewContext(), db.IdHelper()).AddAsync(new AddCustomFieldValueModel { CustomFieldId = fieldId, EntityId = "PERSON_1", DataType = CustomFieldDataType.Time, TimeSpanValue = "01:30:00" }, BaseCoreDb.TenantId);
+
+        var stored = await new CustomFieldValueService(db.NewContext(), db.IdHelper()).GetCustomFieldValuesAsync("PERSON_1", BaseCoreDb.TenantId);
+        Assert.Equal(TimeSpan.FromMinutes(90), Assert.Single(stored).TimeSpanValue);
+    }
 }
