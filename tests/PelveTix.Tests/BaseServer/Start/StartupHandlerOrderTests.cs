@@ -4,16 +4,22 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.FileProviders;
 using Microsoft.Extensions.Logging.Abstractions;
 using PelveTix.Auth.Contract.ConfigEntities.Applications;
+using PelveTix.Base.Core.Services.RegisteredStartupConfigureItem;
 using PelveTix.Base.Server.StartupConfigures;
+using PelveTix.Shared.Core.Helpers;
+using PelveTix.Shared.Core.Helpers.DateTimeProvider;
+using PelveTix.Shared.Core.Models.RegisteredStartupConfigureItem;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.StartupConfigures;
+using PelveTix.Tests.BaseCore;
 using Xunit;
 
 namespace PelveTix.Tests.BaseServer.Start;
 
 /// <summary>
 /// J01: both startup handlers run their steps by sort order, not in the order they were added,
-/// and stop the startup at a step without a positive sort order.
+/// and stop the startup at a step without a positive sort order; the stored registry of steps
+/// revives a step that a later start declares again.
 /// </summary>
 public class StartupHandlerOrderTests
 {
@@ -57,5 +63,19 @@ public class StartupHandlerOrderTests
 
         serviceHandler.AddServiceRange([new ServiceStep(0, ran)]);
         Assert.ThrowsAny<Exception>(() => serviceHandler.ConfigureServices());
+    }
+
+    [Fact]
+    public async Task AStepRemovedAtOneStart_IsRevivedWhenDeclaredAgain()
+    {
+        using var db = new BaseCoreDb();
+        var step = new RegisteredStartupConfigureItemModel("Cors", 1.1, "Base", ConfigSortableType.StartupConfigureService, ConfigSortableOrder.Undefined);
+        Task<RegisteredStartupConfigureItemSaveResult> Start(params RegisteredStartupConfigureItemModel[] items) =>
+            new RegisteredStartupConfigureItemService(db.NewContext(), new UtcDateTimeProvider()).SaveAsync(new RegisteredStartupConfigureSaveModel { Items = [.. items] });
+
+        await Start(step);
+        Assert.Equal(1, (await Start()).NumberOfDeletedItems);
+        Assert.Equal(1, (await Start(step)).NumberOfModifiedItems);
+        Assert.Null(Assert.Single(db.NewContext().RegisteredStartupConfigureItems).DeletedUtc);
     }
 }
