@@ -1,9 +1,11 @@
+using Microsoft.EntityFrameworkCore;
 using PelveTix.Base.Core.Data;
 using PelveTix.Base.Core.Services.CustomFields;
 using PelveTix.Base.Core.Services.Person;
 using PelveTix.Base.Core.Services;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Helpers.DateTimeProvider;
+using PelveTix.Shared.Core.Models;
 using PelveTix.Shared.Core.Models.BasePerson;
 using PelveTix.Shared.Core.Types;
 using Xunit;
@@ -34,5 +36,21 @@ public class BasePersonServiceTests
 
         Assert.True((await service.DeleteUserEnteredAsync(added.EntityId, BaseCoreDb.TenantId)).IsValid);
         Assert.Empty(await service.GetListAsync(BaseCoreDb.TenantId));
+    }
+
+    [Fact]
+    public async Task Add_OfATakenPersonId_ThrowsTheSaveError()
+    {
+        using var db = new BaseCoreDb();
+        Task<ServerResponse> Add(string friendlyId)
+        {
+            var storage = db.NewContext();
+            return new BasePersonService(storage, new CustomFieldValueService(storage, db.IdHelper()), new UtcDateTimeProvider(),
+                    db.TransactionHandlers(), new BaseDbFactory(db.Options), new SharedIdHelper(new FriendlyIdCounterService(db.NewContext())))
+                .AddAsync(new BasePersonAddModel { PersonId = "PERSON_1", FriendlyId = friendlyId, DisplayName = "Ada L.", FirstName = "Ada", LastName = "Lovelace", SourceType = DataEntrySourceDefinition.User }, BaseCoreDb.TenantId);
+        }
+
+        Assert.True((await Add("1")).IsValid);
+        await Assert.ThrowsAsync<DbUpdateException>(() => Add("2"));
     }
 }
