@@ -47,6 +47,8 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
             { new StringContent(Tenant), "TenantId" }, { new StringContent(entityId), "EntityId" },
             { new StringContent(transformationId), "FileTransformationId" }, { new StringContent("Public"), "FileStorageType" },
             { new ByteArrayContent(png.ToArray()), "file", fileName },
+            // Cleaning up before adding removes the entity's older files, not those of this batch.
+            { new StringContent("true"), "EntityFilesCleanupBeforeAdd" }, { new ByteArrayContent(png.ToArray()), "file", "second-" + fileName },
         };
 
         var uploaded = await client.PostAsync("/Admin/FileStorage/SaveDropZoneFiles", upload);
@@ -59,6 +61,7 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
 
         Assert.Equal(HttpStatusCode.OK, uploaded.StatusCode);
         Assert.Contains($">{fileName}</a>", panel);
+        Assert.Contains($">second-{fileName}</a>", panel);
     }
 
     [Fact]
