@@ -75,10 +75,13 @@ public class GraphQLActionTests
         Assert.Equal("{\"data\":{\"addExportTemplate\":true}}", await run(Add("X1", "Shared", false), Acme));
         Assert.Equal("{\"data\":{\"addExportTemplate\":true}}", await run(Add("X2", "Mine", true), Acme));
         var listed = await run("{ exportTemplates(entity: VP_Template_GraphQL) { exportTemplateId userTemplate } }", Acme);
+        // Both templates hold property "a"; the export by properties still answers.
+        var data = await run("{ exportTemplateData(entity: VP_Template_GraphQL, propertyIds: [\"a\"]) { name } }", Acme);
         Assert.Equal("{\"data\":{\"deleteExportTemplate\":true}}", await run("mutation { deleteExportTemplate(id: \"X2\") }", Acme));
         var afterDelete = await run("{ exportTemplates(entity: VP_Template_GraphQL) { exportTemplateId } }", Acme);
 
         Assert.Equal("{\"data\":{\"exportTemplates\":[{\"exportTemplateId\":\"X2\",\"userTemplate\":true},{\"exportTemplateId\":\"X1\",\"userTemplate\":false}]}}", listed);
         Assert.Equal("{\"data\":{\"exportTemplates\":[{\"exportTemplateId\":\"X1\"}]}}", afterDelete);
+        Assert.Equal("{\"data\":{\"exportTemplateData\":null}}", data);
     }
 }
