@@ -3,6 +3,8 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using ClosedXML.Excel;
 using Microsoft.AspNetCore.Mvc.Testing;
+using PelveTix.Base.Server.Helpers.ExportTemplate;
+using PelveTix.Shared.Core.Models.ExportTemplate;
 using PelveTix.Tests.BaseServer.Start;
 using Xunit;
 
@@ -64,6 +66,14 @@ public class ExportTemplateAndGraphQLTests(StartedProgram program) : IClassFixtu
         Assert.Equal(["2022-09-21", "2022-09-22", "2022-08-10", "2022-07-01"], byTemplate.TakeLast(4).Select(x => x[1]));
         Assert.Equal(["Name", "Date", "Description", "Custom field test"], allCells[0]);
         Assert.Equal(SampleNames, allCells.TakeLast(4).Select(x => x[0]));
+    }
+
+    [Fact]
+    public void ACategoryPastColumnZ_IsWrittenOverItsColumn()
+    {
+        var data = new ExportTemplateDataModel { Categories = [new() { Name = "Late", Position = 26, Width = 1 }] };
+
+        Assert.Equal("Late", Cells(new ExportTemplateExcelHandler().BuildExcelDocument(data))[0][26]);
     }
 
     [Fact]
