@@ -5,6 +5,7 @@ using PelveTix.Base.Core.Data.Entities;
 using PelveTix.Base.Core.Services;
 using PelveTix.Base.Core.Services.AllowedTenants;
 using PelveTix.Base.Core.Services.CustomStartupExecutors;
+using PelveTix.Base.Server.Jobs;
 using PelveTix.Base.Server.Jobs.DemoTestData;
 using PelveTix.Custom.Core.Helpers;
 using PelveTix.Shared.Core.Configuration;
@@ -13,6 +14,7 @@ using PelveTix.Shared.Core.Helpers.DateTimeProvider;
 using PelveTix.Shared.Core.Services;
 using PelveTix.Shared.Core.Types;
 using PelveTix.Shared.Server.Configuration;
+using PelveTix.Shared.Server.Jobs;
 using PelveTix.Tests.BaseServer.Admin;
 using Xunit;
 
@@ -47,6 +49,43 @@ public class DemoTestDataJobTests
         public string GetName() => "Setup" + status;
         public string GetModuleName() => "Tests";
         public double GetSortOrder() => 1;
+    }
+
+    /// <summary>
+    /// Records the tenant jobs taken off the schedule.
+    /// </summary>
+    private sealed class Jobs : IJobManager
+    {
+        public List<string> Removed { get; } = [];
+        public void AddRecurringJob<T>(string cronExpression) where T : IJob { }
+        public void AddManualStartupJob<T>() where T : IJob { }
+        public string AddDelayedJob<T>(TimeSpan delay) where T : IJob => "";
+        public void RemoveRecurringJobFromSchedule<T>() where T : IJob { }
+        public void AddRecurringTenantJob<T>(string cronExpression, string tenantId) where T : ITenantJob { }
+        public void AddManualStartupTenantJob<T>(string tenantId) where T : ITenantJob { }
+        public string AddDelayedTenantJob<T>(TimeSpan delay, string tenantId) where T : ITenantJob => "";
+        public void RemoveRecurringTenantJobFromSchedule<T>(string tenantId) where T : ITenantJob => Removed.Add($"{typeof(T).Name} {tenantId}");
+    }
+
+    [Fact]
+    public void Scheduler_TakesTheRestoreJobOffTheSchedule_OnlyWhenTheDemoJobsAreSwitchedOff()
+    {
+        using var db = new AdminDb();
+        using (var storage = db.NewContext())
+        {
+            storage.Add(new AllowedTenant { TenantId = "D1", Description = "Demo", IsActive = true, DemoTestStatus = DemoTestStatusType.Demo });
+            storage.SaveChanges();
+        }
+        var tenants = new AllowedTenantService(db.Factory(), NullLogger<AllowedTenantService>.Instance);
+        var appSettings = new AppSettings();
+        var jobs = new Jobs();
+
+        new BaseJobScheduler().RemoveDisabledJobsFromSchedule(appSettings, jobs, tenants, new Environment());
+        Assert.Equal(["DemoDataRestoreJob D1"], jobs.Removed);
+
+        appSettings.DemoDataInjectionSettings.TaskEnabled = true;
+        new BaseJobScheduler().RemoveDisabledJobsFromSchedule(appSettings, jobs, tenants, new Environment());
+        Assert.Single(jobs.Removed);
     }
 
     [Fact]
