@@ -81,6 +81,7 @@ public class SearchIndexQueueTests(StartedProgram program) : IClassFixture<Start
             ["UserName"] = "vpadmin", ["Password"] = "vpadmin",
             ["__RequestVerificationToken"] = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value,
         }));
+        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=" + Tenant + "&tenantName=Test");
         var found = await client.PostAsync("/Admin/Search/Search", new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = "frog", ["tenantId"] = Tenant }));
         var filtered = await client.PostAsync("/Admin/AdvancedFilter/Search", new FormUrlEncodedContent(new Dictionary<string, string>
         {
