@@ -95,6 +95,13 @@ public class SearchIndexQueueTests(StartedProgram program) : IClassFixture<Start
         Assert.Contains("\"entityId\":\"B1\"", await found.Content.ReadAsStringAsync());
         Assert.Contains("\"entityId\":\"B1\"", await filtered.Content.ReadAsStringAsync());
         Assert.Equal("[]", await notFiltered.Content.ReadAsStringAsync());
+        // Not signed in, neither search answers with the tenant's entries.
+        var anonymous = app.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        Assert.DoesNotContain("B1", await (await anonymous.PostAsync("/Admin/Search/Search", new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = "frog", ["tenantId"] = Tenant }))).Content.ReadAsStringAsync());
+        Assert.DoesNotContain("B1", await (await anonymous.PostAsync("/Admin/AdvancedFilter/Search", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["search"] = "Bird/Color=Green", ["entityId"] = ((int)LuceneEntityType.VP_Template_Mvc).ToString(), ["tenantId"] = Tenant,
+        }))).Content.ReadAsStringAsync());
         using (var scope = app.Services.CreateScope())
         {
             var storage = scope.ServiceProvider.GetRequiredService<IStorage>();
