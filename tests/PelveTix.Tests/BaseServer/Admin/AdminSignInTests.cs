@@ -39,6 +39,20 @@ public class AdminSignInTests(StartedProgram program) : IClassFixture<StartedPro
     }
 
     [Fact]
+    public async Task WithoutAnActiveTenant_APageAnswersOnlyTheRedirect_AndTheUserCanSignOut()
+    {
+        var client = Client();
+        await SignIn(client, "vptenantuser", "vptenantuser");
+
+        var home = await client.GetAsync("/Admin/Home");
+
+        Assert.Contains("ChooseTenantSignedIn", home.Headers.Location!.ToString());
+        Assert.Empty(await home.Content.ReadAsStringAsync());
+        Assert.DoesNotContain("ChooseTenantSignedIn", (await client.GetAsync("/Admin/AccountLocal/Logout")).Headers.Location!.ToString());
+        Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/Admin/Home")).StatusCode);
+    }
+
+    [Fact]
     public async Task AWrongPassword_ShowsTheFormAgainWithTheError_AndSignsNobodyIn()
     {
         var client = Client();
