@@ -141,9 +141,9 @@ namespace PelveTix.Base.Core.Services.AuthSync
             // ApplicationId) pair is missing from the incoming list is soft-deleted. This runs over
             // every tenant, so a partial list soft-deletes the applications of the tenants it
             // leaves out, and an empty list soft-deletes all of them.
-            foreach (var dbportalanwdung in deleteList)
+            foreach (var applicationToDelete in deleteList)
             {
-                dbportalanwdung.DeletedUtc = _dateTimeProvider.Now();
+                applicationToDelete.DeletedUtc = _dateTimeProvider.Now();
             }
 
             // Validation runs per item inside the loop, so a failing item throws after the soft
@@ -213,9 +213,9 @@ namespace PelveTix.Base.Core.Services.AuthSync
                         .AuthRoles
                         .Where(x => x.DeletedUtc == null).ToList()
                         .Where(x => !application.Roles.Any(y => y.RoleId == x.RoleId)).ToList();
-                    foreach (var dbgallery in deleteListRole)
+                    foreach (var roleToDelete in deleteListRole)
                     {
-                        dbgallery.DeletedUtc = _dateTimeProvider.Now();
+                        roleToDelete.DeletedUtc = _dateTimeProvider.Now();
                     }
                 }
                 if (application.Roles == null)
