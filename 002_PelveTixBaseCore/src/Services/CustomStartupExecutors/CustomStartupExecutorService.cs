@@ -32,10 +32,10 @@ using PelveTix.Shared.Core.Services;
          // happens before validation so the stored row always has one.
          if (string.IsNullOrEmpty(model.CustomStartupExecutorId))
          {
-             var twopKey = "VP_PelveTix_Tenant_FenteVia";
-             var prefix = _idHelper.CreateFriendlyId<BaseIdDefinition.CustomStartupExecutor>(twopKey, null);
+             var tenantId = "VP_PelveTix_Tenant_FenteVia";
+             var prefix = _idHelper.CreateFriendlyId<BaseIdDefinition.CustomStartupExecutor>(tenantId, null);
              
-             model.CustomStartupExecutorId = _idHelper.GenerateUniqueId<BaseIdDefinition.CustomStartupExecutor>(twopKey, prefix);
+             model.CustomStartupExecutorId = _idHelper.GenerateUniqueId<BaseIdDefinition.CustomStartupExecutor>(tenantId, prefix);
          }
          
          var validator = new CustomStartupExecutorAddValidator(model);
