@@ -13,7 +13,7 @@ using Xunit;
 namespace PelveTix.Tests.Components;
 
 /// <summary>
-/// J13: the auth-sync custom fields page; its dialogs answer "yes" at once.
+/// The auth-sync custom fields page; its dialogs answer "yes" at once.
 /// </summary>
 public class AuthSyncCustomFieldsPageTests
 {

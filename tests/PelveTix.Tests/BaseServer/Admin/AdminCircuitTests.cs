@@ -15,7 +15,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J08: the tenant of an admin Blazor circuit, from the cookie or the user's last selection.
+/// The tenant of an admin Blazor circuit, from the cookie or the user's last selection.
 /// </summary>
 public class AdminCircuitTests : IDisposable
 {

@@ -7,7 +7,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J04: the admin sign-in form of the running program: where a sign-in without a return address
+/// The admin sign-in form of the running program: where a sign-in without a return address
 /// lands, and a refused password.
 /// </summary>
 public class AdminSignInTests(StartedProgram program) : IClassFixture<StartedProgram>

@@ -8,7 +8,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J11: the API basic-auth clients of a tenant.
+/// The API basic-auth clients of a tenant.
 /// </summary>
 public class ApiBasicAuthTenantClientTests : IDisposable
 {

@@ -5,7 +5,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J38: the auth sync page's table counts.
+/// The auth sync page's table counts.
 /// </summary>
 public class AuthSyncAdminTests
 {

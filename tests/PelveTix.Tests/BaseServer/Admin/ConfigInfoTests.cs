@@ -8,7 +8,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J10: the auth-configuration viewer over saved application configs.
+/// The auth-configuration viewer over saved application configs.
 /// </summary>
 public class ConfigInfoTests
 {

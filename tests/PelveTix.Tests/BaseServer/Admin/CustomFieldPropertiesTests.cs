@@ -11,7 +11,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J17: the custom field properties form saves a field and shows it again for editing.
+/// The custom field properties form saves a field and shows it again for editing.
 /// </summary>
 public class CustomFieldPropertiesTests
 {

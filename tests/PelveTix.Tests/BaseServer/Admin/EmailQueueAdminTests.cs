@@ -11,7 +11,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J28: the email queue pages, each scoped to the active tenant.
+/// The email queue pages, each scoped to the active tenant.
 /// </summary>
 public class EmailQueueAdminTests
 {

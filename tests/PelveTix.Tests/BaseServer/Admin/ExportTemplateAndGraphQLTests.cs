@@ -11,8 +11,8 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J23: an export template made from the form's sample entity and its properties exports the
-/// sample rows to .xlsx. J17/J25/J47: through /graphql, advanced filter templates are listed with
+/// An export template made from the form's sample entity and its properties exports the
+/// sample rows to .xlsx. Through /graphql, advanced filter templates are listed with
 /// their terms and updated, and the custom field inputs carry the names the models use.
 /// </summary>
 public class ExportTemplateAndGraphQLTests(StartedProgram program) : IClassFixture<StartedProgram>

@@ -12,7 +12,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J20: a stored file is downloaded from the admin area under its own name, shown in the browser
+/// A stored file is downloaded from the admin area under its own name, shown in the browser
 /// when it can be and offered as a download otherwise.
 /// </summary>
 public class FileDownloadTests(StartedProgram program) : IClassFixture<StartedProgram>

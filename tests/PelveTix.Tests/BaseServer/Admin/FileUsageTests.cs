@@ -6,7 +6,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J20: a file's usage count comes from the tenant's custom field values that hold its address.
+/// A file's usage count comes from the tenant's custom field values that hold its address.
 /// </summary>
 public class FileUsageTests
 {

@@ -9,7 +9,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J09: an administrator impersonates a user of the active tenant and returns through the
+/// An administrator impersonates a user of the active tenant and returns through the
 /// impersonation cookie; a cookie a visitor writes himself signs nobody in.
 /// </summary>
 public class ImpersonationTests(StartedProgram program) : IClassFixture<StartedProgram>

@@ -7,7 +7,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J19: a journal entry saved through /Admin/Journal shows on the test room's journal page; an edit
+/// A journal entry saved through /Admin/Journal shows on the test room's journal page; an edit
 /// of an entry the user does not own (here: none by that id) is refused with the service's message.
 /// </summary>
 public class JournalTests(StartedProgram program) : IClassFixture<StartedProgram>

@@ -18,7 +18,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J32, J36: translated labels, the translation settings on the settings pages, and the language
+/// Translated labels, the translation settings on the settings pages, and the language
 /// the footer's buttons choose, in the running program.
 /// </summary>
 public class SettingsAndLanguageTests(StartedProgram program) : IClassFixture<StartedProgram>

@@ -10,7 +10,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J12 and J13: allowed tenants and auth-sync custom fields in the system configuration pages.
+/// Allowed tenants and auth-sync custom fields in the system configuration pages.
 /// </summary>
 public class SystemConfigurationTests
 {

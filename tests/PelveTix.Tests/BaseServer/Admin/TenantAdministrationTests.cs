@@ -16,7 +16,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J12–J16, J38, J40 through the started program: the system configuration editors, tenant
+/// Through the started program: the system configuration editors, tenant
 /// migration of persons and its snapshots, the demo and test data jobs, anonymization and auth sync.
 /// Jobs are created as Hangfire's activator creates them, from the program's container.
 /// </summary>

@@ -19,7 +19,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// J17, J19, J20, J22: the test room's file and custom field pages in a test tenant, the embedded
+/// The test room's file and custom field pages in a test tenant, the embedded
 /// journal without a sign-in, and revealing an encrypted value.
 /// </summary>
 public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<StartedProgram>

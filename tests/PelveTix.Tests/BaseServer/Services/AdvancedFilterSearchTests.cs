@@ -8,7 +8,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J25: the advanced filter's Lucene query over the indexed ";key=value;" entries of one tenant.
+/// The advanced filter's Lucene query over the indexed ";key=value;" entries of one tenant.
 /// </summary>
 public class AdvancedFilterSearchTests
 {

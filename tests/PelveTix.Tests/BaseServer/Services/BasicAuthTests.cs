@@ -16,7 +16,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J11/J49: Basic credentials of a registered tenant client let a request through to its tenant;
+/// Basic credentials of a registered tenant client let a request through to its tenant;
 /// anything else gets a 401 with a Basic challenge.
 /// </summary>
 public class BasicAuthTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J31: command messages are stored only with a valid key and a type some process handles; the
+/// Command messages are stored only with a valid key and a type some process handles; the
 /// queue run processes them and counts a try for one that fails.
 /// </summary>
 public class CommandMessageTests

@@ -21,7 +21,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J16: the demo restore and set-up jobs run the demo set-ups for a demo tenant, and nothing for
+/// The demo restore and set-up jobs run the demo set-ups for a demo tenant, and nothing for
 /// a tenant of another status.
 /// </summary>
 public class DemoTestDataJobTests

@@ -18,7 +18,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J29: a Basic-auth client sends an e-mail through the configured dispatcher or queues it in its
+/// A Basic-auth client sends an e-mail through the configured dispatcher or queues it in its
 /// own tenant; an incomplete e-mail is refused with its errors.
 /// </summary>
 public class EmailDispatcherApiTests

@@ -11,7 +11,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J28/J30: the queue run sends each unsent mail below the retry count; a failing one keeps its
+/// The queue run sends each unsent mail below the retry count; a failing one keeps its
 /// error and counts a try.
 /// </summary>
 public class EmailQueueAppServiceTests

@@ -11,7 +11,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J23: an export row's custom field cells, read from the stored values and formatted by type.
+/// An export row's custom field cells, read from the stored values and formatted by type.
 /// </summary>
 public class ExportHelperTests
 {

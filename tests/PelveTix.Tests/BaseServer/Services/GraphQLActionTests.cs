@@ -19,7 +19,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J17/J23/J47: the Base schema's custom field and export template fields, answered from the
+/// The Base schema's custom field and export template fields, answered from the
 /// active tenant's data.
 /// </summary>
 public class GraphQLActionTests

@@ -16,7 +16,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J38 (GraphQL form): the tenants the auth server's GraphQL API returns for the allowed tenants
+/// Through GraphQL: the tenants the auth server's GraphQL API returns for the allowed tenants
 /// are saved locally; an answer without data syncs nothing.
 /// </summary>
 public class GraphQLAuthSyncTests

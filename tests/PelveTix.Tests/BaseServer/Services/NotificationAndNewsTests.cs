@@ -14,7 +14,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J27: a record's subscribers are notified through the e-mail queue. J26: the news download job
+/// A record's subscribers are notified through the e-mail queue. The news download job
 /// stores what the news service serves.
 /// </summary>
 public class NotificationAndNewsTests(StartedProgram program) : IClassFixture<StartedProgram>

@@ -15,7 +15,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Services;
 
 /// <summary>
-/// J24/J25: an entity in the search and advanced filter update queues is written into both indexes
+/// An entity in the search and advanced filter update queues is written into both indexes
 /// by LuceneIndexRebuildJob, its queue rows are marked executed, and /Admin/Search/Search and
 /// /Admin/AdvancedFilter/Search find it. The entity type's update services are the test's data
 /// source: the Base module indexes no entity type of its own.

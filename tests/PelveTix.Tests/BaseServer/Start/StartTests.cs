@@ -84,9 +84,9 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 }
 
 /// <summary>
-/// J01, J02, J03, J04, J07: the program starts, answers its start and sign-in pages, fills the admin menus with links that
+/// The program starts, answers its start and sign-in pages, fills the admin menus with links that
 /// open, lets an in-memory user (password: the user name) sign in and reach an admin page, lets a visitor register into
-/// the default tenant, and leaves an API's own 404 whole. J45, J46, J48: it keeps its keys in the configured folder, sends
+/// the default tenant, and leaves an API's own 404 whole. It keeps its keys in the configured folder, sends
 /// its start heartbeat to the monitor, and documents the API actions alone.
 /// </summary>
 public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>

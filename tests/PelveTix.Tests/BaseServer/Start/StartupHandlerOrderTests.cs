@@ -17,7 +17,7 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Start;
 
 /// <summary>
-/// J01: both startup handlers run their steps by sort order, not in the order they were added,
+/// Both startup handlers run their steps by sort order, not in the order they were added,
 /// and stop the startup at a step without a positive sort order; the stored registry of steps
 /// revives a step that a later start declares again.
 /// </summary>
