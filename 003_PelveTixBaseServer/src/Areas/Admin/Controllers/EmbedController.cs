@@ -216,7 +216,7 @@ public class EmbedController : Controller
         }
 
         var serverAddress = ServerAddressHelper.GetServerAddress(this.Request);
-        var files = _fileStorageFetchWebAppService.GetFilesByEntityId(serverAddress, tenantId, entityId, fileTransformationId, 200);
+        var files = _fileStorageFetchWebAppService.GetFilesByEntityId(serverAddress, tenantId, entityId, fileTransformationId, FileStorageControllerHelper.StandardThumbWidth);
 
         foreach ( var file in files )
         {

@@ -340,7 +340,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
 
             var displayTooltipSettings = ConvertToDisplayTooltipSettings(tooltipSettings);
             string serverAddress = ServerAddressHelper.GetServerAddress(this.Request);
-            var entityFiles = _fileStorageFetchWebAppService.GetFilesByEntityId(serverAddress, activeTenantId, entityId, fileTransformationId, 200, displayTooltipSettings);
+            var entityFiles = _fileStorageFetchWebAppService.GetFilesByEntityId(serverAddress, activeTenantId, entityId, fileTransformationId, FileStorageControllerHelper.StandardThumbWidth, displayTooltipSettings);
             return Json(new
             {
                 entityFiles
