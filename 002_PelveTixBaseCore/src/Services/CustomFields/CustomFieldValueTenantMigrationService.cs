@@ -133,11 +133,11 @@ public class CustomFieldValueTenantMigrationService : ICustomFieldValueTenantMig
         , string customFieldEntityId)
     {
         var result = new TenantMigrationImportResult();
-        var someName = EntityName;
+        var entityName = EntityName;
 
         try
         {
-            result.AddFriendlyMessage($"Started importing, customFieldEntityId: "+customFieldEntityId, someName);
+            result.AddFriendlyMessage($"Started importing, customFieldEntityId: "+customFieldEntityId, entityName);
 
             var dbContext = _baseDbFactory.Create();
 
@@ -171,7 +171,7 @@ public class CustomFieldValueTenantMigrationService : ICustomFieldValueTenantMig
                     
                         if (!cfs.Any(x => x == customFieldValue.CustomFieldId))
                         {
-                            result.AddFriendlyMessage($"Custom Field Id not found:"+customFieldValue.CustomFieldId+", customFieldEntityId: "+customFieldEntityId, someName);
+                            result.AddFriendlyMessage($"Custom Field Id not found:"+customFieldValue.CustomFieldId+", customFieldEntityId: "+customFieldEntityId, entityName);
                             continue;
                         }
 
@@ -219,11 +219,11 @@ public class CustomFieldValueTenantMigrationService : ICustomFieldValueTenantMig
                 }
             }
             
-            result.AddFriendlyMessage($"Finished importing, customFieldEntityId: "+customFieldEntityId, someName);
+            result.AddFriendlyMessage($"Finished importing, customFieldEntityId: "+customFieldEntityId, entityName);
         }
         catch (Exception e)
         {
-            result.AddException(e, e.Message, someName);
+            result.AddException(e, e.Message, entityName);
         }
 
         return result;
