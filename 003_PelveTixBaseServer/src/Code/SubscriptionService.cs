@@ -73,7 +73,7 @@ public class SubscriptionService : ISubscriptionService
         {
             // Each queued email gets a fresh id, so running this twice queues duplicates rather
             // than replacing earlier ones.
-            var fqm = new EmailQueueModel(tenantId)
+            var emailQueueModel = new EmailQueueModel(tenantId)
             {
                 To = email.Email,
                 From = _emailSettings.NoReplyFromAddress,
@@ -83,7 +83,7 @@ public class SubscriptionService : ISubscriptionService
                 Subject = subject
             };
 
-            _emailQueueService.Add(fqm, dbTransactionHandler);
+            _emailQueueService.Add(emailQueueModel, dbTransactionHandler);
         }
     }
 
