@@ -6,6 +6,7 @@ using System.IdentityModel.Tokens.Jwt;
 using Microsoft.IdentityModel.Protocols;
 using Microsoft.IdentityModel.Tokens;
 using Microsoft.IdentityModel.Protocols.OpenIdConnect;
+using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
 
 namespace PelveTix.Shared.Server.Authorization
@@ -89,7 +90,7 @@ namespace PelveTix.Shared.Server.Authorization
                     return true;
                 } else
                 {
-                    var idpDiscoveryAddress = string.Format("{0}/.well-known/openid-configuration", issuerClaim.Value);
+                    var idpDiscoveryAddress = string.Format("{0}/.well-known/openid-configuration", AppSettingsHelper.GetAppSettings().AuthSettings.AuthServerUrl);
                     var manager = new ConfigurationManager<OpenIdConnectConfiguration>(
                         idpDiscoveryAddress,
                         new OpenIdConnectConfigurationRetriever()
@@ -103,7 +104,7 @@ namespace PelveTix.Shared.Server.Authorization
                         ValidateLifetime = false,
                         ValidateIssuerSigningKey = true,
                         IssuerSigningKeys = discoveryDocument.SigningKeys,
-                        ValidIssuer = issuerClaim.Value,
+                        ValidIssuer = discoveryDocument.Issuer,
                         ValidAudience = audienceClaim.Value
                     }, out var _);
                     return true;
