@@ -1,6 +1,13 @@
+using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
+using System.Text;
+using GraphQL.Types;
 using Microsoft.AspNetCore.Http;
+using Microsoft.IdentityModel.Tokens;
+using PelveTix.Shared.Core.Definitions;
+using PelveTix.Shared.Core.Helpers.Validation;
 using PelveTix.Shared.Server.Authorization;
+using PelveTix.Shared.Server.Code.Context;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
 using Xunit;
@@ -53,5 +60,25 @@ public class ClaimAndCookieHelperTests
         var setCookies = context.Response.Headers.SetCookie.ToString();
         Assert.Contains("vp_ActiveTenantId=t1", setCookies);
         Assert.Contains("vp___auth=ey", setCookies);
+    }
+
+    [Fact]
+    public void GraphQLAuthContext_TakesTheUserOfABearerTokenOnlyWhenTheServerSignedIt()
+    {
+        var claims = new[] { new Claim("userid", "u1"), new Claim("tid", "t1") };
+        ResolveFieldContext<object> Context(string token) => new(new GraphQL.ResolveFieldContext
+        {
+            UserContext = new GraphQLUserContext
+            {
+                User = new ClaimsPrincipal(new ClaimsIdentity()),
+                HeaderDictionary = new HeaderDictionary { ["TenantId"] = "t1", ["Authorization"] = "Bearer " + token }
+            }
+        });
+        var otherKey = new SigningCredentials(new SymmetricSecurityKey(Encoding.UTF8.GetBytes(new string('k', 40))), SecurityAlgorithms.HmacSha256);
+        var selfMade = new JwtSecurityTokenHandler().CreateEncodedJwt(null, null, new ClaimsIdentity(claims), null, DateTime.UtcNow.AddMinutes(5), null, otherKey);
+
+        Assert.Equal("u1", Context(GraphQLBearerTokenHelper.CreateUserJWTToken(claims, 5)).ResolveAuthContext().UserId);
+        var refused = Assert.Throws<CustomValidationException>(() => Context(selfMade).ResolveAuthContext());
+        Assert.Equal(SharedErrorKeys.InvalidBearerToken, Assert.Single(refused.ErrorKeys));
     }
 }

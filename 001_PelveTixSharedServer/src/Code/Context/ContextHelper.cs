@@ -7,6 +7,7 @@ using GraphQL.Types;
 
 using PelveTix.Shared.Core.Definitions;
 using PelveTix.Shared.Core.Helpers.Validation;
+using PelveTix.Shared.Server.Authorization;
 
 namespace PelveTix.Shared.Server.Code.Context
 {
@@ -54,6 +55,14 @@ namespace PelveTix.Shared.Server.Code.Context
               string[] authorizationHeaderWithBeare = authorizationHeader.Split(' ');
               if(authorizationHeaderWithBeare.Length == 2)
               {
+                if(!GraphQLBearerTokenHelper.ValidateToken(authorizationHeaderWithBeare[1]))
+                {
+                  throw new CustomValidationException("Invalid bearer token", new List<string>
+                  {
+                    SharedErrorKeys.InvalidBearerToken
+                  });
+                }
+
                 System.IdentityModel.Tokens.Jwt.JwtSecurityToken token =
                   new System.IdentityModel.Tokens.Jwt.JwtSecurityToken(authorizationHeaderWithBeare[1]);
 
