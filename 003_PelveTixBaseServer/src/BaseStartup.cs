@@ -126,8 +126,6 @@ public class BaseStartup
             {
                 app.UseRouting();
 
-                app.UseAntiforgery();
-
                 return;
             });
 
@@ -135,10 +133,12 @@ public class BaseStartup
             "AuthDelegateStartupConfigureApplication", 1.6,
             () =>
             {
-                // Authentication must come before authorization so that policies see the signed-in
-                // user.
+                // Authentication must come before authorization and antiforgery so that policies
+                // and token checks see the signed-in user.
                 app.UseAuthentication();
                 app.UseAuthorization();
+
+                app.UseAntiforgery();
 
                 return;
             });

@@ -86,7 +86,7 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 /// <summary>
 /// The program starts, answers its start and sign-in pages, fills the admin menus with links that
 /// open, lets an in-memory user (password: the user name) sign in and reach an admin page, lets a visitor register into
-/// the default tenant, and leaves an API's own 404 whole. It keeps its keys in the configured folder, sends
+/// the default tenant, checks a signed-in user's antiforgery token as that user's, and leaves an API's own 404 whole. It keeps its keys in the configured folder, sends
 /// its start heartbeat to the monitor, and documents the API actions alone.
 /// </summary>
 public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
@@ -211,6 +211,23 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         }
         var tenantChoice = await client.GetStringAsync(links.Single(x => x.Label == "Choose tenant").Href);
         Assert.Equal(user.FindAll("tid").Count(), Regex.Matches(tenantChoice, "ChoosedTenantSignedIn\\?tenantId=").Count);
+    }
+
+    [Fact]
+    public async Task SignedInUsersAntiforgeryToken_PassesTheCheckOfAComponentPage()
+    {
+        var client = Client();
+        await SignIn(client, "vptenantuser");
+        await client.GetAsync((await client.GetAsync("/Admin/Home")).Headers.Location);
+        var token = StartedProgram.Token(await client.GetStringAsync("/Admin/TestRoom/CustomFields"));
+
+        var posted = await client.PostAsync("/blazor/templates/pages-empty", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["__RequestVerificationToken"] = token,
+        }));
+
+        // Past the token check, the page itself answers: it has no form of that name.
+        Assert.Contains("does not specify which form is being submitted", await posted.Content.ReadAsStringAsync());
     }
 
     [Fact]
