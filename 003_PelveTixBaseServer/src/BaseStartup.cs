@@ -301,9 +301,9 @@ public class BaseStartup
         // completes. It receives the ApplicationStopping token so it can be cancelled at shutdown.
         _ = Task.Run(() => RegisterStartupConfiguresAsync(registerStartupConfigureHandler, hostApplicationLifetime.ApplicationStopping));
 
-        // This is a process-wide static switch. From here on, IdentityModel messages include
+        // This is a process-wide static switch. Outside Production, IdentityModel messages include
         // personal details such as token contents.
-        IdentityModelEventSource.ShowPII = true;
+        IdentityModelEventSource.ShowPII = !environment.IsProduction();
     }
 
     private static async Task RegisterStartupConfiguresAsync(RegisteredStartupConfigureHandler registerStartupConfigureHandler, CancellationToken cancellationToken)
