@@ -10,15 +10,20 @@ public class CryptionTests
     private static readonly byte[] Plain = Encoding.UTF8.GetBytes("Secret value ÆØÅ 1234567890");
 
     [Fact]
-    public void Aes_RoundTrip_IsDeterministic()
+    public void Aes_RoundTrip_UsesFreshIv_AndStillReadsZeroIvCipherText()
     {
-        var aes = new AESCryption(AESCryption.GenerateRandomBitKey());
+        var key = AESCryption.GenerateRandomBitKey();
+        var aes = new AESCryption(key);
 
         var cipher = aes.EncryptToByteArray(Plain);
 
         Assert.NotEqual(Plain, cipher);
-        Assert.Equal(cipher, aes.EncryptToByteArray(Plain));
+        Assert.NotEqual(cipher, aes.EncryptToByteArray(Plain));
         Assert.Equal(Plain, aes.DecryptToByteArray(cipher));
+
+        using var zeroIv = Aes.Create();
+        zeroIv.Key = Convert.FromBase64String(key);
+        Assert.Equal(Plain, aes.DecryptToByteArray(zeroIv.EncryptCbc(Plain, new byte[16])));
     }
 
     [Fact]

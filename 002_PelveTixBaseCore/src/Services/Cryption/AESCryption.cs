@@ -6,6 +6,7 @@ namespace PelveTix.Base.Core.Services.Cryption
 {
     public class AESCryption
     {
+        private const byte IvVersion = 1;
         private string _key;
         public AESCryption(string key)
         {
@@ -20,6 +21,9 @@ namespace PelveTix.Base.Core.Services.Cryption
                 ICryptoTransform encryptor = CreateEncryptor(aesAlg);
                 using (var msEncrypt = new MemoryStream())
                 {
+                    // A version byte and the message's own IV come first; see CreateDecryptor.
+                    msEncrypt.WriteByte(IvVersion);
+                    msEncrypt.Write(aesAlg.IV, 0, aesAlg.IV.Length);
                     using (var csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write))
                     {
                         csEncrypt.Write(byteArray, 0, byteArray.Length);
@@ -35,9 +39,10 @@ namespace PelveTix.Base.Core.Services.Cryption
             byte[] decrypted = null;
             using (Aes aesAlg = Aes.Create())
             {
-                ICryptoTransform decryptor = CreateDecryptor(aesAlg);
+                ICryptoTransform decryptor = CreateDecryptor(aesAlg, byteArray);
                 using (var msDecrypt = new MemoryStream(byteArray))
                 {
+                    msDecrypt.Position = byteArray.Length % aesAlg.IV.Length == 1 ? 1 + aesAlg.IV.Length : 0;
                     using (var csEncrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
                     using (var msPlain = new MemoryStream())
                     {
@@ -63,12 +68,21 @@ namespace PelveTix.Base.Core.Services.Cryption
         private ICryptoTransform CreateEncryptor(Aes aesAlg)
         {
             SetAesProperties(aesAlg);
+            aesAlg.GenerateIV();
             return aesAlg.CreateEncryptor(aesAlg.Key, aesAlg.IV);
         }
 
-        private ICryptoTransform CreateDecryptor(Aes aesAlg)
+        /// <summary>
+        /// Cipher text is a whole number of blocks: with one byte more it starts with the version byte
+        /// and the IV it was made with; without, it is older data made with the all-zero IV.
+        /// </summary>
+        private ICryptoTransform CreateDecryptor(Aes aesAlg, byte[] byteArray)
         {
             SetAesProperties(aesAlg);
+            if (byteArray.Length % aesAlg.IV.Length == 1)
+            {
+                aesAlg.IV = byteArray.AsSpan(1, aesAlg.IV.Length).ToArray();
+            }
             return aesAlg.CreateDecryptor(aesAlg.Key, aesAlg.IV);
         }
 
