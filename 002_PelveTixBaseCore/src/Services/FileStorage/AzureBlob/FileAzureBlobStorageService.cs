@@ -195,11 +195,11 @@ namespace PelveTix.Base.Core.Services.FileStorage.AzureBlob
             {
                 var createResponse = await _container.CreateIfNotExistsAsync(PublicAccessType.None);
 
-                // if the container was just created, make its blobs publicly readable
+                // if the container was just created, keep its blobs private (the app serves them)
                 // 201 = Created ( Empty content )
                 if (createResponse != null && createResponse.GetRawResponse().Status == 201)
                 {
-                    await _container.SetAccessPolicyAsync(PublicAccessType.Blob);
+                    await _container.SetAccessPolicyAsync(PublicAccessType.None);
                 }
             }
 
