@@ -33,4 +33,34 @@ public class FileStorageTests
             if (Directory.Exists(root)) Directory.Delete(root, true);
         }
     }
+
+    [Fact]
+    public async Task PhysicalFiles_ACopyFailingMidway_Throws_AndLeavesNoPartialFile()
+    {
+        var root = Path.Combine(Path.GetTempPath(), "basecore-files-" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            var storage = new PhysicalFileStorageService(new PhysicalFileStorageSetting { UploadRootPath = root });
+
+            await Assert.ThrowsAsync<IOException>(() => storage.PutAsync("tenant/b.txt", new DiskFullAfterFirstRead("hello world"), "text/plain"));
+
+            Assert.False(File.Exists(Path.Combine(root, "tenant", "b.txt")));
+            Assert.Equal(FileStorageResultType.Success, await storage.PutAsync("tenant/b.txt", new MemoryStream(Encoding.UTF8.GetBytes("hello world")), "text/plain"));
+        }
+        finally
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+    }
+
+    /// <summary>
+    /// Hands out the first four bytes, then fails as a full disk would.
+    /// </summary>
+    private sealed class DiskFullAfterFirstRead(string text) : MemoryStream(Encoding.UTF8.GetBytes(text))
+    {
+        private int _reads;
+
+        public override ValueTask<int> ReadAsync(Memory<byte> buffer, CancellationToken cancellationToken = default) =>
+            _reads++ == 0 ? base.ReadAsync(buffer[..4], cancellationToken) : throw new IOException("There is not enough space on the disk.");
+    }
 }

@@ -104,7 +104,24 @@ namespace PelveTix.Base.Core.Services.FileStorage.PhysicalFile
                 using (FileStream fileStream = File.Open(path, FileMode.CreateNew))
                 {
                     content.Position = 0L;
-                    await content.CopyToAsync(fileStream, DefaultCopyBufferSize, cancellationToken);
+                    try
+                    {
+                        await content.CopyToAsync(fileStream, DefaultCopyBufferSize, cancellationToken);
+                    }
+                    catch
+                    {
+                        // A copy that fails midway removes its partial file, so the failure
+                        // reaches the caller instead of being taken for an existing file.
+                        try
+                        {
+                            fileStream.Dispose();
+                        }
+                        finally
+                        {
+                            File.Delete(path);
+                        }
+                        throw;
+                    }
                     return FileStorageResultType.Success;
                 }
             }
