@@ -4,7 +4,9 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
+using PelveTix.Auth.Client.Types.FileStorage;
 using PelveTix.Base.Core.Definitions.TestData;
+using PelveTix.Base.Core.Services.FileStorage;
 using PelveTix.Shared.Core.Definitions;
 using PelveTix.Shared.Core.Helpers;
 using PelveTix.Shared.Core.Helpers.Cryption;
@@ -111,6 +113,27 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
         Assert.Equal(HttpStatusCode.OK, added.StatusCode);
         Assert.Equal("Base Super Admin", JsonDocument.Parse(await added.Content.ReadAsStringAsync()).RootElement.GetProperty("createdByPersonDisplayName").GetString());
         Assert.Contains("data-markdown=\"Called the customer\"", await client.GetStringAsync("/Admin/Embed/Journal?data=" + Uri.EscapeDataString(data)));
+    }
+
+    [Fact]
+    public async Task AnEmbeddedFileRequest_GetsOnlyFilesOfTheTokensTenant()
+    {
+        string filePath;
+        using (var scope = program.Services.CreateScope())
+        {
+            filePath = scope.ServiceProvider.GetRequiredService<FileStorageHandler>().GetFileUrl(FileStorageType.AdminHidden, Tenant, $"note-{Guid.NewGuid():N}.txt");
+            await scope.ServiceProvider.GetRequiredService<IFileStorageService>().PutAsync(filePath, new MemoryStream("a note"u8.ToArray()), "text/plain");
+        }
+        var client = program.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        Task<HttpResponseMessage> Get(string tokenTenant, string tenantId) => client.GetAsync($"/Admin/Embed/GetFile?filePath={Uri.EscapeDataString(filePath)}&tenantId={tenantId}&token=" +
+            JWTHelper.CreateUserJWT([new Claim("userid", SharedAuthTestDataHelper.UserId_SuperAdmin), new Claim("tid", tokenTenant)], 5));
+        const string other = "VP_PelveTix_Tenant_FenteVia";
+
+        var own = await Get(Tenant, Tenant);
+
+        Assert.Equal("a note", await own.Content.ReadAsStringAsync());
+        Assert.Equal(HttpStatusCode.NotFound, (await Get(other, other)).StatusCode);
+        Assert.NotEqual(HttpStatusCode.OK, (await Get(other, Tenant)).StatusCode);
     }
 
     [Fact]

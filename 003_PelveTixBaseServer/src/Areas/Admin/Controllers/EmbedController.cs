@@ -13,6 +13,7 @@ using Microsoft.AspNetCore.SignalR;
 using PelveTix.Base.Core.Services.Journal;
 using PelveTix.Base.Server.Hubs;
 using PelveTix.Shared.Core.Models.Auth;
+using PelveTix.Auth.Client.Types.FileStorage;
 
 namespace PelveTix.Base.Server.Areas.Admin.Controllers;
 
@@ -173,6 +174,10 @@ public class EmbedController : Controller
         }
 
         var result = new NotFoundResult() as ActionResult;
+        if ( !IsTenantFilePath(filePath, tenantId) )
+        {
+            return result;
+        }
 
         var fileData = await _fileStorageFetchWebAppService.GetFileAsync(filePath);
         if ( fileData != null )
@@ -390,6 +395,11 @@ public class EmbedController : Controller
             return BadRequest("file path is empty!");
         }
 
+        if ( !IsTenantFilePath(filePath, tenantId) )
+        {
+            return BadRequest("file path is not in the tenant's folders!");
+        }
+
         var isDeleted = await _fileStorageWebAppService.DeleteFileAsync(filePath);
 
         return Json(new { isSuccess = isDeleted });
@@ -501,7 +511,7 @@ public class EmbedController : Controller
     {
         var result = new ValidateEmbedResult();
 
-        var tokenVerification = _authEmbeddedUserManager.ValidateToken(token);
+        var tokenVerification = _authEmbeddedUserManager.Validate(new AuthSharedEmbeddedUserModel { TenantId = tenantId, Token = token }, null);
         if ( !tokenVerification.Success )
         {
             this.HttpContext.Response.StatusCode = StatusCodes.Status403Forbidden;
@@ -517,5 +527,18 @@ public class EmbedController : Controller
         }
 
         return result;
+    }
+
+
+    /// <summary>
+    /// True when the path lies in one of the tenant's storage folders (public, admin or encrypted)
+    /// and does not step out of it.
+    /// </summary>
+    private bool IsTenantFilePath(string filePath, string tenantId)
+    {
+        var path = (filePath ?? string.Empty).Replace('\\', '/').TrimStart('/').ToLower();
+        return !path.Split('/').Contains("..")
+               && new[] { FileStorageType.Public, FileStorageType.AdminHidden, FileStorageType.AdminHiddenEncrypted }
+                   .Any(fileStorageType => path.StartsWith(_fileStorageHandler.GetFolderUrl(fileStorageType, tenantId)));
     }
 }
