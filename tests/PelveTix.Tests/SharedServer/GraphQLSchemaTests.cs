@@ -3,6 +3,7 @@ using GraphQL.Types;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using PelveTix.Shared.Core.Models.CustomField;
+using PelveTix.Shared.Core.Models.CustomFieldValue;
 using PelveTix.Shared.Core.Types;
 using PelveTix.Shared.Server.Code.Context;
 using PelveTix.Shared.Server.GraphQL.Actions;
@@ -10,6 +11,7 @@ using PelveTix.Shared.Server.Helpers;
 using Xunit;
 using CustomFieldAddInputType = PelveTix.Shared.Server.GraphQL.Models.CustomField.CustomFieldAddInputType;
 using CustomFieldType = PelveTix.Shared.Server.GraphQL.Models.CustomField.CustomFieldType;
+using CustomFieldValueType = PelveTix.Shared.Server.GraphQL.Models.CustomFieldValue.CustomFieldValueType;
 
 namespace PelveTix.Tests.SharedServer;
 
@@ -31,6 +33,8 @@ public class GraphQLSchemaTests
             complexGraphType.Field<CustomFieldType>("customField",
                 arguments: new QueryArguments(new QueryArgument<NonNullGraphType<StringGraphType>> { Name = "id" }),
                 resolve: context => GetAsync(context));
+            complexGraphType.Field<CustomFieldValueType>("customFieldValue",
+                resolve: context => new GetCustomFieldValueModel { CustomFieldValueId = "v1", CustomFieldId = "c1", DataType = PelveTix.Auth.Contract.Types.CustomFieldDataType.Decimal, DecimalValue = 2.5m });
         }
 
         private static Task<GetCustomFieldModel> GetAsync<T>(ResolveFieldContext<T> context) => Task.FromResult(new GetCustomFieldModel
@@ -73,5 +77,22 @@ public class GraphQLSchemaTests
         Assert.Contains("\"code\":\"CustomFieldNotFound\"", serializer.Serialize(mutation));
         Assert.Contains("\"data\":{\"failCustomField\":null}", serializer.Serialize(mutation));
         Assert.Equal("{\"data\":{\"addCustomField\":\"T:Decimal:True\"}}", serializer.Serialize(add));
+    }
+
+    [Fact]
+    public async Task CustomFieldValue_TypeField_ServesTheDataTypeName()
+    {
+        var services = new ServiceCollection().AddLogging().AddHttpContextAccessor();
+        services.AddGraphQL(options => options.ExposeExceptions = true)
+            .AddUserContextBuilder(http => new GraphQLUserContext { User = http.User, HeaderDictionary = http.Request.Headers });
+        services.AddTransient<IBaseQuery, CustomFieldTestQuery>().AddTransient<IBaseMutation, CustomFieldTestQuery>();
+        var provider = services.BuildServiceProvider();
+        provider.GetRequiredService<IHttpContextAccessor>().HttpContext = new DefaultHttpContext();
+
+        var result = await provider.GetRequiredService<GraphQL.IDocumentExecuter<ISchema>>().ExecuteAsync(
+            new GraphQL.ExecutionOptions { Query = "{ customFieldValue { customFieldValueId type decimalValue } }", RequestServices = provider });
+
+        Assert.Equal("{\"data\":{\"customFieldValue\":{\"customFieldValueId\":\"v1\",\"type\":\"DECIMAL\",\"decimalValue\":2.5}}}",
+            provider.GetRequiredService<GraphQL.IGraphQLTextSerializer>().Serialize(result));
     }
 }

@@ -11,7 +11,7 @@ namespace PelveTix.Shared.Server.GraphQL.Models.CustomFieldValue
     {
       Field(h => h.CustomFieldValueId, false).Description("The id of the custom field value.");
       Field(h => h.CustomFieldId, false).Description("The id of the custom field.");
-      Field<CustomFieldTypeEnum>(
+      Field<CustomFieldDataTypeEnum>(
         "type",
         resolve: context => context.Source.DataType);
       Field<StringGraphType>("stringValue");
