@@ -36,7 +36,7 @@ namespace PelveTix.Base.Core.Data.ConfigImporters
 
         public double GetSortOrder()
         {
-            // Sort order 1.1 puts this importer before the custom field importer at 1.2.
+            // Sort order 1.1 puts this importer before the custom field importer at 1.35.
             return 1.1;
         }
 

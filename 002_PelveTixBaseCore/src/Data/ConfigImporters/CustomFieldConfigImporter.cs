@@ -38,9 +38,9 @@ namespace PelveTix.Base.Core.Data.ConfigImporters
 
         public double GetSortOrder()
         {
-            // Sort order 1.2 runs before the entity importer at 1.3, so it can only see entity
-            // types that are already in storage.
-            return 1.2;
+            // Sort order 1.35 runs after the entity importer at 1.3, so the entity types of the
+            // same config are in storage.
+            return 1.35;
         }
 
         public DataImportResult Import(IEnumerable<TenantConfig> tenants)

@@ -42,7 +42,7 @@ namespace PelveTix.Base.Core.Data.ConfigImporters
 
         public double GetSortOrder()
         {
-            // Sort order 1.3 means on one pass it runs after the custom field importer.
+            // Sort order 1.3 means on one pass it runs before the custom field importer.
             return 1.3;
         }
 
