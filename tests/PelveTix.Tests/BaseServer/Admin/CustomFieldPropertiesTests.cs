@@ -1,11 +1,13 @@
 using System.Text.Json;
 using PelveTix.Auth.Contract.Types;
+using PelveTix.Base.Core.Data.Base.Entities;
 using PelveTix.Base.Core.Data.Entities;
 using PelveTix.Base.Core.Services.CustomFields;
 using PelveTix.Base.Server.Areas.Admin.Models.ViewModels.CustomField;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 using PelveTix.Shared.Core.Definitions.CustomFieldDefinitions.BaseClasses;
 using PelveTix.Shared.Core.Models.CustomField;
+using SortType = PelveTix.Shared.Core.Types.SortType;
 using Xunit;
 
 namespace PelveTix.Tests.BaseServer.Admin;
@@ -49,5 +51,22 @@ public class CustomFieldPropertiesTests
             properties.CreateSaveModel(new CustomFieldPropertiesDto { CustomFieldEntityId = "E1", TabName = "General" }).ErrorMessage);
         Assert.Equal(CustomFieldDynamicPropertiesWebAppService.SaveModelError_MissingCustomFieldEntityId,
             properties.CreateSaveModel(new CustomFieldPropertiesDto { Title = "Size", TabName = "General" }).ErrorMessage);
+    }
+
+    [Fact]
+    public void NewestAndOldest_ListTheFieldsByCreationTime()
+    {
+        using var db = new AdminDb();
+        using (var context = db.NewContext())
+        {
+            context.Add(new CustomFieldEntity { CustomFieldEntityId = "E1", Name = "Person" });
+            foreach (var (id, day) in new[] { ("CF_OLD", 1), ("CF_NEW", 3), ("CF_MID", 2) })
+                context.Add(new CustomField("T1") { CustomFieldId = id, CustomFieldEntityId = "E1", Title = id, TabName = "General", CreatedUtc = new DateTime(2024, 1, day) });
+            context.SaveChanges();
+        }
+        var service = new CustomFieldWebAppService(db.NewContext(), null!, null!, null!, null!);
+
+        Assert.Equal(new[] { "CF_NEW", "CF_MID" }, service.GetAll(0, 2, SortType.Newest, "E1", "T1").Data.Select(x => x.CustomFieldId));
+        Assert.Equal(new[] { "CF_OLD", "CF_MID" }, service.GetAll(0, 2, SortType.Oldest, "E1", "T1").Data.Select(x => x.CustomFieldId));
     }
 }

@@ -113,10 +113,10 @@ public class CustomFieldWebAppService
         switch (sort)
         {
             case SortType.Newest:
-                data = data.OrderBy(x => x.CreatedUtc);
+                data = data.OrderByDescending(x => x.CreatedUtc);
                 break;
             case SortType.Oldest:
-                data = data.OrderByDescending(x => x.CreatedUtc);
+                data = data.OrderBy(x => x.CreatedUtc);
                 break;
         }
 
