@@ -69,4 +69,21 @@ public class CustomFieldPropertiesTests
         Assert.Equal(new[] { "CF_NEW", "CF_MID" }, service.GetAll(0, 2, SortType.Newest, "E1", "T1").Data.Select(x => x.CustomFieldId));
         Assert.Equal(new[] { "CF_OLD", "CF_MID" }, service.GetAll(0, 2, SortType.Oldest, "E1", "T1").Data.Select(x => x.CustomFieldId));
     }
+
+    [Fact]
+    public void AddedField_ComesBackWithItsId()
+    {
+        using var db = new AdminDb();
+        using (var context = db.NewContext())
+        {
+            context.Add(new CustomFieldEntity { CustomFieldEntityId = "E1", Name = "Person" });
+            context.SaveChanges();
+        }
+        var service = new CustomFieldWebAppService(db.NewContext(), new CustomFieldService(db.NewContext()), null!, null!, null!);
+
+        var response = service.Add(new AddCustomFieldModel { CustomFieldEntityId = "E1", Title = "Shoe size", TabName = "General" }, "T1");
+
+        Assert.True(response.IsValid);
+        Assert.Equal("Shoe size", db.NewContext().CustomFields.Single(x => x.CustomFieldId == response.EntityId).Title);
+    }
 }

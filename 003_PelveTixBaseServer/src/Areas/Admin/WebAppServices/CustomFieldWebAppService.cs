@@ -177,9 +177,7 @@ public class CustomFieldWebAppService
 
     public ServerResponse Add(AddCustomFieldModel data, string tenantId)
     {
-        _customFieldService.Add(data, tenantId);
-
-        return new ServerResponse();
+        return _customFieldService.Add(data, tenantId);
     }
 
     public AuthCustomFieldModel Update(UpdateCustomFieldModel data, string tenantId)
