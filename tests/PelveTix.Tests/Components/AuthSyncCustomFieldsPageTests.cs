@@ -37,4 +37,25 @@ public class AuthSyncCustomFieldsPageTests
         cut.FindAll("button").First(b => b.GetAttribute("title") == "Delete").Click();
         cut.WaitForAssertion(() => Assert.Single(cut.FindAll("span.auth-sync-custom-field-id")));
     }
+
+    [Fact]
+    public async Task AFailedEditLookupShowsItsError()
+    {
+        var db = new AdminDb();
+        SystemConfigurationWebAppService Service() => new(db.NewContext(), new AllowedTenantService(db.Factory(), NullLogger<AllowedTenantService>.Instance),
+            new AuthSyncCustomFieldService(db.NewContext()), null!, null!, [], null!);
+        await Service().AddAuthSyncCustomFieldAsync(new AddAuthSyncCustomFieldViewModel { CustomFieldId = "Phone", Description = "Work phone" });
+        using var context = new BunitContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        context.Services.AddSingleton(new VPDialogService());
+        context.Services.AddTransient(_ => Service());
+        Radzen.ServiceCollectionExtensions.AddRadzenComponents(context.Services);
+        var cut = context.Render<AuthSyncCustomFields>();
+        cut.WaitForAssertion(() => Assert.Single(cut.FindAll("span.auth-sync-custom-field-id")));
+
+        db.Dispose();
+        cut.FindAll("button").First(b => b.GetAttribute("title") == "Edit").Click();
+
+        cut.WaitForAssertion(() => Assert.Contains("no such table", cut.Find("div.auth-sync-custom-fields-alerts").TextContent));
+    }
 }

@@ -292,7 +292,16 @@ namespace PelveTix.Base.Server.Areas.Admin.Components.Pages.SystemConfiguration
 
         private async Task OpenEditDialog(CustomFieldToSyncListItem customField)
         {
-            var model = await SystemConfigurationWebAppService.GetAuthSyncCustomFieldViewModelAsync(customField.CustomFieldId);
+            AddAuthSyncCustomFieldViewModel? model;
+            try
+            {
+                model = await SystemConfigurationWebAppService.GetAuthSyncCustomFieldViewModelAsync(customField.CustomFieldId);
+            }
+            catch (Exception ex)
+            {
+                _errors = new List<string> { ex.Message };
+                return;
+            }
 
             if (model == null)
             {
