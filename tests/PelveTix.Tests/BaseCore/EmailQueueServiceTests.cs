@@ -38,6 +38,23 @@ public class EmailQueueServiceTests
     }
 
     [Fact]
+    public void Edit_WithoutAnAttachmentList_RemovesTheStoredAttachments()
+    {
+        using var db = new BaseCoreDb();
+        var service = new EmailQueueService(db.NewContext(), new UtcDateTimeProvider(), db.IdHelper());
+        var mail = Mail("With file");
+        mail.EmailQueueFiles.Add(new EmailQueueFileModel { FileName = "a.txt", FileExtension = ".txt", ContentType = "text/plain", Content = [1, 2] });
+        var id = service.Add(mail).EntityId;
+
+        var edit = Mail("Without files");
+        edit.EmailQueueId = id;
+        edit.EmailQueueFiles = null;
+
+        Assert.True(service.Edit(edit).IsValid);
+        Assert.Empty(db.NewContext().EmailQueueFiles);
+    }
+
+    [Fact]
     public void FailedTries_LeaveTheQueueAtTheLimit_SentAndResetChangeTheState()
     {
         using var db = new BaseCoreDb();

@@ -140,8 +140,8 @@ public class EmailQueueService : IEmailQueueService
             foreach (var emailQueueFile in existingEmailQueueFile)
             {
                 // Any stored attachment whose id is not in the model is removed, so the model's
-                // list describes the full set of attachments to keep.
-                if (!model.EmailQueueFiles.Any(x=> x.EmailQueueFileId == emailQueueFile.EmailQueueFileId))
+                // list describes the full set of attachments to keep; a null list keeps none.
+                if (model.EmailQueueFiles?.Any(x=> x.EmailQueueFileId == emailQueueFile.EmailQueueFileId) != true)
                 {
                     storage.Delete(emailQueueFile);
                 }
