@@ -69,6 +69,26 @@ public class ExportTemplateAndGraphQLTests(StartedProgram program) : IClassFixtu
     }
 
     [Fact]
+    public async Task ExportTemplateEdit_ShowsTheTemplateOnlyInItsOwnTenant()
+    {
+        var client = await SignedInWithTenantAsync();
+        var name = "Fish " + Guid.NewGuid().ToString("N");
+        await client.PostAsJsonAsync("/Admin/ExportTemplate/Save", new
+        {
+            id = "", entityId = "TestEntityId", name, description = "", isPersonal = false, propertiesJson = "[]", readablePropertiesJson = "[]",
+        });
+        var list = JsonDocument.Parse(await client.GetStringAsync("/Admin/ExportTemplate/GetList")).RootElement.GetProperty("data").EnumerateArray();
+        var templateId = list.Single(x => x.GetProperty("name").GetString() == name).GetProperty("exportTemplateId").GetString();
+
+        var inItsTenant = await client.GetStringAsync($"/Admin/ExportTemplate/Edit?id={templateId}");
+        await client.GetAsync("/Admin/AccountLocal/ChoosedTenantSignedIn?tenantId=VP_PelveTix_Tenant_FenteVia&tenantName=FenteVia");
+        var inAnotherTenant = await client.GetStringAsync($"/Admin/ExportTemplate/Edit?id={templateId}");
+
+        Assert.Contains(name, inItsTenant);
+        Assert.DoesNotContain(name, inAnotherTenant);
+    }
+
+    [Fact]
     public void ACategoryPastColumnZ_IsWrittenOverItsColumn()
     {
         var data = new ExportTemplateDataModel { Categories = [new() { Name = "Late", Position = 26, Width = 1 }] };

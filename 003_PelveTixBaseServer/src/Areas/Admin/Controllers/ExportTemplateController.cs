@@ -43,7 +43,7 @@ namespace PelveTix.Base.Server.Areas.Admin.Controllers
         public ActionResult Edit(string id)
         {
             ExportTemplateAddEditViewModel viewModel =
-                _exportTemplateWebAppService.GetExportTemplateEditViewModel(id);
+                _exportTemplateWebAppService.GetExportTemplateEditViewModel(id, HttpContext.GetActiveTenantIdCookie(), User.UserId());
             viewModel.ReturnUrl = "/Admin/ExportTemplate/List";
             return View(viewModel);
         }

@@ -21,7 +21,7 @@ public interface IExportTemplateWebAppService
                                                   Dictionary<string, string> customParameters,
                                                   string tenantId);
 
-    ExportTemplateAddEditViewModel GetExportTemplateEditViewModel(string exportTemplateId);
+    ExportTemplateAddEditViewModel GetExportTemplateEditViewModel(string exportTemplateId, string tenantId, string currentUserId);
 
     IList<ExportTemplateListItem> GetExportTemplateListItems(string tenantId, string currentUserId);
 

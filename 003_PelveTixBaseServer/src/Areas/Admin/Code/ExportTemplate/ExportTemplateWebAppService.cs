@@ -172,10 +172,11 @@ public class ExportTemplateWebAppService : IExportTemplateWebAppService
         return result;
     }
 
-    public ExportTemplateAddEditViewModel GetExportTemplateEditViewModel(string exportTemplateId)
+    public ExportTemplateAddEditViewModel GetExportTemplateEditViewModel(string exportTemplateId, string tenantId, string currentUserId)
     {
         var result = new ExportTemplateAddEditViewModel();
-        var exportTemplate = _storage.ExportTemplates.FirstOrDefault(x => x.ExportTemplateId == exportTemplateId);
+        var exportTemplate = _storage.ExportTemplates.FirstOrDefault(x => x.ExportTemplateId == exportTemplateId && x.TenantId == tenantId
+                                                                          && (string.IsNullOrEmpty(x.UserId) || x.UserId == currentUserId));
         if (exportTemplate != null)
         {
             result.ExportTemplateId = exportTemplate.ExportTemplateId;
