@@ -12,6 +12,7 @@ using PelveTix.Base.Core.Data;
 using PelveTix.Base.Server.Areas.Admin.WebAppServices;
 using PelveTix.Shared.Core.Configuration;
 using PelveTix.Shared.Core.Definitions;
+using PelveTix.Shared.Core.Models.Auth.InMemory;
 using PelveTix.Shared.Server.Configuration;
 using PelveTix.Shared.Server.Helpers;
 using PelveTix.Shared.Server.Services;
@@ -86,7 +87,7 @@ public sealed class StartedProgram : WebApplicationFactory<Program>
 /// <summary>
 /// The program starts, answers its start and sign-in pages, fills the admin menus with links that
 /// open, lets an in-memory user (password: the user name) sign in and reach an admin page, lets a visitor register into
-/// the default tenant, checks a signed-in user's antiforgery token as that user's, and leaves an API's own 404 whole. It keeps its keys in the configured folder, sends
+/// the default tenant, checks a signed-in user's antiforgery token as that user's, holds an email verification link to the address it went to, and leaves an API's own 404 whole. It keeps its keys in the configured folder, sends
 /// its start heartbeat to the monitor, and documents the API actions alone.
 /// </summary>
 public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
@@ -183,6 +184,32 @@ public class StartTests(StartedProgram program) : IClassFixture<StartedProgram>
         var appSettings = program.Services.GetRequiredService<AppSettings>();
         Assert.Contains(chosen.Headers.GetValues("Set-Cookie"), x => x.StartsWith(
             $"{appSettings.CookiesSettings.Prefix}ActiveTenantId={appSettings.RegisterPublicUserSettings.DefaultUserTenantId};"));
+    }
+
+    [Fact]
+    public async Task EmailVerification_ALinkToTheEarlierAddress_DoesNotConfirmAChangedOne()
+    {
+        var client = Client();
+        var userName = "verified" + Guid.NewGuid().ToString("N")[..8] + "@example.com";
+        var form = await client.GetStringAsync("/Admin/AccountLocal/RegisterPublicUser");
+        await client.PostAsync("/Admin/AccountLocal/RegisterPublicUser", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["UserInfo.DisplayName"] = userName, ["UserInfo.FirstName"] = "Verified", ["Username"] = userName,
+            ["Password"] = userName, ["ConfirmPassword"] = userName, ["__RequestVerificationToken"] = StartedProgram.Token(form),
+        }));
+
+        using var scope = program.Services.CreateScope();
+        var verification = ActivatorUtilities.CreateInstance<EmailVerificationService>(scope.ServiceProvider);
+        string token = null!;
+        Assert.True(verification.Send(userName, "en", x => token = x));
+
+        // The account's address changes from its user name to another one, and it is reset to unconfirmed.
+        var account = scope.ServiceProvider.GetRequiredService<IAuthInMemoryAppBaseData>().UsersGetAll().SelectMany(x => x.Accounts).Single(x => x.UserName == userName);
+        account.UserClaims.Add(new AddUpdateAuthInMemoryClaimModel { Type = "email", Value = "changed@example.com" });
+        Assert.True(verification.Prepare(userName));
+
+        Assert.False(verification.Confirm(token));
+        Assert.True(verification.IsUnconfirmed(userName));
     }
 
     [Fact]

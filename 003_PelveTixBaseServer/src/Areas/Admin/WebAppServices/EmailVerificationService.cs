@@ -58,6 +58,17 @@ public sealed class EmailVerificationService
 
     public bool Prepare(string username)
     {
+        // Unused links sent to an address the user no longer has are retired, so they cannot
+        // confirm the current one.
+        var user = _authEmailUserService.GetEmailUser(username);
+        if (user != null) {
+            var now = DateTime.UtcNow;
+            var staleTokens = _storage.EmailVerificationTokens.Where(x => x.UserId == user.UserId && x.AuthMode == AuthMode && x.ConsumedUtc == null && x.Email != user.Email).ToList();
+            foreach (var staleToken in staleTokens) {
+                staleToken.ConsumedUtc = now;
+            }
+            _storage.SaveChanges();
+        }
         return _authEmailUserService.SetEmailConfirmedByUserName(username, false);
     }
 
