@@ -56,6 +56,13 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
         var uploaded = await client.PostAsync("/Admin/FileStorage/SaveDropZoneFiles", upload);
         var panel = await client.GetStringAsync("/Admin/FileStorage/FileAttachmentInvoke?entityId=" + entityId +
             "&customFieldEntityId=" + SharedAppConfigDefinition.CustomFieldEntityTestCategoryDefinition.CustomFieldEntityDefinitionId);
+        var embedded = await client.GetStringAsync("/Admin/Embed/FileAttachment?data=" + Uri.EscapeDataString(JsonSerializer.Serialize(new Dictionary<string, string>
+        {
+            ["TenantId"] = Tenant, ["EntityId"] = entityId, ["CustomFieldEntityId"] = SharedAppConfigDefinition.CustomFieldEntityTestCategoryDefinition.CustomFieldEntityDefinitionId,
+            ["Token"] = JWTHelper.CreateUserJWT([new Claim("userid", SharedAuthTestDataHelper.UserId_SuperAdmin), new Claim("tid", Tenant)], 5),
+        })));
+        var embeddedLink = WebUtility.HtmlDecode(Regex.Match(embedded, $"href=\"([^\"]*)\"[^>]*>{Regex.Escape(fileName)}</a>").Groups[1].Value);
+        var embeddedFile = await client.GetAsync(new Uri(new Uri("http://localhost"), embeddedLink).PathAndQuery);
         await client.PostAsync("/Admin/FileStorage/DeleteFilesByEntityId", new FormUrlEncodedContent(new Dictionary<string, string>
         {
             ["entityId"] = entityId, ["fileTransformationId"] = transformationId,
@@ -64,6 +71,7 @@ public class TestRoomAndEmbedTests(StartedProgram program) : IClassFixture<Start
         Assert.Equal(HttpStatusCode.OK, uploaded.StatusCode);
         Assert.Contains($">{fileName}</a>", panel);
         Assert.Contains($">second-{fileName}</a>", panel);
+        Assert.Equal(HttpStatusCode.OK, embeddedFile.StatusCode);
     }
 
     [Fact]

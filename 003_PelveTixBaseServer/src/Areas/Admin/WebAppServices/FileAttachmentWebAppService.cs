@@ -184,7 +184,7 @@ public class FileAttachmentWebAppService
     {
         if (!string.IsNullOrEmpty(token))
         {
-            return $"{serverAddress.TrimEnd('/')}/Admin/Embed/GetFileAsync?filePath={Uri.EscapeDataString(file.FileUrl ?? string.Empty)}" +
+            return $"{serverAddress.TrimEnd('/')}/Admin/Embed/GetFile?filePath={Uri.EscapeDataString(file.FileUrl ?? string.Empty)}" +
                    $"&tenantId={Uri.EscapeDataString(tenantId)}&token={Uri.EscapeDataString(token)}";
         }
 
