@@ -72,27 +72,12 @@ public class GraphQLSchemaTests
         var mutation = await executer.ExecuteAsync(new GraphQL.ExecutionOptions { Query = "mutation { failCustomField }", RequestServices = provider });
         var add = await executer.ExecuteAsync(new GraphQL.ExecutionOptions { RequestServices = provider, Query =
             "mutation { addCustomField(input: { customFieldId: \"c\", customFieldEntityId: \"e\", dataType: DECIMAL, fieldType: INPUT, title: \"T\", fieldNeedToBeAnonymized: true }) }" });
+        var value = await executer.ExecuteAsync(new GraphQL.ExecutionOptions { Query = "{ customFieldValue { customFieldValueId type decimalValue } }", RequestServices = provider });
 
         Assert.Equal("{\"data\":{\"customField\":{\"customFieldId\":\"c1\",\"dataType\":\"INT\",\"createdUtc\":\"2024-01-02T00:00:00\"}}}", serializer.Serialize(query));
         Assert.Contains("\"code\":\"CustomFieldNotFound\"", serializer.Serialize(mutation));
         Assert.Contains("\"data\":{\"failCustomField\":null}", serializer.Serialize(mutation));
         Assert.Equal("{\"data\":{\"addCustomField\":\"T:Decimal:True\"}}", serializer.Serialize(add));
-    }
-
-    [Fact]
-    public async Task CustomFieldValue_TypeField_ServesTheDataTypeName()
-    {
-        var services = new ServiceCollection().AddLogging().AddHttpContextAccessor();
-        services.AddGraphQL(options => options.ExposeExceptions = true)
-            .AddUserContextBuilder(http => new GraphQLUserContext { User = http.User, HeaderDictionary = http.Request.Headers });
-        services.AddTransient<IBaseQuery, CustomFieldTestQuery>().AddTransient<IBaseMutation, CustomFieldTestQuery>();
-        var provider = services.BuildServiceProvider();
-        provider.GetRequiredService<IHttpContextAccessor>().HttpContext = new DefaultHttpContext();
-
-        var result = await provider.GetRequiredService<GraphQL.IDocumentExecuter<ISchema>>().ExecuteAsync(
-            new GraphQL.ExecutionOptions { Query = "{ customFieldValue { customFieldValueId type decimalValue } }", RequestServices = provider });
-
-        Assert.Equal("{\"data\":{\"customFieldValue\":{\"customFieldValueId\":\"v1\",\"type\":\"DECIMAL\",\"decimalValue\":2.5}}}",
-            provider.GetRequiredService<GraphQL.IGraphQLTextSerializer>().Serialize(result));
+        Assert.Equal("{\"data\":{\"customFieldValue\":{\"customFieldValueId\":\"v1\",\"type\":\"DECIMAL\",\"decimalValue\":2.5}}}", serializer.Serialize(value));
     }
 }

@@ -13,7 +13,8 @@ using Xunit;
 namespace PelveTix.Tests.BaseServer.Admin;
 
 /// <summary>
-/// The custom field properties form saves a field and shows it again for editing.
+/// The custom field properties form saves a field and shows it again for editing; the custom field
+/// list sorts by creation time, and adding a field gives back its id.
 /// </summary>
 public class CustomFieldPropertiesTests
 {
